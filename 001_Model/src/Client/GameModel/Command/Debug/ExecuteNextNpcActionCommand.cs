@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace Client
+{
+    [ProtoContract]
+    public class ExecuteNextNpcActionCommand : ICommand
+    {
+    }
+}

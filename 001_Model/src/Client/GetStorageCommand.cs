@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Client {
+	[ProtoContract]
+	public class GetStorageCommand  : ICommand {
+		public GetStorageCommand() {
+
+		}
+	}
+}

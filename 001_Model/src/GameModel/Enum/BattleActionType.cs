@@ -1,0 +1,8 @@
+	public enum BattleActionType 
+	{
+		ATTACK,
+		ABILITY,
+		ITEM,
+		GUARD,
+		ESCAPE,
+	}

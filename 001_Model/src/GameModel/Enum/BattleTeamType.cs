@@ -1,0 +1,5 @@
+	public enum BattleTeamType 
+	{
+		PLAYER,
+		ENEMY,
+	}

@@ -1,0 +1,9 @@
+	public enum ConditionType
+	{
+		POISON,
+		BURN,
+		DARK,
+		STUN,
+		ENCHANT_POISON,
+		REGENE,
+	}

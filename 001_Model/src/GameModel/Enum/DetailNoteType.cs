@@ -1,0 +1,7 @@
+	public enum DetailNoteType
+	{
+		ABILITY,
+		ITEM,
+		PLAYER_CLASS,
+		ENEMY,
+	}

@@ -1,0 +1,10 @@
+	public enum EquipPosition {
+		WEAPON,
+		SHIELD,
+		ARMOR,
+		SHOES,
+		ACCESSORY,
+		HEAD,
+		DECO_HEAD,
+		CREATOR_ITEM,
+	}

@@ -1,0 +1,5 @@
+	public enum FieldLayer {
+		GROUND,
+		GROUND_UPPER,
+		FRONT,
+	}

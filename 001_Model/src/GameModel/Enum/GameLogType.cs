@@ -1,0 +1,9 @@
+	public enum GameLogType
+	{
+		SYSTEM,			//システムメッセージ
+		WORLD,			//ワールドメッセージ
+		ANNOUNCE,		//お知らせログ（アナウンス・全員にブロードキャスト）
+		CHAT,			//チャットログ
+		BATTLE_PLAYER_LOG,//プレイヤーのバトルログ
+		BATTLE_ENEMY_LOG,	//エネミーのバトルログ
+	}

@@ -1,0 +1,5 @@
+	public enum MotionType
+	{
+		SLEEP,
+		ATTACK,
+	}

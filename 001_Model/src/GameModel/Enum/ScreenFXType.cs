@@ -1,0 +1,8 @@
+	public enum ScreenFXType
+	{
+		NONE,
+		RAIN,
+		SNOW,
+		FIRE,
+		SAKURA,
+	}

@@ -1,0 +1,12 @@
+	public enum StatusBonusType 
+	{
+		HP,
+		AP,
+		ATK,
+		DEF,
+		MATK,
+		MDEF,
+		HIT,
+		FREE,
+		LUK,
+	}

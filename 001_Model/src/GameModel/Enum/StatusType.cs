@@ -1,0 +1,9 @@
+	public enum StatusType 
+	{
+		LEVEL,
+		HP,
+		AP,
+		EXP,
+		MONEY,
+		SP,
+	}

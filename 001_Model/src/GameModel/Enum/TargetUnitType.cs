@@ -1,0 +1,10 @@
+	public enum TargetUnitType {
+		ALL,
+		SELF,
+		PLAYER,
+		OTHER_PLAYER,
+		ENEMY,
+
+		ALL_TARGET,
+		TEAM
+	}

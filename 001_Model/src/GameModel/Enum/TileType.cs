@@ -1,0 +1,4 @@
+	public enum TileType {
+		NORMAL,
+		GREEN,	//落ちない
+	}

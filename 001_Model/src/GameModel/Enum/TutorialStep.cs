@@ -1,0 +1,6 @@
+	public enum TutorialStep {
+		OPENNING,
+		NAVIGATION_QUEST,
+		NAVIGATION_EQUIP,
+		NAVIGATION_BATTLE,
+	}

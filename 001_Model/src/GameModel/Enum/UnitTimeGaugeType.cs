@@ -1,0 +1,4 @@
+	public enum UnitTimeGaugeType {
+		WAIT_TURN,
+		ARIA_ABILITY,
+	}

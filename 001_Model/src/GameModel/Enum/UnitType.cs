@@ -1,0 +1,5 @@
+	public enum UnitType {
+		PLAYER,
+		ENEMY,
+		NPC,
+	}

@@ -1,0 +1,9 @@
+	public enum UserShopCategory {
+		WEAPON,
+		SHIELD,
+		ARMOR,
+		SHOES,
+		ACCESSORY,
+		HEAD,
+		ITEM,
+	}

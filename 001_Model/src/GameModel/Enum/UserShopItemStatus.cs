@@ -1,0 +1,5 @@
+	public enum UserShopItemStatus {
+		SALE,
+		SOLD,
+		HIDE,
+	}

@@ -1,0 +1,21 @@
+using ProtoBuf;
+
+namespace Server
+{
+    [ProtoContract]
+    public class AddBattleMemberCommand : ICommand
+    {
+        [ProtoMember(1)]
+        public int UnitId { get; private set; }
+        [ProtoMember(2)]
+        public BattleTeamType TeamType { get; private set; }
+
+        public AddBattleMemberCommand() { }
+
+        public AddBattleMemberCommand(int unitId, BattleTeamType teamType)
+        {
+            UnitId = unitId;
+            TeamType = teamType;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Server
+{
+    [ProtoContract]
+    public class BattleInputStartCommand : ICommand
+    {
+        public BattleInputStartCommand() { }
+    }
+}

@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Server
+{
+    [ProtoContract]
+    public class LogoutCommand : ICommand
+    {
+        public LogoutCommand() { }
+    }
+}

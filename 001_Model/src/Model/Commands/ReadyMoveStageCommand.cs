@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Server
+{
+    [ProtoContract]
+    public class ReadyMoveStageCommand : ICommand
+    {
+        public ReadyMoveStageCommand() { /* 何もしない */ }
+    }
+}

@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace Server
+{
+    [ProtoContract]
+    public class RemoveCharaResultCommand : ICommand
+    {
+        public RemoveCharaResultCommand() { }
+    }
+
+}

@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace Server
+{
+    [ProtoContract]
+    public class ReturnToLobbyResultCommand : ICommand
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SelectTextComponent : SelectElementComponent<string>
+{
+    public override void UpdateView(string elem)
+    {
+        MainText.text = elem;
+    }
+}

@@ -1,0 +1,18 @@
+namespace CommandFunction
+{
+    using Server;
+    
+    /// <summary>
+    /// ゲーム内SE再生処理.
+    /// </summary>
+    public class PlaySEFunction : UI.GameCommandFunction<PlaySECommand>
+    {
+        /// <summary>
+        /// 実行.
+        /// </summary>
+        protected override void OnExecute(PlaySECommand command)
+        {
+            SoundManager.Instance.PlaySE(command.SE);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace CommandFunction
+{
+    using Client;
+    using NewUI;
+    using Server;
+
+    /// <summary>
+    /// ロビーへ帰還の応答.
+    /// </summary>
+    public class ReturnToLobbyResultFunction : UI.GameCommandFunction<ReturnToLobbyResultCommand>
+    {
+        /// <summary>
+        /// 実行.
+        /// </summary>
+        protected override void OnExecute(ReturnToLobbyResultCommand command)
+        {
+            //ロビーロード開始
+            UI.LoadingComponent.Instance.BeginLoad(LoadType.GET_LOBBY);
+
+            BaseUI.RootCanvas.FeedOut(
+                () => {
+                    UI.NetworkComponent.Instance.SendCommand(new GetLobbyCommand());
+                });
+        }
+    }
+}

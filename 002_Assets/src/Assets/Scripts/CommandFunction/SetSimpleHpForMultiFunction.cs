@@ -1,0 +1,49 @@
+namespace CommandFunction
+{
+    using Server;
+    using UI;
+
+    /// <summary>
+    /// HPの情報を複数セットする処理.
+    /// </summary>
+    public class SetSimpleHpForMultiFunction : UI.GameCommandFunction<SetSimpleHpForMultiCommand>
+    {
+        /// <summary>
+        /// 実行.
+        /// </summary>
+        protected override void OnExecute(SetSimpleHpForMultiCommand command)
+        {
+            if (command.DataList != null)
+            {
+                for (int i = 0; i < command.DataList.Length; i++)
+                {
+                    SetSimpleHpForMultiCommand.Data data = command.DataList[i];
+
+                    var elem = this.FieldComp.GetElementById(data.ElemId);
+                    if (elem == null)
+                    {
+                        return;
+                    }
+
+                    var unit = elem as UnitComponent;
+                    if (unit == null)
+                    {
+                        return;
+                    }
+
+                    unit.SimpleHp = data.Hp;
+                    unit.SimpleMaxHp = data.MaxHp;
+
+                    //もし存在してければHPバーを表示する.
+                    unit.StartUnitHpGauge();
+
+                    if (unit.UnitStatus == null)
+                    {
+                        unit.UnitStatus = new ElementView.UnitStatusView();
+                    }
+                    unit.UnitStatus.Sync(data);
+                }
+            }
+        }
+    }
+}

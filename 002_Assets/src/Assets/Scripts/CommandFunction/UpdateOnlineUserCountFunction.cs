@@ -1,0 +1,19 @@
+namespace CommandFunction
+{
+    using Server;
+    using UI;
+
+    /// <summary>
+    /// オンラインユーザー数を更新する.
+    /// </summary>
+    public class UpdateOnlineUserCountFunction : UI.GameCommandFunction<UpdateOnlineUserCountCommand>
+    {
+        /// <summary>
+        /// 実行.
+        /// </summary>
+        protected override void OnExecute(UpdateOnlineUserCountCommand command)
+        {
+            this.GameStateComp.UpdateOnlineCount(command.Count);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+public static class FilePaths
+{
+    public const string SAVE_DATA = "SaveData.dat";
+}

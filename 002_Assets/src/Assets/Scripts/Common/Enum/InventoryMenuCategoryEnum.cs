@@ -1,0 +1,7 @@
+public enum InventoryMenuCategory
+{
+    ALL,
+    ITEM,
+    EQUIP,
+    OTHER
+}

@@ -1,0 +1,6 @@
+public enum ShowStatusType {
+    VALUE,
+    MAX,
+    VALUE_AND_MAX,
+    RATIO
+}

@@ -1,0 +1,6 @@
+public enum StateMode
+{
+    TITLE,
+    LOBBY,
+    GAME,
+}

@@ -1,0 +1,4 @@
+public interface HasShopItem
+{
+    ShopItemView GetShopItem();
+}

@@ -1,0 +1,4 @@
+public interface HasUpdate
+{
+    void Update();
+}

@@ -1,0 +1,5 @@
+public interface ICommandFunction
+{
+    UnitComponent UnitComp { get; set; }
+    void Execute(ICommand command);
+}

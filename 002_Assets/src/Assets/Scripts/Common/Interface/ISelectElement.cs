@@ -1,0 +1,8 @@
+using UnityEngine.UI;
+
+public interface ISelectElement
+{
+    Text MainText { get; set; }
+    void Select();
+    void Release();
+}

@@ -1,0 +1,4 @@
+public interface ItemElement
+{
+    ItemView GetItem();
+}

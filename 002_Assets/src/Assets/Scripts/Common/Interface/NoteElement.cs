@@ -1,0 +1,4 @@
+public interface NoteElement
+{
+    DetailNote.Note GetNote();
+}

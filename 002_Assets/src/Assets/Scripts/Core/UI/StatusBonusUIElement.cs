@@ -1,0 +1,13 @@
+using UnityEngine.UI;
+using UnityEngine;
+
+public class StatusBonusUIElement : MonoBehaviour {
+    
+	void Start () {
+
+    }
+	
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,193 @@
+using System.Collections.Generic;
+
+public class StatusMenuWindow {
+
+    private StackWindowGroup m_bonusGroup;
+    private int m_selectBonusPoint;
+    private Dictionary<StatusBonusType, int> m_selectBonus;
+
+    #region function methods
+    /// <summary>
+    /// ステータス 画面作成.
+    /// </summary>
+    public void Create() {
+        SelectStatusMenu();
+    }
+
+    private void SelectStatusMenu() {
+
+        UnitComponent unitComp = UnitController.UnitComp;
+        
+        // ステータス 画面グループ
+        StackWindowGroup windows = new StackWindowGroup(true);
+
+        // ステータス 画面
+        var characterStatusUI = new SimpleWindow("ステータス", 240, 240);
+        characterStatusUI.SetPosition(395, 5);
+        characterStatusUI.Add(new SimpleUIElement(GUIPrefabPath.STATUS_MENU));
+        windows.Add(characterStatusUI);
+
+        // メニュー 画面
+        var mainUI = new ListWindow("メニュー", 240, 85, int.MaxValue);
+        mainUI.Add(new SimpleSelectUIElement("装備を見る", SelectStatusEquipMenu));
+        mainUI.Add(new SimpleSelectUIElement("ステータス配分", SelectStatusBonusMenu));
+        mainUI.SetPosition(5, 5);
+        windows.Add(mainUI);
+
+        UIFactory.Instance.Create(windows);
+    }
+
+    private void SelectStatusEquipMenu() {
+
+        UnitComponent unitComp = UnitController.UnitComp;
+        
+        // ステータス 画面グループ
+        StackWindowGroup windows = new StackWindowGroup(true);
+
+        // ステータス 画面
+        var characterStatusUI = new SimpleWindow("ステータス", 240, 240);
+        characterStatusUI.SetPosition(395, 5);
+        characterStatusUI.Add(new SimpleUIElement(GUIPrefabPath.STATUS_MENU));
+        windows.Add(characterStatusUI);
+
+        // メニュー 画面
+        var mainUI = new ListWindow("装備品", 240, 165, int.MaxValue);
+        mainUI.SetPosition(5, 5);
+        mainUI.Add(new EquipSelectUIElement("武器", EquipPosition.Left, () => {
+        }));
+        mainUI.Add(new EquipSelectUIElement("盾", EquipPosition.Right, () => {
+        }));
+        mainUI.Add(new EquipSelectUIElement("防具", EquipPosition.Upper, () => {
+        }));
+        mainUI.Add(new EquipSelectUIElement("靴", EquipPosition.Lower, () => {
+        }));
+        mainUI.Add(new EquipSelectUIElement("頭", EquipPosition.Head, () => {
+        }));
+        mainUI.Add(new EquipSelectUIElement("装飾", EquipPosition.Deco, () => {
+        }));
+        windows.Add(mainUI);
+        
+        // 装備アイテム詳細
+        var itemDetailUI = UIFactory.CreateItemDetailUI(5, 175, mainUI);
+        windows.Add(itemDetailUI);
+
+        UIFactory.Instance.Create(windows);
+    }
+
+    private void SelectStatusBonusMenu() {
+        m_selectBonusPoint = UnitController.UnitComp.SubStatus[SubStatusType.BonusPoint];
+        m_selectBonus = new Dictionary<StatusBonusType, int>();
+        
+        UnitComponent unitComp = UnitController.UnitComp;
+
+        // ステータス 画面グループ
+        m_bonusGroup = new StackWindowGroup(true);
+
+        // 戻るとき、値をクリアする
+        m_bonusGroup.RegisterBackObservers(() => {
+            m_selectBonus.Clear();
+        });
+
+        // ステータス 画面
+        var characterStatusUI = new SimpleWindow("ステータス", 240, 240);
+        characterStatusUI.SetPosition(395, 5);
+        characterStatusUI.Add(new SimpleUIElement(GUIPrefabPath.STATUS_MENU));
+        m_bonusGroup.Add(characterStatusUI);
+
+        // 成長
+        var mainUI = new ListWindow("ボーナス配分", 240, 325, int.MaxValue);
+        mainUI.SetPosition(5, 5);
+        SelectPairUIElement bonusUIElement = new SelectPairUIElement("ボーナスP",
+            m_selectBonusPoint.ToString(),
+            null);
+        bonusUIElement.RegisterUpdateObservers(() => {
+            bonusUIElement.Refresh("ボーナスP", m_selectBonusPoint.ToString());
+        });
+
+        mainUI.Add(bonusUIElement);
+
+        mainUI.Add(new BoaderUIElement());
+        mainUI.Add(CreateBonusElement(StatusBonusType.Hp));
+        mainUI.Add(CreateBonusElement(StatusBonusType.Ap));
+        mainUI.Add(CreateBonusElement(StatusBonusType.PhysicalAtk));
+        mainUI.Add(CreateBonusElement(StatusBonusType.PhysicalDef));
+        mainUI.Add(CreateBonusElement(StatusBonusType.MagicalAtk));
+        mainUI.Add(CreateBonusElement(StatusBonusType.MagicalDef));
+        mainUI.Add(CreateBonusElement(StatusBonusType.Hit));
+        mainUI.Add(CreateBonusElement(StatusBonusType.Dodge));
+        mainUI.Add(CreateBonusElement(StatusBonusType.Lucky));
+
+        mainUI.Add(new BoaderUIElement());
+        // クリア ボタン
+        mainUI.Add(new SimpleSelectUIElement("すべてクリア", ClearBonus));
+        // 決定ボタン
+        mainUI.Add(new SimpleSelectUIElement("分配決定", SendBonus));
+
+        m_bonusGroup.Add(mainUI);
+
+        UIFactory.Instance.Create(m_bonusGroup);
+    }
+
+    private SelectPairUIElement CreateBonusElement(StatusBonusType type) {
+        
+        string typeName = "";
+        switch(type) {
+            case StatusBonusType.Hp:
+                typeName = "HP"; break;
+            case StatusBonusType.Ap:
+                typeName = "AP"; break;
+            case StatusBonusType.PhysicalAtk:
+                typeName = "物攻"; break;
+            case StatusBonusType.PhysicalDef:
+                typeName = "物防"; break;
+            case StatusBonusType.MagicalAtk:
+                typeName = "魔攻"; break;
+            case StatusBonusType.MagicalDef:
+                typeName = "魔防"; break;
+            case StatusBonusType.Hit:
+                typeName = "命中"; break;
+            case StatusBonusType.Dodge:
+                typeName = "回避"; break;
+            case StatusBonusType.Lucky:
+                typeName = "運"; break;
+        }
+
+        int selectBonus = UnitController.UnitComp.GetStatusBonus(type);
+
+        return new SelectPairUIElement(typeName, "+0 (" + selectBonus + ")",
+            (elem) => {
+                SelectBonus(elem, type);
+            }
+        );
+    }
+
+    private void SelectBonus(SelectPairUIElement elem, StatusBonusType type) {
+        if (m_selectBonusPoint <= 0) {
+            return;
+        }
+        
+        int tmp;
+        m_selectBonus.TryGetValue(type, out tmp);
+        m_selectBonus[type] = tmp + 1;
+        m_selectBonusPoint--;
+        int selectBonus = UnitController.UnitComp.GetStatusBonus(type);
+        elem.Refresh(elem.Key, "+" + m_selectBonus[type] + " (" + selectBonus + ")");
+    }
+
+    private void ClearBonus() {
+        m_selectBonusPoint = UnitController.UnitComp.SubStatus[SubStatusType.BonusPoint];
+        m_selectBonus.Clear();
+        m_bonusGroup.Back();
+        SelectStatusBonusMenu();
+    }
+
+    private void SendBonus() {
+        if (m_selectBonus.Count > 0) {
+            NetworkComponent.Instance.SendCommand(new Client.SelectStatusBonusCommand(m_selectBonus));
+            m_selectBonusPoint = UnitController.UnitComp.SubStatus[SubStatusType.BonusPoint];
+            m_selectBonus.Clear();
+            m_bonusGroup.Back();
+        }
+    }
+    #endregion
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+using System.Xml;
+
+namespace UI
+{
+    public class UIFactory
+    {
+        private static UIFactory instance = new UIFactory();
+        public static UIFactory Instance
+        {
+            get
+            {
+                return instance;
+            }
+        }
+
+        private UIFactory()
+        {
+        }
+
+        public void Create(string filename)
+        {
+            Page p = new Page();
+
+            XmlDocument xmldoc = Load(filename);
+            XmlNode root = xmldoc.FirstChild;
+            XmlNodeList wns = xmldoc.GetElementsByTagName("window");
+            foreach (XmlNode item in wns)
+            {
+                Debug.LogWarning("window.id=" + item.Attributes["id"].Value);
+                foreach (XmlNode e in item.ChildNodes)
+                {
+                    if (e.Name == "text")
+                    {
+                        Debug.LogWarning("text=" + e.InnerText);
+                    }
+                }
+            }
+        }
+
+        private XmlDocument Load(string filename)
+        {
+            string path = Application.dataPath + "/Resources/Templete/UI/" + filename + ".ui";
+            Debug.LogWarning(path + "");
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(path);
+            return doc;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+using Client;
+using Server;
+
+namespace CommandFunction
+{
+    /// <summary>
+    /// クエストの詳細を開く機能
+    /// </summary>
+    public class OpenQuestDetailsFunction : GameCommandFunction<OpenQuestDetailsCommand>
+    {
+        protected override void OnExecute(OpenQuestDetailsCommand command)
+        {
+            string text = "【条件】" + command.Details.ClearCondition + "\n";
+            text += "【報酬】" + command.Details.Prize + "\n";
+            text += "【クリア回数】" + command.Details.CompletedCount + "\n";
+
+            if (command.Details.QuestStatus == QuestStatus.NONE)
+            {
+                text += "このクエストを受けますか?";
+            }
+            else if (command.Details.QuestStatus == QuestStatus.PROGRESS)
+            {
+                text += "クエストを破棄しますか?";
+            }
+            else if (command.Details.QuestStatus == QuestStatus.FINISH)
+            {
+                text += "報酬を受け取りますか?";
+            }
+
+            YesNoMessageDialogComponent.Create(command.Details.Title, text, (ret) =>
+            {
+                if (ret)
+                {
+                    if (command.Details.QuestStatus == QuestStatus.NONE)
+                    {
+                        SendCommand(new AcceptQuestCommand(command.Details.Id));
+                    }
+                    else if (command.Details.QuestStatus == QuestStatus.PROGRESS)
+                    {
+                        SendCommand(new CancelQuestCommand(command.Details.Id));
+                    }
+                    else if (command.Details.QuestStatus == QuestStatus.FINISH)
+                    {
+                        SendCommand(new GetQuestPrizeCommand(command.Details.Id));
+                    }
+
+                    SendCommand(new ExecuteNextNpcActionCommand());
+                    StackUI.DestroyAll();
+                }
+            }, isNoRootSelect: true);
+        }
+    }
+}

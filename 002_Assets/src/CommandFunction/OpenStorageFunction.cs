@@ -1,0 +1,62 @@
+using UnityEngine;
+using Client;
+using Server;
+
+namespace CommandFunction
+{
+    /// <summary>
+    /// 倉庫を起動する時の機能
+    /// </summary>
+    public class OpenStorageFunction : GameCommandFunction<OpenStorageCommand>
+    {
+        private StackWindowGroup m_mainGroup;
+
+        protected override void OnExecute(OpenStorageCommand command)
+        {
+            m_mainGroup = new StackWindowGroup(isGrayOut: true);
+            m_mainGroup.RegisterBackObservers(() =>
+            {
+                GameEnvironment.IsLogMenu = false;
+                SendCommand(new ExecuteNextNpcActionCommand());
+            });
+
+            ListWindow selectWindow = new ListWindow("倉庫", 200, 85, int.MaxValue);
+            selectWindow.Add(new SimpleSelectUIElement("引き出す", ShowPutWindow));
+            selectWindow.Add(new SimpleSelectUIElement("預ける", ShowPullWindow));
+
+            m_mainGroup.Add(selectWindow);
+            UIFactory.Instance.Create(m_mainGroup);
+        }
+
+        private void ShowPutWindow()
+        {
+            SendCommand(new GetStorageCommand());
+        }
+
+        private void ShowPullWindow()
+        {
+            UIFactory.CreateItemSelectWindow("倉庫に預ける", CreateInputPullItemWindow, true, true);
+        }
+
+        private void CreateInputPullItemWindow(ItemView item)
+        {
+            StackWindowGroup group = new StackWindowGroup(isGrayOut: true);
+            ListWindow window = new ListWindow(item.Name, 340, 110, int.MaxValue);
+            window.Add(new TextUIElement("いくつ預けますか?", ""));
+            var inputElem = new SelectCountUIElement("個数指定", 1, item.Count, item.Count);
+            window.Add(inputElem);
+            window.Add(new SimpleSelectUIElement("OK", () =>
+            {
+                item.Clone().Count = inputElem.Count;
+                UnitComp.Inventory.RemoveItem(item.Id, inputElem.Count);
+                SendCommand(new AddStorageCommand(item.Id, inputElem.Count));
+
+                group.Back();
+                ShowPullWindow();
+            }));
+
+            group.Add(window);
+            UIFactory.Instance.Create(group);
+        }
+    }
+}

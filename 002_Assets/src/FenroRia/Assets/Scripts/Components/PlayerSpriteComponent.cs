@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class PlayerSpriteComponent : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class SpritePath
+{
+    public readonly static string DAMAGE = "Sprites/damage";
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace NewUI
+{
+    public class NormalWindow : Window
+    {
+        public NormalWindow() {}
+    }
+}

@@ -1,0 +1,185 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using GameModel;
+using GameScene;
+
+namespace NewUI
+{
+	public class SkillsUI : BaseUI
+	{
+		private static SkillType[] EWAPON_SKILLS = {
+			SkillType.USE_FINE_SWORD
+			, SkillType.USE_FINE_SPEAR
+			, SkillType.USE_FINE_AX
+			, SkillType.USE_FINE_MACE
+			, SkillType.USE_FINE_BOW
+			, SkillType.USE_SPECIAL_SWORD
+			, SkillType.USE_SPECIAL_SPEAR
+			, SkillType.USE_SPECIAL_AX
+			, SkillType.USE_SPECIAL_MACE
+			, SkillType.USE_SPECIAL_BOW
+		};
+		private static SkillType[] BLACKSMITH_SKILLS = {
+		SkillType.USE_WOOD
+		, SkillType.USE_LEATHER
+		, SkillType.USE_METAL
+		, SkillType.USE_STONE
+		, SkillType.USE_MAGIC
+		, SkillType.PLAYER_RESOURCE
+		, SkillType.RESOURCE_HARDNESS_100
+		, SkillType.RESOURCE_HARDNESS_050
+		, SkillType.RESOURCE_WET_050
+		, SkillType.RESOURCE_PERIOD_100
+		, SkillType.RESOURCE_PERIOD_050
+		, SkillType.RESOURCE_PERIOD_020
+		, SkillType.RESOURCE_TIME_24
+		, SkillType.RESOURCE_TIME_12
+		};
+
+		private static SkillType[] BATTLE_SKILLS = {
+			SkillType.USE_HEAL
+		};
+
+		public enum SkillCategory
+		{
+			WEAPON,
+			BLACKSMITH,
+			BATTLE
+		}
+		ListWindow selectWindow;
+		NormalWindow detailsWindow;
+
+
+		SkillCategory category;
+		List<SkillType> showItemView = new List<SkillType>();
+
+		public SkillsUI(SkillCategory category)
+		{
+			this.category = category;
+		}
+
+		protected override void OnCreate()
+		{
+			string name = "";
+
+			if (category == SkillCategory.WEAPON)
+			{
+				name = "武器スキル";
+				showItemView.AddRange(EWAPON_SKILLS);
+			}
+			else if (category == SkillCategory.BLACKSMITH)
+			{
+				name = "鍛冶屋スキル";
+				showItemView.AddRange(BLACKSMITH_SKILLS);
+			}
+			else if (category == SkillCategory.BATTLE)
+			{
+				name = "戦闘スキル";
+				showItemView.AddRange(BATTLE_SKILLS);
+			}
+
+			
+			selectWindow = AddWindow(name, Window.Position.TOP_LEFT, new ListWindow(this, 10));
+			selectWindow.CreateContents("prefabs/NewUI/Contents/GameMainMenu/InventoryContents");
+
+			detailsWindow = AddWindow("", Window.Position.BOTTOM_LEFT, new NormalWindow());
+			detailsWindow.CreateContents("prefabs/NewUI/Contents/InventoryDetailsContents");
+
+			var text = detailsWindow.Contents.GetComponentInNamedChild<Text>("DetailsText");
+			text.text = "選択することでスキルモードを変更できます。\n";
+			text.text += (UIUtils.SetTextColor(ConversionTypeUtils.SkillModeToDisplay(SkillMode.FORWARD), Color.green) + " スキル値が上がります。\n");
+			text.text += (UIUtils.SetTextColor(ConversionTypeUtils.SkillModeToDisplay(SkillMode.BACK), Color.red) + " スキル値が下がります。\n");
+			text.text += (UIUtils.SetTextColor(ConversionTypeUtils.SkillModeToDisplay(SkillMode.STATIC), Color.gray) + " スキル値が固定されます。");
+
+			selectWindow.InitializeList(selectWindow.Contents.transform,
+				"prefabs/NewUI/Contents/SelectListItems/InventorySelect",
+				showItemView.Count,
+				OnChangeIndex,
+				OnSelectItem,
+				OnRefresh
+			);
+		}
+
+		void OnSelectItem(int selectIndex)
+		{
+			var skill = showItemView[selectIndex];
+			SkillData skillData = null;
+			if (!StaticParams.Skills.TryGetValue(skill, out skillData))
+			{
+				StaticParams.Skills[skill] = new SkillData()
+				{
+					SkillMode = SkillMode.FORWARD,
+					Value = 0
+				};
+			}
+
+			SkillMode nextSkillMode = StaticParams.Skills[skill].SkillMode;
+
+			if (nextSkillMode == SkillMode.FORWARD)
+			{
+				nextSkillMode = SkillMode.STATIC;
+			}
+			else if (nextSkillMode == SkillMode.BACK)
+			{
+				nextSkillMode = SkillMode.FORWARD;
+			}
+			else if (nextSkillMode == SkillMode.STATIC)
+			{
+				nextSkillMode = SkillMode.BACK;
+			}
+
+			StaticParams.Skills[skill].SkillMode = nextSkillMode;
+
+			NetworkComponent.Instance.SendCommand(new Client.ChangeSkillModeCommand(skill, nextSkillMode));
+
+			selectWindow.RequestRefresh();
+		}
+
+		void OnRefresh(int index, GameObject elemObj)
+		{
+			if (index >= showItemView.Count) return;
+
+			var skill = showItemView[index];
+			SkillData skillData = null;
+			if (!StaticParams.Skills.TryGetValue(skill, out skillData))
+			{
+				skillData = new SkillData()
+				{
+					SkillMode = SkillMode.FORWARD,
+					Value = 0
+				};
+			}
+
+			Color color;
+			switch (skillData.SkillMode)
+			{
+				case SkillMode.FORWARD:
+					color = Color.green;
+					break;
+				case SkillMode.BACK:
+					color = Color.red;
+					break;
+				case SkillMode.STATIC:
+					color = Color.gray;
+					break;
+				default:
+					color = Color.white;
+					break;
+			}
+
+			var text = elemObj.GetComponent<Text>();
+			text.text = ConversionTypeUtils.SkillToString(skill);
+
+			var ct = elemObj.GetComponentInNamedChild<Text>("CountText");
+			ct.text = (skillData.Value * 0.1f).ToString("F1") + " " + UIUtils.SetTextColor(ConversionTypeUtils.SkillModeToDisplay(skillData.SkillMode), color);
+		}
+
+		void OnChangeIndex(int index)
+		{
+		}
+		protected override void OnReturn()
+		{
+		}
+	}
+}

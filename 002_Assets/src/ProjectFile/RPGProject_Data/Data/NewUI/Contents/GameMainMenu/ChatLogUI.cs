@@ -1,0 +1,71 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace NewUI
+{
+    public class ChatLogUI : BaseUI
+    {
+        const int SHOW_COUNT = 16;
+
+        private ScrollWindow logWindow;
+        private GameObject newObj;
+
+        protected override void OnCreate()
+        {
+            GameLog.Instance.RegisterAddObservers(OnAddLog);
+
+            logWindow = AddWindow(
+                "チャットログ",
+                Window.Position.TOP_LEFT,
+                new ScrollWindow(this, SHOW_COUNT, GameLog.instance.GetAll().Count, OnRefresh));
+
+            logWindow.CreateContents("prefabs/NewUI/Contents/GameMainMenu/ChatLogContents");
+            logWindow.CreateElements("prefabs/NewUI/Contents/SelectListItems/TextSelect", false);
+            logWindow.RegisterBottomCallback(OnBottom);
+
+            newObj = logWindow.Contents.GetComponentInNamedChild<Text>("NewText", false).gameObject;
+            newObj.SetActive(false);
+
+            GameEnvironment.IsLogMenu = true;
+        }
+
+        protected override void OnReturn()
+        {
+            GameEnvironment.IsLogMenu = true;
+        }
+
+        void OnRefresh(int index, GameObject elemObj)
+        {
+            var log = GameLog.instance.Get(index);
+            if (log == null)
+            {
+                elemObj.GetComponent<Text>().text = "";
+                return;
+            }
+            elemObj.GetComponent<Text>().text = UIUtils.SetTextColor(
+                log.t1,
+                UIUtils.GetColor(log.t2));
+        }
+
+        void OnAddLog(Pair<string, GameLogType> log)
+        {
+            if (!logWindow.Add())
+            {
+                newObj.SetActive(true);
+            }
+        }
+
+        void OnBottom()
+        {
+            newObj.SetActive(false);
+        }
+
+        protected override void OnClose()
+        {
+            base.OnClose();
+            GameLog.instance.UnregisterAddObservers(OnAddLog);
+            GameEnvironment.IsLogMenu = false;
+        }
+    }
+}

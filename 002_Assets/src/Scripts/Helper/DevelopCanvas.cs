@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DevelopCanvas : MonoBehaviour
+{
+	protected void Awake()
+	{
+		gameObject.SetActive(false);
+	}
+}
