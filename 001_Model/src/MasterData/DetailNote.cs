@@ -120,6 +120,7 @@ public class DetailNote
     /// <summary>
     /// ノート武器オプション.
     /// </summary>
+    [ProtoContract]
     public class DetailNoteWeaponOption : DetailNoteOption
     {
         /// <summary>武器スキル.</summary>

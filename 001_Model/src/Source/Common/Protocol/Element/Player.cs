@@ -1,5 +1,4 @@
 using ProtoBuf;
-using Common.Structs;
 
 namespace ElementView
 {

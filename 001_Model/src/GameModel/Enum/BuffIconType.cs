@@ -1,4 +1,4 @@
-	public enum ConditionType
+	public enum BuffIconType
 	{
 		POISON,
 		BURN,

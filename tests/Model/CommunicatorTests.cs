@@ -1,0 +1,71 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+/// <summary>
+/// Communicator: version check first, then client and server commands both ways over a loopback socket.
+/// </summary>
+public class CommunicatorTests
+{
+    [Fact]
+    public void CommandsTravelBothWaysAfterTheVersionCheck()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        clientSocket.Connect((IPEndPoint)listener.LocalEndpoint);
+        var server = new Communicator(listener.AcceptSocket());
+        var client = new Communicator(clientSocket);
+        listener.Stop();
+
+        // not verified yet: only the version check goes out
+        client.AddSendCache(new Client.MoveCommand(5));
+        client.AddSendCache(new Client.CheckVersionCommand { Version = Communicator.VERSION });
+        client.RefreshSendCache();
+        Assert.Equal(Communicator.VERSION, Receive<Client.CheckVersionCommand>(server).Version);
+
+        server.IsVerified = true;
+        server.AddSendCache(new Server.VerifiedCommand(true));
+        var note = new DetailNote();
+        note.AddText(3, "つるぎ", "きれる", new DetailNote.DetailNoteWeaponOption { WeaponSkill = SkillType.WEAPON_SWORD });
+        server.AddSendCache(new Server.DetailNoteCommand(DetailNoteType.ITEM, note));
+        var field = new FieldData(7, 3, 2);
+        field.SetTileType(field.GetPosition(2, 1), FieldData.TileType.NORMAL);
+        server.AddSendCache(new Server.CreateFieldCommand(field));
+        server.AddSendCache(new Server.AddElementsCommand(new ElementView.Player { Id = 9, Name = "ゆうしゃ", Position = 4, Direction = Direction.LEFT, CharaId = 42 }));
+        server.RefreshSendCache();
+
+        Assert.True(Receive<Server.VerifiedCommand>(client).IsSuccess);
+        client.IsVerified = true;
+        var option = (DetailNote.DetailNoteWeaponOption)Receive<Server.DetailNoteCommand>(client).Note.GetById(3).Option;
+        Assert.Equal(SkillType.WEAPON_SWORD, option.WeaponSkill);
+        var received = Receive<Server.CreateFieldCommand>(client).FieldData;
+        Assert.Equal(7, received.FieldId);
+        Assert.False(received.IsCollision(2, 1));
+        Assert.True(received.IsCollision(1, 1));
+        var player = Assert.IsType<ElementView.Player>(Assert.Single(Receive<Server.AddElementsCommand>(client).Views));
+        Assert.Equal((9, "ゆうしゃ", 4, Direction.LEFT, 42L), (player.Id, player.Name, player.Position, player.Direction, player.CharaId));
+
+        client.AddSendCache(new Client.LoginCommand(new LoginData { AccountId = 12, LoginCode = "code" }));
+        client.RefreshSendCache();
+        var login = Receive<Client.LoginCommand>(server).LoginData;
+        Assert.Equal((12L, "code"), (login.AccountId, login.LoginCode));
+
+        client.Close();
+        server.Close();
+    }
+
+    /// <summary>Reads the next command, which must be of type T.</summary>
+    private static T Receive<T>(Communicator communicator) where T : ICommand
+    {
+        var deadline = DateTime.UtcNow.AddSeconds(10);
+        while (communicator.ReadCommands.Count == 0 && DateTime.UtcNow < deadline)
+        {
+            communicator.RefreshReadCache();
+            Thread.Sleep(1);
+        }
+        return Assert.IsType<T>(communicator.ReadCommands.Dequeue());
+    }
+}
