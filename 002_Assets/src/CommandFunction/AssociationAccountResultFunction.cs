@@ -21,7 +21,7 @@ namespace CommandFunction
             LoadingComponent.Instance.EndLoad(LoadType.ASSOCIATION_ACCOUNT);
 
             //Show Result Message
-            if (command.Result == AssociationAccountResultCommand.ResultType.OK)
+            if (command.Result == AssociationAccountResultCommand.ResultType.SUCCESS)
             {
                 UIManager.Instance.CreateStackUI(
                     new MessageUI(
@@ -32,7 +32,7 @@ namespace CommandFunction
                             UIManager.Instance.DestroyAllStackUI();
                         }));
             }
-            else if (command.Result == AssociationAccountResultCommand.ResultType.DUPLICATED_ID)
+            else if (command.Result == AssociationAccountResultCommand.ResultType.ID_ALREADY_USED)
             {
                 UIManager.Instance.CreateStackUI(
                     new MessageUI(
@@ -40,7 +40,7 @@ namespace CommandFunction
                         "既に使用されているIDです。",
                         null));
             }
-            else if (command.Result == AssociationAccountResultCommand.ResultType.TOO_SHORT_ID_PASSWORD)
+            else if (command.Result == AssociationAccountResultCommand.ResultType.LENGTH_ERROR)
             {
                 UIManager.Instance.CreateStackUI(
                     new MessageUI(
@@ -48,7 +48,7 @@ namespace CommandFunction
                         "IDとPASSWORDは4文字以上必要です。",
                         null));
             }
-            else if (command.Result == AssociationAccountResultCommand.ResultType.ALREADY_CREATED)
+            else if (command.Result == AssociationAccountResultCommand.ResultType.ALREADY_ASSOCIATION)
             {
                 UIManager.Instance.CreateStackUI(
                     new MessageUI(

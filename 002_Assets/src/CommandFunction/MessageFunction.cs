@@ -16,7 +16,7 @@ namespace CommandFunction
         {
             switch (command.LogType)
             {
-                case GameLogType.ALL:
+                case GameLogType.CHAT:
                     {
                         var elem = FieldComp.GetElementById(command.ElementId);
                         if (elem != null)

@@ -35,7 +35,7 @@ namespace CommandFunction
         /// <param name="command">鍛冶屋スキルを開くコマンド</param>
         protected override void OnExecute(OpenBlackSmithSkillCommand command)
         {
-            var window = new StackWindowGroup(isGrayOut: true);
+            var window = new StackWindowGroup();
 
             var list = new ListWindow("鍛冶屋スキル一覧", 200, 350, 16);
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Client;
 using Server;
-using DetailNote;
 using UnityEngine.UI;
 
 namespace CommandFunction
@@ -31,7 +30,7 @@ namespace CommandFunction
                 return;
             }
 
-            StackWindowGroup window = new StackWindowGroup(isGrayOut: true);
+            StackWindowGroup window = new StackWindowGroup();
             window.RegisterBackObservers(() =>
             {
                 SendCommand(new ExecuteNextNpcActionCommand());
@@ -59,7 +58,7 @@ namespace CommandFunction
         /// </summary>
         private void SelectHelp()
         {
-            var window = new StackWindowGroup(isGrayOut: true);
+            var window = new StackWindowGroup();
 
             ListWindow npcWindow = new ListWindow("転職ギルド", 480, 120);
             npcWindow.SetPosition(90, 320);
@@ -76,7 +75,7 @@ namespace CommandFunction
         /// </summary>
         private void SelectConditions()
         {
-            var window = new StackWindowGroup(isGrayOut: true);
+            var window = new StackWindowGroup();
             string condition = "Lv." + m_command.NeedLevel + "の達成と、\n";
 
             for (int i = 0; i < m_command.NeedItemTypes.Length; ++i)
@@ -102,7 +101,7 @@ namespace CommandFunction
         /// </summary>
         private void SelectChangeClass()
         {
-            StackWindowGroup window = new StackWindowGroup(isGrayOut: true);
+            StackWindowGroup window = new StackWindowGroup();
 
             ListWindow selectWindow = new ListWindow("メニュー", 200, 105, m_command.UpperClasses.Length);
 
@@ -142,14 +141,14 @@ namespace CommandFunction
             {
                 UIFactory.ConfirmPopup("最終確認", ConversionTypeUtils.ClassToDisplay(type) + "に転職しますか?\n※転職後は変更できません。", () =>
                 {
-                    SendCommand(new ChangeClassCommand(type));
+                    SendCommand(new Client.ChangeClassCommand(type));
                     UIFactory.Instance.Clear();
                     SendCommand(new ExecuteNextNpcActionCommand());
                 },
                 () =>
                 {
                     // Nothing
-                }, isNoRootSelect: false);
+                });
             }
             else
             {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Client;
 using Server;
-using DetailNote;
 
 namespace CommandFunction
 {
@@ -14,7 +13,7 @@ namespace CommandFunction
 
         protected override void OnExecute(OpenCombineConfirmCommand command)
         {
-            m_group = new StackWindowGroup(isGrayOut: true);
+            m_group = new StackWindowGroup();
 
             var item = command.Item;
             var combine = command.CombineInfo;

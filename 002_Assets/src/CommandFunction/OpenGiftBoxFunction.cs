@@ -24,7 +24,7 @@ namespace CommandFunction
             {
                 MessageDialogComponent.Create("ギフトボックス", "ギフトはありません。", () =>
                 {
-                }, isNoRootSelect: false);
+                });
 
                 SendCommand(new ExecuteNextNpcActionCommand());
                 return;
@@ -32,7 +32,7 @@ namespace CommandFunction
 
             m_gifts = command.GiftViews.ToList();
 
-            var window = new StackWindowGroup(isGrayOut: true);
+            var window = new StackWindowGroup();
             window.RegisterBackObservers(() =>
             {
                 SendCommand(new ExecuteNextNpcActionCommand());
@@ -75,7 +75,7 @@ namespace CommandFunction
             },
             () =>
             {
-            }, isNoRootSelect: false);
+            });
         }
 
         /// <summary>

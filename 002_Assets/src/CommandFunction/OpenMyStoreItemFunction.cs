@@ -27,7 +27,7 @@ namespace CommandFunction
                 return;
             }
 
-            m_mainGroup = new StackWindowGroup(isGrayOut: true);
+            m_mainGroup = new StackWindowGroup();
 
             var window = new ListWindow("出品中一覧(" + command.Views.Length + "/" + command.MystoreSize + ")", 380, 400, 18);
             window.SetPosition(5, 5);
@@ -53,7 +53,7 @@ namespace CommandFunction
         /// <param name="shopItem">ショップアイテム</param>
         private void ClickShopItem(UserShopItemView shopItem)
         {
-            var group = new StackWindowGroup(isGrayOut: true);
+            var group = new StackWindowGroup();
 
             var window = new ListWindow(UIUtils.UserStoreItemStatusToDisplay(shopItem.Status) + shopItem.Item.Name, 240, 125);
             window.SetPosition(5, 5);
@@ -67,8 +67,8 @@ namespace CommandFunction
 
             switch (shopItem.Status)
             {
-                case UserShopItemStatus.ON_SALE:
-                case UserShopItemStatus.SOLD_OUT:
+                case UserShopItemStatus.SALE:
+                case UserShopItemStatus.SOLD:
                     window.Add(new SimpleSelectUIElement("出品キャンセル", () =>
                     {
                         SendCommand(new UserShopItemCancelCommand(shopItem.Id));

@@ -18,7 +18,7 @@ namespace CommandFunction
             {
                 MessageDialogComponent.Create("クエストカウンター", "受けられるクエストはありません。", () =>
                 {
-                }, isNoRootSelect: false);
+                });
 
                 SendCommand(new ExecuteNextNpcActionCommand());
                 return;
@@ -38,7 +38,7 @@ namespace CommandFunction
 
             var messageText = ui.GameObject.GetComponentInNamedChild<Text>("MessageText", false);
             messageText.text = "クエストカウンターへようこそ。\n";
-            messageText.text += "貴方の貢献度は 【" + UnitComp.SubStatus[SubStatusType.CONTRIBUTION] + "】です。\n";
+            messageText.text += "貴方の貢献度は 【" + UnitComp.SubStatus[SubStatusType.QUEST_POINT] + "】です。\n";
             messageText.text += "見たいクエストのランクを選んでください。";
 
             ui.GameObject.GetComponentInChildren<TextListComponent>().Create(summaries, (index) =>

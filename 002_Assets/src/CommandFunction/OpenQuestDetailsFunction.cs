@@ -15,15 +15,15 @@ namespace CommandFunction
             text += "【報酬】" + command.Details.Prize + "\n";
             text += "【クリア回数】" + command.Details.CompletedCount + "\n";
 
-            if (command.Details.QuestStatus == QuestStatus.NONE)
+            if (command.Details.QuestStatus == QuestStatus.NORMAL)
             {
                 text += "このクエストを受けますか?";
             }
-            else if (command.Details.QuestStatus == QuestStatus.PROGRESS)
+            else if (command.Details.QuestStatus == QuestStatus.ACCEPTED)
             {
                 text += "クエストを破棄しますか?";
             }
-            else if (command.Details.QuestStatus == QuestStatus.FINISH)
+            else if (command.Details.QuestStatus == QuestStatus.COMPLETED)
             {
                 text += "報酬を受け取りますか?";
             }
@@ -32,15 +32,15 @@ namespace CommandFunction
             {
                 if (ret)
                 {
-                    if (command.Details.QuestStatus == QuestStatus.NONE)
+                    if (command.Details.QuestStatus == QuestStatus.NORMAL)
                     {
                         SendCommand(new AcceptQuestCommand(command.Details.Id));
                     }
-                    else if (command.Details.QuestStatus == QuestStatus.PROGRESS)
+                    else if (command.Details.QuestStatus == QuestStatus.ACCEPTED)
                     {
                         SendCommand(new CancelQuestCommand(command.Details.Id));
                     }
-                    else if (command.Details.QuestStatus == QuestStatus.FINISH)
+                    else if (command.Details.QuestStatus == QuestStatus.COMPLETED)
                     {
                         SendCommand(new GetQuestPrizeCommand(command.Details.Id));
                     }
@@ -48,7 +48,7 @@ namespace CommandFunction
                     SendCommand(new ExecuteNextNpcActionCommand());
                     StackUI.DestroyAll();
                 }
-            }, isNoRootSelect: true);
+            });
         }
     }
 }

@@ -14,7 +14,7 @@ namespace CommandFunction
         /// <param name="command">クエストの状態を開くコマンド</param>
         protected override void OnExecute(OpenQuestStatusCommand command)
         {
-            var window = new StackWindowGroup(isGrayOut: true);
+            var window = new StackWindowGroup();
             var listWindow = new ListWindow(command.Details.Title, 350, 140, int.MaxValue);
             listWindow.SetPosition(5, 5);
             listWindow.Add(new TextUIElement("【条件】" + command.Details.ClearCondition, ""));

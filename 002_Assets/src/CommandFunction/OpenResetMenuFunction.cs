@@ -18,7 +18,7 @@ namespace CommandFunction
         {
             UIFactory.ConfirmPopup("ステータスボーナス初期化", command.Count + "回目のリセットだね。\n" + command.Price + "GPでリセットするよ!", () =>
             {
-                if (UnitComp.UnitStatus.Status[StatusType.GP].Value >= command.Price)
+                if (UnitComp.UnitStatus.Status[StatusType.MONEY].Value >= command.Price)
                 {
                     SendCommand(new ResetStatusBonusCommand());
                 }
@@ -32,7 +32,7 @@ namespace CommandFunction
             () =>
             {
                 SendCommand(new ExecuteNextNpcActionCommand());
-            }, isNoRootSelect: true);
+            });
         }
 
         private void SelectReset()

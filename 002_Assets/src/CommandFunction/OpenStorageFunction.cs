@@ -13,7 +13,7 @@ namespace CommandFunction
 
         protected override void OnExecute(OpenStorageCommand command)
         {
-            m_mainGroup = new StackWindowGroup(isGrayOut: true);
+            m_mainGroup = new StackWindowGroup();
             m_mainGroup.RegisterBackObservers(() =>
             {
                 GameEnvironment.IsLogMenu = false;
@@ -40,7 +40,7 @@ namespace CommandFunction
 
         private void CreateInputPullItemWindow(ItemView item)
         {
-            StackWindowGroup group = new StackWindowGroup(isGrayOut: true);
+            StackWindowGroup group = new StackWindowGroup();
             ListWindow window = new ListWindow(item.Name, 340, 110, int.MaxValue);
             window.Add(new TextUIElement("いくつ預けますか?", ""));
             var inputElem = new SelectCountUIElement("個数指定", 1, item.Count, item.Count);

@@ -5,4 +5,5 @@
 		POISON,
 		BURN,
 		DAMAGE_MAGIC,
+		Miss,
 	}

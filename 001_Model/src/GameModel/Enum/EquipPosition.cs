@@ -7,4 +7,6 @@
 		HEAD,
 		DECO_HEAD,
 		CREATOR_ITEM,
+		ARM,
+		ACCESSORY2,
 	}

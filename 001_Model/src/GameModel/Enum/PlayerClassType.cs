@@ -15,4 +15,5 @@
 		ASSASSIN = 40,
 		HUNTER = 41,
 		MERCHANT = 100,
+		BlackSmith = 101,
 	}

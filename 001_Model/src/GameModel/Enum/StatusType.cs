@@ -6,4 +6,5 @@
 		EXP,
 		MONEY,
 		SP,
+		AMMO,
 	}

@@ -6,5 +6,8 @@
 		ENEMY,
 
 		ALL_TARGET,
-		TEAM
+		TEAM,
+		SELECT,
+		ONLY_SELECT,
+		SELECT_OTHER,
 	}

@@ -1,4 +1,6 @@
 	public enum UnitTimeGaugeType {
 		WAIT_TURN,
 		ARIA_ABILITY,
+		REST,
+		TelePo,
 	}

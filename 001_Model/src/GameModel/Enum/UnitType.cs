@@ -2,4 +2,5 @@
 		PLAYER,
 		ENEMY,
 		NPC,
+		Slime,
 	}

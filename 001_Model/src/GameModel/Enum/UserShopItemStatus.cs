@@ -2,4 +2,7 @@
 		SALE,
 		SOLD,
 		HIDE,
+		NONE,
+		PAYMENT,
+		EXPIRED,
 	}

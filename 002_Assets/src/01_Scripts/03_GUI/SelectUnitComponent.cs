@@ -20,7 +20,7 @@ public class SelectUnitComponent : SelectElementComponent<UnitComponent>
 
         if (IsBattle)
         {
-            if (m_elem.UnitType == UnitType.Player)
+            if (m_elem.UnitType == UnitType.PLAYER)
             {
                 if (m_elem.SimpleHp != m_lastHp || m_elem.SimpleMaxHp != m_lastMaxHp)
                 {
@@ -36,7 +36,7 @@ public class SelectUnitComponent : SelectElementComponent<UnitComponent>
 
         if (IsBattle)
         {
-            if (m_elem.UnitType == UnitType.Player)
+            if (m_elem.UnitType == UnitType.PLAYER)
             {
                 m_lastHp = m_elem.SimpleHp;
                 m_lastMaxHp = m_elem.SimpleMaxHp;

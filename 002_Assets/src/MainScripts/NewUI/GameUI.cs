@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameModel;
-using GameScene;
 
 namespace NewUI
 {
@@ -14,7 +12,7 @@ namespace NewUI
 			var window = AddWindow(Unit.Name, Window.Position.TOP_RIGHT, new NormalWindow());
 			var gameObject = window.CreateContents("prefabs/NewUI/Contents/GameMainMenu/StatusContents");
 
-			var classType = (Unit.View as GameModel.ElementView.Player).PlayerClassType;
+			var classType = (Unit.View as ElementView.Player).PlayerClassType;
 			var classText = gameObject.GetComponentInNamedChild<Text>("ClassText");
 			classText.text = ConversionTypeUtils.ClassToDisplay(classType) + "[" + ConversionTypeUtils.ClassToShortDisplay(classType) + "]";
 		}

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using GameModel;
-using GameScene;
 
 namespace NewUI
 {
@@ -52,13 +50,13 @@ namespace NewUI
 				UnlockSelector();
 			});
 
-			NetworkComponent.Instance.RegisterWaitResultCallback(WaitResultType.USE_ABILITY, () =>
+			NetworkComponent.Instance.RegisterWaitResultCallback(WaitResultType.ABILITY_RESULT, () =>
 			{
 				LoadingComponent.Instance.EndLoad(LoadType.USE_ABILITY_WAIT);
 			});
 
 			NetworkComponent.Instance.SendCommand(
-				new Client.BattleActionCommand(unit.ElementId, BattleActionType.SKILL)
+				new Client.BattleActionCommand(unit.ElementId, BattleActionType.ABILITY)
 				{
 					AbilityId = ability.Id
 				}

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameModel;
-using GameScene;
 
 namespace NewUI
 {

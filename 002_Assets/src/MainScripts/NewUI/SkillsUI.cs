@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using GameModel;
-using GameScene;
 
 namespace NewUI
 {
@@ -88,9 +86,9 @@ namespace NewUI
 
 			var text = detailsWindow.Contents.GetComponentInNamedChild<Text>("DetailsText");
 			text.text = "選択することでスキルモードを変更できます。\n";
-			text.text += (UIUtils.SetTextColor(ConversionTypeUtils.SkillModeToDisplay(SkillMode.FORWARD), Color.green) + " スキル値が上がります。\n");
-			text.text += (UIUtils.SetTextColor(ConversionTypeUtils.SkillModeToDisplay(SkillMode.BACK), Color.red) + " スキル値が下がります。\n");
-			text.text += (UIUtils.SetTextColor(ConversionTypeUtils.SkillModeToDisplay(SkillMode.STATIC), Color.gray) + " スキル値が固定されます。");
+			text.text += (UIUtils.SetTextColor(ConversionTypeUtils.SkillModeToDisplay(SkillMode.UP), Color.green) + " スキル値が上がります。\n");
+			text.text += (UIUtils.SetTextColor(ConversionTypeUtils.SkillModeToDisplay(SkillMode.DOWN), Color.red) + " スキル値が下がります。\n");
+			text.text += (UIUtils.SetTextColor(ConversionTypeUtils.SkillModeToDisplay(SkillMode.LOCK), Color.gray) + " スキル値が固定されます。");
 
 			selectWindow.InitializeList(selectWindow.Contents.transform,
 				"prefabs/NewUI/Contents/SelectListItems/InventorySelect",
@@ -109,24 +107,24 @@ namespace NewUI
 			{
 				StaticParams.Skills[skill] = new SkillData()
 				{
-					SkillMode = SkillMode.FORWARD,
+					SkillMode = SkillMode.UP,
 					Value = 0
 				};
 			}
 
 			SkillMode nextSkillMode = StaticParams.Skills[skill].SkillMode;
 
-			if (nextSkillMode == SkillMode.FORWARD)
+			if (nextSkillMode == SkillMode.UP)
 			{
-				nextSkillMode = SkillMode.STATIC;
+				nextSkillMode = SkillMode.LOCK;
 			}
-			else if (nextSkillMode == SkillMode.BACK)
+			else if (nextSkillMode == SkillMode.DOWN)
 			{
-				nextSkillMode = SkillMode.FORWARD;
+				nextSkillMode = SkillMode.UP;
 			}
-			else if (nextSkillMode == SkillMode.STATIC)
+			else if (nextSkillMode == SkillMode.LOCK)
 			{
-				nextSkillMode = SkillMode.BACK;
+				nextSkillMode = SkillMode.DOWN;
 			}
 
 			StaticParams.Skills[skill].SkillMode = nextSkillMode;
@@ -146,7 +144,7 @@ namespace NewUI
 			{
 				skillData = new SkillData()
 				{
-					SkillMode = SkillMode.FORWARD,
+					SkillMode = SkillMode.UP,
 					Value = 0
 				};
 			}
@@ -154,13 +152,13 @@ namespace NewUI
 			Color color;
 			switch (skillData.SkillMode)
 			{
-				case SkillMode.FORWARD:
+				case SkillMode.UP:
 					color = Color.green;
 					break;
-				case SkillMode.BACK:
+				case SkillMode.DOWN:
 					color = Color.red;
 					break;
-				case SkillMode.STATIC:
+				case SkillMode.LOCK:
 					color = Color.gray;
 					break;
 				default:

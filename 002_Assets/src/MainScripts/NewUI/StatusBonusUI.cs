@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using GameModel;
 
 namespace NewUI
 {
@@ -31,8 +30,8 @@ namespace NewUI
 
 				switch (selectElem.Id)
 				{
-					case 1: AddSelectedBonus(StatusBonusType.MAX_HP); break;
-					case 2: AddSelectedBonus(StatusBonusType.MAX_AP); break;
+					case 1: AddSelectedBonus(StatusBonusType.HP); break;
+					case 2: AddSelectedBonus(StatusBonusType.AP); break;
 					case 3: AddSelectedBonus(StatusBonusType.ATK); break;
 					case 4: AddSelectedBonus(StatusBonusType.DEF); break;
 					case 5: AddSelectedBonus(StatusBonusType.MATK); break;
@@ -64,7 +63,7 @@ namespace NewUI
 			if (usePoint > 0)
 			{
 				LockSelector();
-				NetworkComponent.Instance.RegisterWaitResultCallback(WaitResultType.REFRESH_UNIT, () =>
+				NetworkComponent.Instance.RegisterWaitResultCallback(WaitResultType.UPDATE_STATUS_BONUS, () =>
 				{
 					Clear();
 					UnlockSelector();
@@ -78,8 +77,8 @@ namespace NewUI
 			var text = selectWindow.Contents.GetComponentInNamedChild<Text>("BonusText");
 			text.text = GetRemainPoint().ToString();
 
-			RefreshElement(StatusBonusType.MAX_HP, "HpText");
-			RefreshElement(StatusBonusType.MAX_AP, "ApText");
+			RefreshElement(StatusBonusType.HP, "HpText");
+			RefreshElement(StatusBonusType.AP, "ApText");
 			RefreshElement(StatusBonusType.ATK, "AtkText");
 			RefreshElement(StatusBonusType.DEF, "DefText");
 			RefreshElement(StatusBonusType.MATK, "MAtkText");
@@ -90,7 +89,7 @@ namespace NewUI
 		}
 
 		int GetRemainPoint()
-			=> Unit.SubStatus[SubStatusType.STATUS_POINT] - usePoint;
+			=> Unit.SubStatus[SubStatusType.STATUS_BONUS_POINT] - usePoint;
 
 		void RefreshElement(StatusBonusType type, string textName)
 		{

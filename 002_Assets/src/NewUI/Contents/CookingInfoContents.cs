@@ -1,4 +1,3 @@
-using DetailNote;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -47,7 +46,7 @@ namespace NewUI
                     {
                         this.UnlockSelector();
                     });
-                    NetworkComponent.Instance.RegisterWaitResultCallback(WaitResultType.REQUEST_COOKING, () => 
+                    NetworkComponent.Instance.RegisterWaitResultCallback(WaitResultType.COOKING, () => 
                     {
                         RefreshDetails();
                         LoadingComponent.Instance.EndLoad(LoadType.REQUEST_COOKING);

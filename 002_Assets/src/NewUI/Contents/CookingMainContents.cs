@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Client;
-using DetailNote;
 
 namespace NewUI
 {

@@ -7,7 +7,7 @@ public class YesNoMessageDialogComponent : StackUI
 {
 	private Action<bool> m_callback;
 	private bool m_keyUped;
-	public static void Create(string title, string message, Action<bool> callback, bool backScreen)
+	public static void Create(string title, string message, Action<bool> callback, bool backScreen = true)
 	{
 		SoundManager.Instance.PlaySE(Sound.SE.COMMAND_ENTER_SELECT);
 		var ui = new OldBaseUI(GUIPrefabPath.YESNO_DIALOG, true);

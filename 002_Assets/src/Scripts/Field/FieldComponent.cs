@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using GameModel;
 
 public class FieldComponent : MonoBehaviour
 {
@@ -31,9 +30,9 @@ public class FieldComponent : MonoBehaviour
         m_elements = new List<FieldElementComponent>();
 
         m_tileComps = new Dictionary<FieldData.Layer, Dictionary<int, TileComponent>>();
-        m_tileComps[FieldData.Layer.Ground] = new Dictionary<int, TileComponent>();
-        m_tileComps[FieldData.Layer.Deco] = new Dictionary<int, TileComponent>();
-        m_tileComps[FieldData.Layer.Front] = new Dictionary<int, TileComponent>();
+        m_tileComps[FieldData.Layer.GROUND] = new Dictionary<int, TileComponent>();
+        m_tileComps[FieldData.Layer.GROUND_UPPER] = new Dictionary<int, TileComponent>();
+        m_tileComps[FieldData.Layer.FRONT] = new Dictionary<int, TileComponent>();
 
         m_fieldObjects = new Dictionary<int, GameObject>();
     }
@@ -60,11 +59,11 @@ public class FieldComponent : MonoBehaviour
                 for (int x = 0; x < fieldData.Width; ++x)
                 {
                     // 土台
-                    CreateTile(x, y, FieldData.Layer.Ground);
+                    CreateTile(x, y, FieldData.Layer.GROUND);
                     // 水面
-                    CreateTile(x, y, FieldData.Layer.Deco);
+                    CreateTile(x, y, FieldData.Layer.GROUND_UPPER);
                     // 上部
-                    CreateTile(x, y, FieldData.Layer.Front);
+                    CreateTile(x, y, FieldData.Layer.FRONT);
                     // 置物
                     CreateObject(x, y);
                 }
@@ -81,7 +80,7 @@ public class FieldComponent : MonoBehaviour
     private void CreateObject(int x, int y)
     {
         FieldObjectType? type = Field.GetObject(x, y);
-        if (type == FieldObjectType.None)
+        if (type == FieldObjectType.NONE)
         {
             return;
         }
@@ -92,7 +91,7 @@ public class FieldComponent : MonoBehaviour
         obj.name = type.ToString() + "(" + x + ":" + y + ")";
         obj.SetParent(transform.Find("Tiles"));
         obj.transform.position = new Vector2(x, y);
-        obj.GetComponentInChildren<FieldSortComponent>().Initialize(FieldData.Layer.Front);
+        obj.GetComponentInChildren<FieldSortComponent>().Initialize(FieldData.Layer.FRONT);
         m_fieldObjects[Field.GetPosition(x, y)] = obj;
     }
 
@@ -307,7 +306,7 @@ public class FieldComponent : MonoBehaviour
         GameObject screenCamera = GameObject.Find("ScreenFXCamera");
         if (screenCamera != null)
         {
-            screenCamera.GetComponent<ScreenFXComponent>().ActiveFX(ScreenFXType.None);
+            screenCamera.GetComponent<ScreenFXComponent>().ActiveFX(ScreenFXType.NONE);
         }
         else
         {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GameModel;
 public abstract class FieldElementComponent : MonoBehaviour
 {
     public Direction Direction
@@ -150,7 +149,7 @@ public abstract class FieldElementComponent : MonoBehaviour
 
         m_movePositions = new List<int>();
         IsMove = false;
-        Direction = Direction.Down;
+        Direction = Direction.DOWN;
 
         OnAwake();
     }
@@ -310,19 +309,19 @@ public abstract class FieldElementComponent : MonoBehaviour
 
         if (ydif > 0)
         {
-            return Direction.Up;
+            return Direction.UP;
         }
         else if (ydif < 0)
         {
-            return Direction.Down;
+            return Direction.DOWN;
         }
         else if (xdif < 0)
         {
-            return Direction.Left;
+            return Direction.LEFT;
         }
         else if (xdif > 0)
         {
-            return Direction.Right;
+            return Direction.RIGHT;
         }
         else
         {
@@ -336,10 +335,10 @@ public abstract class FieldElementComponent : MonoBehaviour
         int y = Y;
         switch (Direction)
         {
-            case Direction.Up: ++y; break;
-            case Direction.Down: --y; break;
-            case Direction.Left: --x; break;
-            case Direction.Right: ++x; break;
+            case Direction.UP: ++y; break;
+            case Direction.DOWN: --y; break;
+            case Direction.LEFT: --x; break;
+            case Direction.RIGHT: ++x; break;
         }
 
         return FieldData.GetPosition(x, y);

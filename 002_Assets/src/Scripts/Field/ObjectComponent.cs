@@ -1,10 +1,9 @@
 using UnityEngine;
-using GameModel;
 
 public class ObjectComponent : FieldElementComponent
 {
     protected override void OnAwake()
     {
-        gameObject.GetComponentInChildren<FieldSortComponent>().Initialize(FieldData.Layer.Deco);
+        gameObject.GetComponentInChildren<FieldSortComponent>().Initialize(FieldData.Layer.GROUND_UPPER);
     }
 }

@@ -19,7 +19,7 @@ public static class ConversionUtils
 
 		if(item.UniqueBonusStatus != null)
 		{
-			var statusValue = ConversionTypeUtils.SubStatusToString((SubStatus)item.UniqueBonusStatus) + " +" + item.UniqueBonusValue;
+			var statusValue = ConversionTypeUtils.SubStatusToString(item.UniqueBonusStatus.Value) + " +" + item.UniqueBonusValue;
 			str.Append("<color=orange>[★能力] " + statusValue + "</color>");
 		}
 

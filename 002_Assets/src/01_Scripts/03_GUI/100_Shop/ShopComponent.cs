@@ -1,5 +1,4 @@
 using UI;
-using GameStats;
 using System.Collections.Generic;
 using Client;
 using UnityEngine;
@@ -53,7 +52,7 @@ public class ShopComponent : StackUI
             var selectItem = m_shopItemView[index];
             selectComp.IsLock = true;
 
-            var maxBuyNum = UnitController.UnitComp.UnitStatus.Status[StatusType.GamePoint].Value / selectItem.GetRealBuyPrice();
+            var maxBuyNum = UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value / selectItem.GetRealBuyPrice();
             InputNumberDialogComponent.Create("購入確認", "購入数を入力してください。", "数量", maxBuyNum
                 , (yes, num) =>
                 {

@@ -35,6 +35,6 @@ public class AbilityListComponent : SelectListComponent<AbilityView, SelectAbili
         var elem = m_elems[index];
         m_abilityNameText.text = elem.Name;
         m_abilityResourceText.text = elem.NeedAp + " AP";
-        m_abilityDetailsText.text = DetailNoteList.Instance.GetByType(DetailNoteType.Ability).GetById(elem.Id).Details;
+        m_abilityDetailsText.text = DetailNoteList.Instance.GetByType(DetailNoteType.ABILITY).GetById(elem.Id).Details;
     }
 }

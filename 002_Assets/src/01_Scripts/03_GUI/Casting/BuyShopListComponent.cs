@@ -55,7 +55,7 @@ public class BuyShopListComponent : SelectListComponent<ShopItemView, SelectBuyS
 
         var elem = m_elems[index];
         m_itemNameText.text = elem.Name;
-        m_itemDetailsText.text = DetailNoteList.Instance.GetByType(DetailNoteType.Item).GetById(elem.TypeId).Details;
+        m_itemDetailsText.text = DetailNoteList.Instance.GetByType(DetailNoteType.ITEM).GetById(elem.TypeId).Details;
 
         if (IsSell)
         {

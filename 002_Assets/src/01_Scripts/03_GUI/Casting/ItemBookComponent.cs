@@ -26,7 +26,7 @@ public class ItemBookComponent : SelectListComponent<string, SelectTextComponent
     {
         int itemId = StaticParams.ItemBook[index];
 
-        var note = DetailNoteList.Instance.GetByType(DetailNoteType.Item).GetById(itemId);
+        var note = DetailNoteList.Instance.GetByType(DetailNoteType.ITEM).GetById(itemId);
         m_itemNameText.text = note.Name;
         m_itemDetailsText.text = note.Details;
     }

@@ -51,7 +51,7 @@ public class ItemListComponent : SelectListComponent<ItemView, SelectItemCompone
 
         var elem = m_elems[index];
         m_itemNameText.text = elem.Name;
-        m_itemDetailsText.text = DetailNoteList.Instance.GetByType(DetailNoteType.Item).GetById(elem.TypeId).Details;
+        m_itemDetailsText.text = DetailNoteList.Instance.GetByType(DetailNoteType.ITEM).GetById(elem.TypeId).Details;
 
         if (elem.UniqueBonusStatus != null)
         {

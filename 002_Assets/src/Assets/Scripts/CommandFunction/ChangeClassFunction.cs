@@ -6,7 +6,7 @@ namespace CommandFunction
     /// <summary>
     /// クラス変更.
     /// </summary>
-    public class ChangeClassFunction : UI.GameCommandFunction<ChangeClassCommand>
+    public class ChangeClassFunction : GameCommandFunction<ChangeClassCommand>
     {
         /// <summary>
         /// 実行.
@@ -19,7 +19,7 @@ namespace CommandFunction
                 return;
             }
           
-            (elem as UI.UnitComponent).ChangePlayerClassType(command.ClassType);
+            (elem as UnitComponent).ChangePlayerClassType(command.ClassType);
         }
     }
 }

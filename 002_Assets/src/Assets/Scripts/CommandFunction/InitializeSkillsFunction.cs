@@ -8,7 +8,7 @@ namespace CommandFunction
     /// <summary>
     /// 全スキルデータの初期化.
     /// </summary>
-    public class InitializeSkillsFunction : UI.GameCommandFunction<InitializeSkillsCommand>
+    public class InitializeSkillsFunction : GameCommandFunction<InitializeSkillsCommand>
     {
         /// <summary>
         /// 実行.

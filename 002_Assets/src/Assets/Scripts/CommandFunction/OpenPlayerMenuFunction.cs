@@ -2,15 +2,13 @@ namespace CommandFunction
 {
     using System.Linq;
     using Client;
-    using NewUI;
     using Server;
-    using UI;
     using ElementView;
 
     /// <summary>
     /// プレイヤーメニューを開く.
     /// </summary>
-    public class OpenPlayerMenuFunction : UI.GameCommandFunction<OpenPlayerMenuCommand>
+    public class OpenPlayerMenuFunction : GameCommandFunction<OpenPlayerMenuCommand>
     {
         /// <summary>
         /// 実行.

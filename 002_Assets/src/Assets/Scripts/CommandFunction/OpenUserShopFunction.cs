@@ -3,13 +3,12 @@ using System.Collections.Generic;
 namespace CommandFunction
 {
     using Client;
-    using NewUI;
     using Server;
 
     /// <summary>
     /// マーケットを開く.
     /// </summary>
-    public class OpenUserShopFunction : UI.GameCommandFunction<OpenUserShopCommand>
+    public class OpenUserShopFunction : GameCommandFunction<OpenUserShopCommand>
     {
         private Dictionary<UserShopCategory, int> m_categoryDict;
 
@@ -18,12 +17,12 @@ namespace CommandFunction
         /// </summary>
         protected override void OnExecute(OpenUserShopCommand command)
         {
-            UI.GameEnvironment.IsLogMenu = true;
+            GameEnvironment.IsLogMenu = true;
             this.m_categoryDict = command.ShopItemCountDict;
             var group = new StackWindowGroup(true);
             group.RegisterBackObservers(() =>
             {
-                UI.GameEnvironment.IsLogMenu = false;
+                GameEnvironment.IsLogMenu = false;
                 this.SendCommand(new ExecuteNextNpcActionCommand());
             });
             var window = new ListWindow("マーケット", 200, 105, int.MaxValue);
@@ -39,7 +38,7 @@ namespace CommandFunction
         /// </summary>
         private int GetCount(UserShopCategory category)
         {
-            UI.LogService.LogWarning("m_categoryDict:" + this.m_categoryDict);
+            LogService.LogWarning("m_categoryDict:" + this.m_categoryDict);
             int count;
             this.m_categoryDict.TryGetValue(category, out count);
             return count;
@@ -53,19 +52,19 @@ namespace CommandFunction
             var group = new StackWindowGroup(true);
             var window = new ListWindow("アイテム検索", 200, 185, int.MaxValue);
             window.Add(new SimpleSelectUIElement(
-                      "武器(" + GetCount(UserShopCategory.weapon) + ")", () => { this.ClickSearchCategory(UserShopCategory.weapon); }));
+                      "武器(" + GetCount(UserShopCategory.WEAPON) + ")", () => { this.ClickSearchCategory(UserShopCategory.WEAPON); }));
             window.Add(new SimpleSelectUIElement(
-                      "盾(" + GetCount(UserShopCategory.shield) + ")", () => { this.ClickSearchCategory(UserShopCategory.shield); }));
+                      "盾(" + GetCount(UserShopCategory.SHIELD) + ")", () => { this.ClickSearchCategory(UserShopCategory.SHIELD); }));
             window.Add(new SimpleSelectUIElement(
-                      "防具(" + GetCount(UserShopCategory.armor) + ")", () => { this.ClickSearchCategory(UserShopCategory.armor); }));
+                      "防具(" + GetCount(UserShopCategory.ARMOR) + ")", () => { this.ClickSearchCategory(UserShopCategory.ARMOR); }));
             window.Add(new SimpleSelectUIElement(
-                      "靴(" + GetCount(UserShopCategory.shoes) + ")", () => { this.ClickSearchCategory(UserShopCategory.shoes); }));
+                      "靴(" + GetCount(UserShopCategory.SHOES) + ")", () => { this.ClickSearchCategory(UserShopCategory.SHOES); }));
             window.Add(new SimpleSelectUIElement(
-                      "頭(" + GetCount(UserShopCategory.head) + ")", () => { this.ClickSearchCategory(UserShopCategory.head); }));
+                      "頭(" + GetCount(UserShopCategory.HEAD) + ")", () => { this.ClickSearchCategory(UserShopCategory.HEAD); }));
             window.Add(new SimpleSelectUIElement(
-                      "装飾(" + GetCount(UserShopCategory.accessory) + ")", () => { this.ClickSearchCategory(UserShopCategory.accessory); }));
+                      "装飾(" + GetCount(UserShopCategory.ACCESSORY) + ")", () => { this.ClickSearchCategory(UserShopCategory.ACCESSORY); }));
             window.Add(new SimpleSelectUIElement(
-                      "消耗品(" + GetCount(UserShopCategory.item) + ")", () => { this.ClickSearchCategory(UserShopCategory.item); }));
+                      "消耗品(" + GetCount(UserShopCategory.ITEM) + ")", () => { this.ClickSearchCategory(UserShopCategory.ITEM); }));
             group.Add(window);
             UIFactory.Instance.Create(group);
         }
@@ -125,13 +124,13 @@ namespace CommandFunction
                     {
                         if (this.m_selectItem != null)
                         {
-                            UI.GameEnvironment.IsLogMenu = false;
+                            GameEnvironment.IsLogMenu = false;
                             UIFactory.CreateCountSelectWindow(
                                 "販売数設定", "個数", 1, this.m_selectItem.Count, (count) =>
                                 {
                                     this.m_count = count;
                                     elem.Refresh("個数設定", this.m_count.ToString());
-                                    UI.GameEnvironment.IsLogMenu = true;
+                                    GameEnvironment.IsLogMenu = true;
                                 });
                         }
                     }));
@@ -139,13 +138,13 @@ namespace CommandFunction
                     new SelectPairUIElement(
                          "価格設定", "1", (elem) =>
                     {
-                        UI.GameEnvironment.IsLogMenu = false;
+                        GameEnvironment.IsLogMenu = false;
                         UIFactory.CreateCountSelectWindow(
                           "価格設定", "価格", 1, 99999999, (price) =>
                           {
                               this.m_price = price;
                               elem.Refresh("価格設定", this.m_price.ToString());
-                              UI.GameEnvironment.IsLogMenu = true;
+                              GameEnvironment.IsLogMenu = true;
                           });
                     }));
                 window.Add(

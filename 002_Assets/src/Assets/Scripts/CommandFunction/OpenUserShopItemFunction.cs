@@ -1,13 +1,12 @@
 namespace CommandFunction
 {
     using Client;
-    using NewUI;
     using Server;
 
     /// <summary>
     /// マーケット用アイテム選択.
     /// </summary>
-    public class OpenUserShopItemFunction : UI.GameCommandFunction<OpenUserShopItemCommand>
+    public class OpenUserShopItemFunction : GameCommandFunction<OpenUserShopItemCommand>
     {
         private StackWindowGroup m_mainGroup = null;
 
@@ -42,7 +41,7 @@ namespace CommandFunction
             statusList.SetPosition(390, 5);
             statusList.Add(
                 new SelectPairUIElement(
-                    "所持GP", player.UnitStatus.Status[StatusType.GP].Value.ToString()));
+                    "所持GP", player.UnitStatus.Status[StatusType.MONEY].Value.ToString()));
             this.m_mainGroup.Add(statusList);
 
             UIFactory.Instance.Create(this.m_mainGroup);
@@ -57,7 +56,7 @@ namespace CommandFunction
             var player = UnitController.UnitComp;
 
             //手持ちゴールドが不足しているかどうか.
-            if (player.UnitStatus.Status[StatusType.GP].Value < shopItem.Price)
+            if (player.UnitStatus.Status[StatusType.MONEY].Value < shopItem.Price)
             {
                 UIFactory.ShowSimplePopup(shopItem.Item.Name, "GPが不足しています。", () => { });
                 return;
@@ -89,7 +88,7 @@ namespace CommandFunction
             statusList.SetPosition(390, 5);
             statusList.Add(
                 new SelectPairUIElement(
-                    "所持GP", player.UnitStatus.Status[StatusType.GP].Value.ToString()));
+                    "所持GP", player.UnitStatus.Status[StatusType.MONEY].Value.ToString()));
             group.Add(statusList);
 
             UIFactory.Instance.Create(group);

@@ -2,13 +2,12 @@ namespace CommandFunction
 {
     using System.Collections.Generic;
     using Client;
-    using NewUI;
     using Server;
 
     /// <summary>
     /// 作業台を開く.
     /// </summary>
-    public class OpenWorkshopFunction : UI.GameCommandFunction<OpenWorkshopCommand>
+    public class OpenWorkshopFunction : GameCommandFunction<OpenWorkshopCommand>
     {
         /// <summary>
         /// 実行.
@@ -18,7 +17,7 @@ namespace CommandFunction
             var group = new StackWindowGroup(true);
             group.RegisterBackObservers(() =>
             {
-                UI.GameEnvironment.IsLogMenu = false;
+                GameEnvironment.IsLogMenu = false;
                 this.SendCommand(new ExecuteNextNpcActionCommand());
             });
             var window = new ListWindow("作業台", 150, 85, int.MaxValue);
@@ -33,7 +32,7 @@ namespace CommandFunction
             var canCombineItems = new List<ItemView>();
             foreach (var item in this.UnitComp.Inventory.GetSortedItems())
             {
-                if (item.ItemCategory != ItemView.Category.Equip)
+                if (item.ItemCategory != ItemView.Category.EQUIP)
                 {
                     continue;
                 }
@@ -43,7 +42,7 @@ namespace CommandFunction
                     canCombineItems.Add(item);
                 }
             }
-            UIFactory.CreateItemSelectWindow("強化アイテム選択", canCombineItems, this.ConfirmCombine);
+            UIFactory.CreateItemSelectWindow("強化アイテム選択", canCombineItems, this.ConfirmCombine, false, false, true);
         }
 
         private void ConfirmCombine(ItemView item)

@@ -5,7 +5,7 @@ namespace CommandFunction
 	/// <summary>
 	/// Ping処理.
 	/// </summary>
-	public class PingFunction : UI.GameCommandFunction<PingCommand>
+	public class PingFunction : GameCommandFunction<PingCommand>
 	{
 		/// <summary>
 		/// 実行.
@@ -13,7 +13,7 @@ namespace CommandFunction
 		protected override void OnExecute(PingCommand command)
 		{
 			//ping応答にかかった時間を記録し、次回のping送信予約
-			UI.NetworkComponent.Instance.UpdatePingResult();
+			NetworkComponent.Instance.UpdatePingResult();
 		}
 	}
 }

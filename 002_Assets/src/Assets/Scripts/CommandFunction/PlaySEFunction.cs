@@ -5,7 +5,7 @@ namespace CommandFunction
     /// <summary>
     /// ゲーム内SE再生処理.
     /// </summary>
-    public class PlaySEFunction : UI.GameCommandFunction<PlaySECommand>
+    public class PlaySEFunction : GameCommandFunction<PlaySECommand>
     {
         /// <summary>
         /// 実行.

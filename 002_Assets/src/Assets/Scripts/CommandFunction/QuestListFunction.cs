@@ -8,7 +8,7 @@ namespace CommandFunction
     /// <summary>
     /// クエスト一覧の取得応答.
     /// </summary>
-    public class QuestListFunction : UI.GameCommandFunction<QuestListCommand>
+    public class QuestListFunction : GameCommandFunction<QuestListCommand>
     {
         /// <summary>
         /// 実行.

@@ -6,7 +6,7 @@ namespace CommandFunction
     /// <summary>
     /// マーケット出品結果.
     /// </summary>
-    public class RegisterUserShopResultFunction : UI.GameCommandFunction<RegisterUserShopResultCommand>
+    public class RegisterUserShopResultFunction : GameCommandFunction<RegisterUserShopResultCommand>
     {
         /// <summary>
         /// 実行.

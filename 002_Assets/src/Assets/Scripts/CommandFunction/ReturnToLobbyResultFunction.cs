@@ -7,7 +7,7 @@ namespace CommandFunction
     /// <summary>
     /// ロビーへ帰還の応答.
     /// </summary>
-    public class ReturnToLobbyResultFunction : UI.GameCommandFunction<ReturnToLobbyResultCommand>
+    public class ReturnToLobbyResultFunction : GameCommandFunction<ReturnToLobbyResultCommand>
     {
         /// <summary>
         /// 実行.
@@ -15,11 +15,11 @@ namespace CommandFunction
         protected override void OnExecute(ReturnToLobbyResultCommand command)
         {
             //ロビーロード開始
-            UI.LoadingComponent.Instance.BeginLoad(LoadType.GET_LOBBY);
+            LoadingComponent.Instance.BeginLoad(LoadType.GET_LOBBY);
 
             BaseUI.RootCanvas.FeedOut(
                 () => {
-                    UI.NetworkComponent.Instance.SendCommand(new GetLobbyCommand());
+                    NetworkComponent.Instance.SendCommand(new GetLobbyCommand());
                 });
         }
     }

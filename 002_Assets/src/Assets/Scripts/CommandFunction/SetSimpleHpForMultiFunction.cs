@@ -6,7 +6,7 @@ namespace CommandFunction
     /// <summary>
     /// HPの情報を複数セットする処理.
     /// </summary>
-    public class SetSimpleHpForMultiFunction : UI.GameCommandFunction<SetSimpleHpForMultiCommand>
+    public class SetSimpleHpForMultiFunction : GameCommandFunction<SetSimpleHpForMultiCommand>
     {
         /// <summary>
         /// 実行.
@@ -39,7 +39,7 @@ namespace CommandFunction
 
                     if (unit.UnitStatus == null)
                     {
-                        unit.UnitStatus = new ElementView.UnitStatusView();
+                        unit.UnitStatus = new UnitStatusView();
                     }
                     unit.UnitStatus.Sync(data);
                 }

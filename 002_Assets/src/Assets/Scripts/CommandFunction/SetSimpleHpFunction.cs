@@ -6,7 +6,7 @@ namespace CommandFunction
     /// <summary>
     /// HPの情報をセットする処理.
     /// </summary>
-    public class SetSimpleHpFunction : UI.GameCommandFunction<SetSimpleHpCommand>
+    public class SetSimpleHpFunction : GameCommandFunction<SetSimpleHpCommand>
     {
         /// <summary>
         /// 実行.
@@ -33,7 +33,7 @@ namespace CommandFunction
 
             if (unit.UnitStatus == null)
             {
-                unit.UnitStatus = new ElementView.UnitStatusView();
+                unit.UnitStatus = new UnitStatusView();
             }
             unit.UnitStatus.Sync(command);
         }

@@ -2,13 +2,12 @@ namespace CommandFunction
 {
     using System;
     using Client;
-    using NewUI;
     using Server;
 
     /// <summary>
     /// ショップアイテム一覧の取得応答.
     /// </summary>
-    public class ShopListFunction : UI.GameCommandFunction<ShopListCommand>
+    public class ShopListFunction : GameCommandFunction<ShopListCommand>
     {
         private ShopListCommand m_command = null;
 
@@ -111,7 +110,7 @@ namespace CommandFunction
             if (shopItem.CanMultiSelect)
             {
                 //購入数取得(×10000で取得する必要なしなのでCastしていない)
-                var buyCountMax = UI.UnitController.UnitComp.UnitStatus.Status[Server.StatusType.GP].Value / shopItem.GetRealBuyPrice();
+                var buyCountMax = UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value / shopItem.GetRealBuyPrice();
 
                 UIFactory.CreateCountSelectWindow("購入数", "個数", 1, buyCountMax, (count) =>
                 {
@@ -142,7 +141,7 @@ namespace CommandFunction
 
         private void SellConfirm(ShopItemView shopItem)
         {
-            var sellItem = UI.UnitController.UnitComp.Inventory.GetItem(shopItem.Id);
+            var sellItem = UnitController.UnitComp.Inventory.GetItem(shopItem.Id);
             if (shopItem.CanMultiSelect)
             {
                 UIFactory.CreateCountSelectWindow("売却数", "個数", 1, sellItem.Count, (count) =>
@@ -211,7 +210,7 @@ namespace CommandFunction
                 }
             }
 
-            var note = DetailNoteList.Instance.GetByType(DetailNoteType.Item);
+            var note = DetailNoteList.Instance.GetByType(DetailNoteType.ITEM);
             details = note.GetById(shopItem.TypeId).Details;
 
             //ユニークボーナス追記.

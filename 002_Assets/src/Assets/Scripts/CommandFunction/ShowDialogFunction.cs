@@ -6,7 +6,7 @@ namespace CommandFunction
     /// <summary>
     /// ダイアログ表示処理.
     /// </summary>
-    public class ShowDialogFunction : UI.GameCommandFunction<ShowDialogCommand>
+    public class ShowDialogFunction : GameCommandFunction<ShowDialogCommand>
     {
         /// <summary>
         /// 実行.

@@ -7,7 +7,7 @@ namespace CommandFunction
 	/// <summary>
 	/// ゲージスタート命令.
 	/// </summary>
-	public class StartUnitGaugeFunction : UI.GameCommandFunction<StartUnitGaugeCommand>
+	public class StartUnitGaugeFunction : GameCommandFunction<StartUnitGaugeCommand>
 	{
 		/// <summary>
 		/// 実行.

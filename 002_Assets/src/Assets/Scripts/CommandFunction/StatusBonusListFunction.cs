@@ -5,7 +5,7 @@ namespace CommandFunction
     /// <summary>
     /// 内部ステータス値の取得.
     /// </summary>
-    public class StatusBonusListFunction : UI.GameCommandFunction<StatusBonusListCommand>
+    public class StatusBonusListFunction : GameCommandFunction<StatusBonusListCommand>
     {
         /// <summary>
         /// 実行.

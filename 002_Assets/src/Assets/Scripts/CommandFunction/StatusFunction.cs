@@ -6,7 +6,7 @@ namespace CommandFunction
     /// <summary>
     /// ステータスの取得応答.
     /// </summary>
-    public class StatusFunction : UI.GameCommandFunction<StatusCommand>
+    public class StatusFunction : GameCommandFunction<StatusCommand>
     {
         /// <summary>
         /// 実行.

@@ -6,7 +6,7 @@ namespace CommandFunction
 	/// <summary>
 	/// ゲージ停止処理.
 	/// </summary>
-	public class StopUnitGaugeFunction : UI.GameCommandFunction<StopUnitGaugeCommand>
+	public class StopUnitGaugeFunction : GameCommandFunction<StopUnitGaugeCommand>
 	{
 		/// <summary>
 		/// 実行.

@@ -1,13 +1,12 @@
 namespace CommandFunction
 {
     using Client;
-    using NewUI;
     using Server;
 
     /// <summary>
     /// 倉庫のアイテム一覧の取得応答.
     /// </summary>
-    public class StorageItemsFunction : UI.GameCommandFunction<StorageItemsCommand>
+    public class StorageItemsFunction : GameCommandFunction<StorageItemsCommand>
     {
         private Inventory m_storage;
 
@@ -36,7 +35,7 @@ namespace CommandFunction
 
         private void CreateInputPutItemWindow(ItemView item)
         {
-            var group = new NewUI.StackWindowGroup(true);
+            var group = new StackWindowGroup(true);
 
             var window = new ListWindow(item.Name, 340, 110, int.MaxValue);
             window.Add(new TextUIElement("いくつ引き出しますか?", ""));

@@ -5,7 +5,7 @@ namespace CommandFunction
     /// <summary>
     /// サブステータスの取得応答.
     /// </summary>
-    public class SubStatusFunction : UI.GameCommandFunction<SubStatusCommand>
+    public class SubStatusFunction : GameCommandFunction<SubStatusCommand>
     {
         /// <summary>
         /// 実行.
@@ -15,9 +15,9 @@ namespace CommandFunction
             StaticParams.SubStatusView = command.SubStatus;
 
             //ユニットのステータス情報の更新.
-            if (UI.UnitController.UnitComp != null)
+            if (UnitController.UnitComp != null)
             {
-                UI.UnitController.UnitComp.SubStatus = command.SubStatus;
+                UnitController.UnitComp.SubStatus = command.SubStatus;
             }
         }
     }

@@ -6,7 +6,7 @@ namespace CommandFunction
     /// <summary>
     /// 装飾頭取得処理.
     /// </summary>
-    public class UpdateDecoHeadFunction : UI.GameCommandFunction<UpdateDecoHeadCommand>
+    public class UpdateDecoHeadFunction : GameCommandFunction<UpdateDecoHeadCommand>
     {
         /// <summary>
         /// 実行.

@@ -6,7 +6,7 @@ namespace CommandFunction
     /// <summary>
     /// 頭装備取得処理.
     /// </summary>
-    public class UpdateHeadFunction : UI.GameCommandFunction<UpdateHeadCommand>
+    public class UpdateHeadFunction : GameCommandFunction<UpdateHeadCommand>
     {
         /// <summary>
         /// 実行.

@@ -6,7 +6,7 @@ namespace CommandFunction
     /// <summary>
     /// オンラインユーザー数を更新する.
     /// </summary>
-    public class UpdateOnlineUserCountFunction : UI.GameCommandFunction<UpdateOnlineUserCountCommand>
+    public class UpdateOnlineUserCountFunction : GameCommandFunction<UpdateOnlineUserCountCommand>
     {
         /// <summary>
         /// 実行.

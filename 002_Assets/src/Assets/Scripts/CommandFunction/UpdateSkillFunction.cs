@@ -6,7 +6,7 @@ namespace CommandFunction
 	/// <summary>
 	/// スキルデータの更新.
 	/// </summary>
-	public class UpdateSkillFunction : UI.GameCommandFunction<UpdateSkillCommand>
+	public class UpdateSkillFunction : GameCommandFunction<UpdateSkillCommand>
 	{
 		/// <summary>
 		/// 実行.

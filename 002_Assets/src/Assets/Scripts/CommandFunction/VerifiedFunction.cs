@@ -6,18 +6,18 @@ namespace CommandFunction
     /// <summary>
     /// 認証応答.
     /// </summary>
-    public class VerifiedFunction : UI.GameCommandFunction<VerifiedCommand>
+    public class VerifiedFunction : GameCommandFunction<VerifiedCommand>
     {
         /// <summary>
         /// 実行.
         /// </summary>
         protected override void OnExecute(VerifiedCommand command)
         {
-            UI.LogService.LogWarning("VerifiedFunction = " + command.IsSuccess);
+            LogService.LogWarning("VerifiedFunction = " + command.IsSuccess);
 
             if (command.IsSuccess)
             {
-                UI.NetworkComponent.Instance.Communicator.IsVerified = command.IsSuccess;
+                NetworkComponent.Instance.Communicator.IsVerified = command.IsSuccess;
             }
             else
             {
@@ -27,7 +27,7 @@ namespace CommandFunction
                         "バージョンが異なります。\nPBOPatcherにて最新バージョンにアップデートしてください。",
                         () =>
                         {
-                            UI.NetworkComponent.Instance.Communicator.IsVerified = command.IsSuccess;
+                            NetworkComponent.Instance.Communicator.IsVerified = command.IsSuccess;
                         }));
             }
         }

@@ -7,7 +7,7 @@ namespace CommandFunction
 	/// <summary>
 	/// ローディング中のユーザー同期.
 	/// </summary>
-	public class WaitResultFunction : UI.GameCommandFunction<WaitResultCommand>
+	public class WaitResultFunction : GameCommandFunction<WaitResultCommand>
 	{
 		/// <summary>
 		/// 実行.

@@ -8,6 +8,6 @@ public class MapItemComponent : FieldElementComponent
     public override void Initialize(ElementView.Element view)
     {
         base.Initialize(view);
-        gameObject.GetComponent<FieldSortComponent>().Initialize(FieldData.Layer.Deco);
+        gameObject.GetComponent<FieldSortComponent>().Initialize(FieldData.Layer.GROUND_UPPER);
     }
 }

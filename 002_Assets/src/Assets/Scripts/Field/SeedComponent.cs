@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameModel;
 
 public class SeedComponent : FieldElementComponent
 {
@@ -29,10 +28,10 @@ public class SeedComponent : FieldElementComponent
             SPRITES[seedView.SeedId] =  Resources.LoadAll<Sprite>("Sprites/Seed/seed_" + seedView.SeedId);
         }
         UpdateSprite(seedView.StatusType);
-        gameObject.GetComponent<FieldSortComponent>().Initialize(FieldData.Layer.Deco);
+        gameObject.GetComponent<FieldSortComponent>().Initialize(FieldData.Layer.GROUND_UPPER);
     }
 
-    public void UpdateSprite(GameModel.SeedStatusType statusType)
+    public void UpdateSprite(SeedStatusType statusType)
     {
         var seedView = View as ElementView.Seed;
         m_spriteRenderer.sprite = SPRITES[seedView.SeedId][(int)statusType];

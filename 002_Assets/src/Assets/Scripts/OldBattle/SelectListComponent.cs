@@ -1,4 +1,3 @@
-using GameModel;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using GameModel;
 using UnityEngine;
 
 public class UnitListComponent : SelectListComponent<UnitComponent, SelectUnitComponent>

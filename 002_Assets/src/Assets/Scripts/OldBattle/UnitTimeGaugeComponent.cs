@@ -33,7 +33,7 @@ public class UnitTimeGaugeComponent : UnitGaugeComponent
         {
             GAUGE_COLORS = new Dictionary<UnitTimeGaugeType, Color>();
 
-            GAUGE_COLORS[UnitTimeGaugeType.BATTLE] = Color.white;
+            GAUGE_COLORS[UnitTimeGaugeType.WAIT_TURN] = Color.white;
             GAUGE_COLORS[UnitTimeGaugeType.REST] = Color.cyan;
         }
     }

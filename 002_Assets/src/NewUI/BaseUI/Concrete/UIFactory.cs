@@ -207,10 +207,10 @@ public class UIFactory
     {
         var itemWin = new ListWindow("所持品情報", 240, 65, 9);
         itemWin.SetPosition(390, 5);
-        var uiElem = new SelectPairUIElement("所持GP", UnitController.UnitComp.UnitStatus.Status[StatusType.Gold].Value.ToString());
+        var uiElem = new SelectPairUIElement("所持GP", UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value.ToString());
         uiElem.RegisterUpdateObservers(() =>
                                        {
-                                            uiElem.Refresh("所持GP", UnitController.UnitComp.UnitStatus.Status[StatusType.Gold].Value.ToString());
+                                            uiElem.Refresh("所持GP", UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value.ToString());
                                        });
         itemWin.Add(uiElem);
         return itemWin;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
 using ElementView;
-using GameModel;
 
 /// <summary>
 /// ユニット用コンポーネント
@@ -216,7 +215,7 @@ public class UnitComponent : FieldElementComponent
 
         // 各コンポーネントのならびで奥行きを決定
         var sortComp = gameObject.GetComponentInChildren<FieldSortComponent>();
-        sortComp.Initialize(FieldData.Layer.UnitSprite);
+        sortComp.Initialize(FieldData.Layer.ELEMENT);
 
         if (UnitComponent.FISHING_ROT_SPRITES == null)
         {
@@ -646,9 +645,9 @@ public class UnitComponent : FieldElementComponent
             case EffectType.FIREICE:
                 se = Sound.SE.FIREATTACK;
                 break;
-            case EffectType.FIREWALL:
+            case EffectType.FIRE_WALL:
             case EffectType.FIREWALL2:
-            case EffectType.FLAME:
+            case EffectType.FRAME:
             case EffectType.MAGIC_STUN:
                 se = Sound.SE.MAGIC;
                 break;

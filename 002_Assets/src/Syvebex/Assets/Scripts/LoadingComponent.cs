@@ -44,7 +44,7 @@ public class LoadingComponent : MonoBehaviour
 
         gameObject.SetActive(true);
 
-        if (type != LoadType.DEFAULT)
+        if (type != LoadType.NONE)
         {
             if (endCallback != null)
             {

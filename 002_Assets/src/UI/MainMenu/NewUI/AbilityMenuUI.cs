@@ -88,7 +88,7 @@ namespace NewUI
             {
                 var ability = Unit.Abilities[index];
                 this.detailsWindow.SetTitle(ability.Name);
-                var detailNote = DetailNote.DetailNoteList.Instance.GetByType(DetailNote.DetailNoteType.ABILITY).GetById(ability.Id);
+                var detailNote = DetailNoteList.Instance.GetByType(DetailNoteType.ABILITY).GetById(ability.Id);
                 detailsText.text = detailNote.Details;
             }
             else

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class MessageDialogComponent : StackUI {
 
-    public static void Create(string title, string message, Action callback, bool backScreen) {
+    public static void Create(string title, string message, Action callback, bool backScreen = true) {
 
         OldBaseUI ui = new OldBaseUI(GUIPrefabPath.MESSAGE_DIALOG, false);
         var comp = ui.GameObject.GetComponentInChildren<MessageDialogComponent>();

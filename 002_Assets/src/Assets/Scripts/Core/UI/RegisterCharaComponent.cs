@@ -112,7 +112,7 @@ public class RegisterCharaComponent : MonoBehaviour {
 
         m_hairImage.color = UnitComponent.GetHairColor(m_charaData.HairColor);
 
-        var table = DetailNoteList.Instance.GetByType(DetailNoteType.CharacterClass);
+        var table = DetailNoteList.Instance.GetByType(DetailNoteType.PLAYER_CLASS);
         m_classDetailsText.text = table.GetById((int)m_charaData.ClassType).Details;
     }
 

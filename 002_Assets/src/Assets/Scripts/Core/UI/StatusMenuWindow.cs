@@ -53,17 +53,17 @@ public class StatusMenuWindow {
         // メニュー 画面
         var mainUI = new ListWindow("装備品", 240, 165, int.MaxValue);
         mainUI.SetPosition(5, 5);
-        mainUI.Add(new EquipSelectUIElement("武器", EquipPosition.Left, () => {
+        mainUI.Add(new EquipSelectUIElement("武器", EquipPosition.WEAPON, () => {
         }));
-        mainUI.Add(new EquipSelectUIElement("盾", EquipPosition.Right, () => {
+        mainUI.Add(new EquipSelectUIElement("盾", EquipPosition.SHIELD, () => {
         }));
-        mainUI.Add(new EquipSelectUIElement("防具", EquipPosition.Upper, () => {
+        mainUI.Add(new EquipSelectUIElement("防具", EquipPosition.ARMOR, () => {
         }));
-        mainUI.Add(new EquipSelectUIElement("靴", EquipPosition.Lower, () => {
+        mainUI.Add(new EquipSelectUIElement("靴", EquipPosition.SHOES, () => {
         }));
-        mainUI.Add(new EquipSelectUIElement("頭", EquipPosition.Head, () => {
+        mainUI.Add(new EquipSelectUIElement("頭", EquipPosition.HEAD, () => {
         }));
-        mainUI.Add(new EquipSelectUIElement("装飾", EquipPosition.Deco, () => {
+        mainUI.Add(new EquipSelectUIElement("装飾", EquipPosition.DECO_HEAD, () => {
         }));
         windows.Add(mainUI);
         
@@ -75,7 +75,7 @@ public class StatusMenuWindow {
     }
 
     private void SelectStatusBonusMenu() {
-        m_selectBonusPoint = UnitController.UnitComp.SubStatus[SubStatusType.BonusPoint];
+        m_selectBonusPoint = UnitController.UnitComp.SubStatus[SubStatusType.STATUS_BONUS_POINT];
         m_selectBonus = new Dictionary<StatusBonusType, int>();
         
         UnitComponent unitComp = UnitController.UnitComp;
@@ -107,15 +107,15 @@ public class StatusMenuWindow {
         mainUI.Add(bonusUIElement);
 
         mainUI.Add(new BoaderUIElement());
-        mainUI.Add(CreateBonusElement(StatusBonusType.Hp));
-        mainUI.Add(CreateBonusElement(StatusBonusType.Ap));
-        mainUI.Add(CreateBonusElement(StatusBonusType.PhysicalAtk));
-        mainUI.Add(CreateBonusElement(StatusBonusType.PhysicalDef));
-        mainUI.Add(CreateBonusElement(StatusBonusType.MagicalAtk));
-        mainUI.Add(CreateBonusElement(StatusBonusType.MagicalDef));
-        mainUI.Add(CreateBonusElement(StatusBonusType.Hit));
-        mainUI.Add(CreateBonusElement(StatusBonusType.Dodge));
-        mainUI.Add(CreateBonusElement(StatusBonusType.Lucky));
+        mainUI.Add(CreateBonusElement(StatusBonusType.HP));
+        mainUI.Add(CreateBonusElement(StatusBonusType.AP));
+        mainUI.Add(CreateBonusElement(StatusBonusType.ATK));
+        mainUI.Add(CreateBonusElement(StatusBonusType.DEF));
+        mainUI.Add(CreateBonusElement(StatusBonusType.MATK));
+        mainUI.Add(CreateBonusElement(StatusBonusType.MDEF));
+        mainUI.Add(CreateBonusElement(StatusBonusType.HIT));
+        mainUI.Add(CreateBonusElement(StatusBonusType.FREE));
+        mainUI.Add(CreateBonusElement(StatusBonusType.LUK));
 
         mainUI.Add(new BoaderUIElement());
         // クリア ボタン
@@ -132,23 +132,23 @@ public class StatusMenuWindow {
         
         string typeName = "";
         switch(type) {
-            case StatusBonusType.Hp:
+            case StatusBonusType.HP:
                 typeName = "HP"; break;
-            case StatusBonusType.Ap:
+            case StatusBonusType.AP:
                 typeName = "AP"; break;
-            case StatusBonusType.PhysicalAtk:
+            case StatusBonusType.ATK:
                 typeName = "物攻"; break;
-            case StatusBonusType.PhysicalDef:
+            case StatusBonusType.DEF:
                 typeName = "物防"; break;
-            case StatusBonusType.MagicalAtk:
+            case StatusBonusType.MATK:
                 typeName = "魔攻"; break;
-            case StatusBonusType.MagicalDef:
+            case StatusBonusType.MDEF:
                 typeName = "魔防"; break;
-            case StatusBonusType.Hit:
+            case StatusBonusType.HIT:
                 typeName = "命中"; break;
-            case StatusBonusType.Dodge:
+            case StatusBonusType.FREE:
                 typeName = "回避"; break;
-            case StatusBonusType.Lucky:
+            case StatusBonusType.LUK:
                 typeName = "運"; break;
         }
 
@@ -175,7 +175,7 @@ public class StatusMenuWindow {
     }
 
     private void ClearBonus() {
-        m_selectBonusPoint = UnitController.UnitComp.SubStatus[SubStatusType.BonusPoint];
+        m_selectBonusPoint = UnitController.UnitComp.SubStatus[SubStatusType.STATUS_BONUS_POINT];
         m_selectBonus.Clear();
         m_bonusGroup.Back();
         SelectStatusBonusMenu();
@@ -184,7 +184,7 @@ public class StatusMenuWindow {
     private void SendBonus() {
         if (m_selectBonus.Count > 0) {
             NetworkComponent.Instance.SendCommand(new Client.SelectStatusBonusCommand(m_selectBonus));
-            m_selectBonusPoint = UnitController.UnitComp.SubStatus[SubStatusType.BonusPoint];
+            m_selectBonusPoint = UnitController.UnitComp.SubStatus[SubStatusType.STATUS_BONUS_POINT];
             m_selectBonus.Clear();
             m_bonusGroup.Back();
         }

@@ -49,7 +49,7 @@ public class ItemDetailUIElement : UnselectUIElement {
 		m_nameText.text = m_currentItem.Name;
 
 		System.Text.StringBuilder text = new System.Text.StringBuilder();
-		DetailNote itemNote = DetailNoteList.Instance.GetByType(DetailNoteType.Item);
+		DetailNote itemNote = DetailNoteList.Instance.GetByType(DetailNoteType.ITEM);
 		text.Append(itemNote.GetById(m_currentItem.TypeId).Details);
 
 		if(item.UniqueBonusStatus.HasValue) {

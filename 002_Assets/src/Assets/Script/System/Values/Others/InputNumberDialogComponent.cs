@@ -18,12 +18,12 @@ public class InputNumberDialogComponent : MonoBehaviour
     private InputField m_numberInputComp;
     private Text m_numberText;
 
-    public static void Create(string title, string message, string labelName, int max, Action<bool, int> callback, bool backScreen)
+    public static void Create(string title, string message, string labelName, int max, Action<bool, int> callback, bool backScreen = true)
     {
         Create(title, message, labelName, 0, max, callback, backScreen);
     }
 
-    public static void Create(string title, string message, string labelName, int num, int max, Action<bool, int> callback, bool backScreen)
+    public static void Create(string title, string message, string labelName, int num, int max, Action<bool, int> callback, bool backScreen = true)
     {
         OldBaseUI ui = new OldBaseUI(GUIPrefabPath.INPUT_NUMBER_DIALOG);
 

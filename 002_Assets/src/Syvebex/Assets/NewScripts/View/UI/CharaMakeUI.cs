@@ -1,4 +1,3 @@
-using GameModel;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -120,7 +119,7 @@ namespace NewUI
 
             hairImage.color = UnitComponent.GetHairColor(registerCharaData.HairColor);
 
-            var classNote = DetailNoteList.Instance.GetByType(DetailNoteType.CLASS);
+            var classNote = DetailNoteList.Instance.GetByType(DetailNoteType.PLAYER_CLASS);
 
             selectClassNameText.text = "クラス「 " + classNote.GetById((int)registerCharaData.ClassType).Name + " 」";
             selectClassCommentText.text = classNote.GetById((int)registerCharaData.ClassType).Details;

@@ -1,4 +1,3 @@
-using GameModel;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -95,12 +95,12 @@ public class LogListComponent : MonoBehaviour {
 					break;
                 
                 // システム
-                case GameLogType.System:
+                case GameLogType.SYSTEM:
                     m_texts[i].color = Color.white;
                     break;
 
                 // チャット
-				case GameLogType.Chat:
+				case GameLogType.CHAT:
 					m_texts [i].color = Color.yellow;
 					break;
 

@@ -30,9 +30,9 @@ public class MapEditor : MonoBehaviour
     private int m_index = 0;
     public int Index { get { return m_index; } }
     [SerializeField]
-    private FieldData.Layer m_layer = FieldData.Layer.BASE_LAYER;
+    private FieldData.Layer m_layer = FieldData.Layer.GROUND;
     [SerializeField]
-    private FieldData.TileType m_tileType = FieldData.TileType.ROAD;
+    private FieldData.TileType m_tileType = FieldData.TileType.NORMAL;
 
 
     #endregion
@@ -107,12 +107,12 @@ public class MapEditor : MonoBehaviour
 
             if (0 == (int)m_mode)
             {
-                int deleteIndex = m_layer == FieldData.Layer.BASE_LAYER ? 1 : 0;
+                int deleteIndex = m_layer == FieldData.Layer.GROUND ? 1 : 0;
                 command = new Client.ChangeTileCommand(position, m_layer, deleteIndex);
             }
             else
             {
-                command = new Client.ChangeTileTypeCommand(position, FieldData.TileType.ROAD);
+                command = new Client.ChangeTileTypeCommand(position, FieldData.TileType.NORMAL);
             }
           
             //ネットワークにコマンド送信

@@ -18,7 +18,7 @@ namespace CommandFunction
 
             foreach(var id in command.EnemyIds)
             {
-                controller.AddUnit(BattleTeamType.MONSTER, id);
+                controller.AddUnit(BattleTeamType.ENEMY, id);
             }
         }
     }

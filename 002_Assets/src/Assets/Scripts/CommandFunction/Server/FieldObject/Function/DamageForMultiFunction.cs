@@ -40,10 +40,10 @@ namespace CommandFunction
                 {
                     SoundManager.Instance.PlaySE(Sound.SE.MISS, target.gameObject, true);
                 }
-                else if (data.Type != DamageType.Heal)
+                else if (data.Type != DamageType.HEAL_HP)
                 {
                     // ノーマルダメージのエフェクトを生成する
-                    target.CreateEffect(EffectType.NormalDamage);
+                    target.CreateEffect(EffectType.NORMAL_DAMAGE);
                 }
             }
         }

@@ -32,10 +32,10 @@ namespace CommandFunction
             {
                 SoundManager.Instance.PlaySE(Sound.SE.MISS, target.gameObject, true);
             }
-            else if (command.Type != DamageType.Heal)
+            else if (command.Type != DamageType.HEAL_HP)
             {
                 // ノーマルダメージのエフェクトを生成する
-                target.CreateEffect(EffectType.NormalDamage);
+                target.CreateEffect(EffectType.NORMAL_DAMAGE);
             }
         }
     }

@@ -17,7 +17,7 @@ namespace CommandFunction
 
             switch(command.MotionType)
             {
-                case MotionType.Attack:
+                case MotionType.ATTACK:
                 {
                     elem.Attack();
                     break;

@@ -10,7 +10,7 @@ namespace NewUI
         private readonly int height;
         private readonly Action closeCallback;
 
-        public MessageUI(string title, string message, Action closeCallback)
+        public MessageUI(string title, string message, Action closeCallback = null)
         {
             this.title = title;
             this.message = message;

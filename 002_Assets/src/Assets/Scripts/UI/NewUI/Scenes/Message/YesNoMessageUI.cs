@@ -10,7 +10,7 @@ namespace NewUI
         private readonly Action yesCallback;
         private readonly Action noCallback;
 
-        public YesNoMessageUI(string title, string message, Action yesCallback, Action noCallback)
+        public YesNoMessageUI(string title, string message, Action yesCallback, Action noCallback = null)
         {
             this.title = title;
             this.message = message;

@@ -34,25 +34,25 @@ namespace NewUI
             switch (selectElem.Id)
             {
                 case 1:
-                    targetPosition = EquipPosition.HAND1;
+                    targetPosition = EquipPosition.WEAPON;
                     break;
                 case 2:
-                    targetPosition = EquipPosition.HAND2;
+                    targetPosition = EquipPosition.SHIELD;
                     break;
                 case 3:
                     targetPosition = EquipPosition.HEAD;
                     break;
                 case 4:
-                    targetPosition = EquipPosition.BODY;
+                    targetPosition = EquipPosition.ARMOR;
                     break;
                 case 5:
-                    targetPosition = EquipPosition.BOOT;
+                    targetPosition = EquipPosition.SHOES;
                     break;
                 case 6:
                     targetPosition = EquipPosition.ARM;
                     break;
                 case 7:
-                    targetPosition = EquipPosition.ACCESSORY1;
+                    targetPosition = EquipPosition.ACCESSORY;
                     break;
                 case 8:
                     targetPosition = EquipPosition.ACCESSORY2;

@@ -30,7 +30,7 @@ namespace NewUI
             {
                 case (0):
                     NetworkComponent.Instance.RegisterWaitResultCallback(
-                        WaitResultType.RESPONSE_FRIEND_REQUEST,
+                        WaitResultType.FRIEND_REQUEST_RESPONSE,
                         () =>
                         {
                             Back();
@@ -40,7 +40,7 @@ namespace NewUI
                     break;
                 case (1):
                     NetworkComponent.Instance.RegisterWaitResultCallback(
-                        WaitResultType.RESPONSE_FRIEND_REQUEST,
+                        WaitResultType.FRIEND_REQUEST_RESPONSE,
                         () =>
                         {
                             Back();

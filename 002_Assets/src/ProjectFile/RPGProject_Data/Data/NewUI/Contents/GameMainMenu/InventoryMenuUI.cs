@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UnitController;
+using static UnitController;
 
 namespace NewUI
 {

@@ -1,8 +1,7 @@
 using System;
-using DetailNote;
 using UnityEngine;
 using UnityEngine.UI;
-using UnitController;
+using static UnitController;
 
 namespace NewUI
 {
