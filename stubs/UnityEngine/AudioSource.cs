@@ -18,13 +18,22 @@ namespace UnityEngine
 
         public bool loop { get => m_loop; set => m_loop = value; }
 
-        /// <summary>True from Play until Stop or Pause (a silent clip never ends by itself).</summary>
-        public bool isPlaying { get; private set; }
+        private bool m_playing;
 
-        public void Play() => isPlaying = true;
+        private int m_playFrame;
 
-        public void Stop() => isPlaying = false;
+        /// <summary>From Play until Stop or Pause; the placeholder clips are silent and empty, so a clip that does
+        /// not loop has ended once the frame it started in is over.</summary>
+        public bool isPlaying => m_playing && (m_loop || Time.Frame == m_playFrame);
 
-        public void Pause() => isPlaying = false;
+        public void Play()
+        {
+            m_playing = true;
+            m_playFrame = Time.Frame;
+        }
+
+        public void Stop() => m_playing = false;
+
+        public void Pause() => m_playing = false;
     }
 }

@@ -19,7 +19,7 @@ public class InitializerComponent : MonoBehaviour
         TilePool.Instance.Initialize();
         Screen.fullScreen = false;
         Screen.SetResolution(800, 600, false);
-        SetWindowText(FindWindow(null, Application.productName), "ポケットブックオンライン ～アーカイブ版～");
+        if (System.OperatingSystem.IsWindows()) SetWindowText(FindWindow(null, Application.productName), "ポケットブックオンライン ～アーカイブ版～");
         TimeService.UpdateTime();
     }
 

@@ -12,13 +12,16 @@ public class HelpManager
 
     private Dictionary<string, string> m_helps = null;        
 
+    /// <summary>ヘルプCSVのアドレス(設定). 既定はこのマシンの Help/help.csv.</summary>
+    public static string HelpUrl = new System.Uri(UnityEngine.Application.dataPath + "/Help/help.csv").AbsoluteUri;
+
     private HelpManager()
     {
     }
 
     public void LoadHelp()
     {
-        const string URL = "https://help-host.example/docs/help.csv";
+        string URL = HelpUrl;
         WebClient wc = new WebClient();
 
         Encoding encodeType = Encoding.UTF8;

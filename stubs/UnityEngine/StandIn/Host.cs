@@ -16,6 +16,10 @@ namespace UnityEngine.StandIn
     {
         private static string s_lastScreen;
 
+        /// <summary>Unity draws rich-text tags (&lt;color=...&gt;, &lt;b&gt;, &lt;size=...&gt;) as styles, not as text.</summary>
+        private static readonly System.Text.RegularExpressions.Regex s_richText =
+            new System.Text.RegularExpressions.Regex("</?(color|b|i|size)(=[^>]*)?>");
+
         /// <summary>Where Resources.Load reads "&lt;path&gt;.prefab" files. Default: "Resources" beside the program if
         /// there is one, else the first "002_Assets/Resources" found walking up from it. Setting it forgets the
         /// loaded prefabs.</summary>
@@ -194,7 +198,7 @@ namespace UnityEngine.StandIn
                 {
                     if (component is Text label && label.enabled && label.text.Length > 0)
                     {
-                        lines.Add(label.text);
+                        lines.Add(s_richText.Replace(label.text, ""));
                     }
                     else if (component is InputField field)
                     {

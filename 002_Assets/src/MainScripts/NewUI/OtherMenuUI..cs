@@ -11,7 +11,8 @@ namespace NewUI
 			"チャット履歴",
 			"オプション",
 			"ヘルプ",
-			"ロビーへもどる"
+			"ロビーへもどる",
+			"アカウント登録"
 		};
 
 		public OtherMenuUI() : base("その他")
@@ -42,6 +43,9 @@ namespace NewUI
 							"ロビーへもどりますか?",
 							() => { NetworkComponent.Instance.SendCommand(new Client.ReturnLobbyCommand()); },
 							() => { }));
+					break;
+				case 5:
+					UIManager.Instance.CreateStackUI(new RegisterAccountUI());
 					break;
 			}
 		}

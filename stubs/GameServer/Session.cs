@@ -1,0 +1,73 @@
+// Stand-in for the game server (not the real one): one connected client, answering its commands.
+using System;
+
+namespace GameServer
+{
+    /// <summary>
+    /// One client. Reads its commands and answers each with the server commands the client expects, computed from
+    /// the request and the in-memory world. The answers to each area of the game are in the Session.*.cs files.
+    /// </summary>
+    public partial class Session
+    {
+        private readonly ServerHost m_server;
+        private readonly Communicator m_communicator;
+
+        public Session(ServerHost server, Communicator communicator)
+        {
+            m_server = server;
+            m_communicator = communicator;
+        }
+
+        public bool IsConnected => m_communicator.IsConnected;
+
+        /// <summary>The logged-in account, or null.</summary>
+        public Account Account { get; private set; }
+
+        private World World => m_server.World;
+
+        /// <summary>Handles what has arrived, then sends what the answers queued.</summary>
+        public void Tick()
+        {
+            for (int i = 0; i < 64; i++)
+            {
+                m_communicator.RefreshReadCache();
+                if (m_communicator.ReadCommands.Count == 0)
+                {
+                    break;
+                }
+                while (m_communicator.ReadCommands.Count > 0)
+                {
+                    Handle(m_communicator.ReadCommands.Dequeue());
+                }
+            }
+            m_communicator.RefreshSendCache();
+        }
+
+        public void Send(ICommand command)
+        {
+            m_communicator.AddSendCache(command);
+        }
+
+        public void Close()
+        {
+            m_communicator.Close();
+        }
+
+        private void Handle(ICommand command)
+        {
+            switch (command)
+            {
+                case Client.CheckVersionCommand c: CheckVersion(c); break;
+                case Client.PingCommand: Send(new Server.PingCommand()); break;
+                case Client.TryCreateAccountCommand: CreateAccount(); break;
+                case Client.LoginCommand c: Login(c); break;
+                case Client.DataMigrationCommand c: DataMigration(c); break;
+                case Client.AssociationAccountCommand c: AssociationAccount(c); break;
+                case Client.GetLobbyCommand: SendLobby(); break;
+                default:
+                    Console.Error.WriteLine("[GameServer] no answer for " + command);
+                    break;
+            }
+        }
+    }
+}

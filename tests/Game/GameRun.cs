@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The game as a user runs it: the stand-in server in-process, the program's own start, the stand-in's frame loop.
+/// Each run has its own working folder, where the client keeps SaveData.dat.
+/// </summary>
+public sealed class GameRun : IDisposable
+{
+    public GameServer.ServerHost Server { get; private set; }
+
+    public string Folder { get; } = Path.Combine(Path.GetTempPath(), "pbo-test-" + Guid.NewGuid().ToString("N"));
+
+    public GameRun(bool withServer = true)
+    {
+        Directory.CreateDirectory(Folder);
+        Directory.SetCurrentDirectory(Folder);
+        if (withServer)
+        {
+            Server = new GameServer.ServerHost(15000);
+        }
+    }
+
+    /// <summary>Starts the game as Program.Main does, and waits for the title screen.</summary>
+    public GameRun Start()
+    {
+        Host.Reset();
+        Program.CreateScene();
+        Assert.True(WaitFor("データの引継ぎ"), Host.Screen);
+        return this;
+    }
+
+    public static string Screen => Host.Screen;
+
+    /// <summary>Steps frames until the screen shows the text.</summary>
+    public bool WaitFor(string text, double seconds = 10)
+    {
+        return Host.StepUntil(() => Host.Screen.Contains(text), seconds);
+    }
+
+    public bool WaitUntil(Func<bool> condition, double seconds = 10)
+    {
+        return Host.StepUntil(condition, seconds);
+    }
+
+    /// <summary>Presses the keys one after another, as a user does: a little after the screen has stopped loading
+    /// (KeyManager ignores keys while the game loads or fades, and the first frame after), a few frames apart.</summary>
+    public void Press(params KeyCode[] keys)
+    {
+        foreach (var key in keys)
+        {
+            Host.StepUntil(() => !LoadingComponent.Instance.IsLoading);
+            Host.Step(2);
+            Host.Press(key);
+            Host.Step(4);
+        }
+    }
+
+    /// <summary>Types into the focused input field, then lets a few frames run.</summary>
+    public void Type(string text)
+    {
+        Host.Type(text);
+        Host.Step(4);
+    }
+
+    /// <summary>Writes the save data the client logs in with.</summary>
+    public void WriteSaveData(LoginData loginData)
+    {
+        FileUtils.SaveFile("SaveData.dat", loginData);
+    }
+
+    public void StopServer()
+    {
+        Server?.Dispose();
+        Server = null;
+    }
+
+    public void Dispose()
+    {
+        Host.Reset();
+        StopServer();
+        Directory.SetCurrentDirectory(Path.GetTempPath());
+        Directory.Delete(Folder, true);
+    }
+}
