@@ -64,6 +64,10 @@ namespace GameServer
                 case Client.DataMigrationCommand c: DataMigration(c); break;
                 case Client.AssociationAccountCommand c: AssociationAccount(c); break;
                 case Client.GetLobbyCommand: SendLobby(); break;
+                case Client.RegisterCharaCommand c: RegisterChara(c); break;
+                case Client.RemoveCharaCommand c: RemoveChara(c); break;
+                case Client.GameStartCommand c: GameStart(c); break;
+                case Client.LogoutCommand: Logout(); break;
                 default:
                     Console.Error.WriteLine("[GameServer] no answer for " + command);
                     break;

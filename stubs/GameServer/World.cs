@@ -18,6 +18,8 @@ namespace GameServer
 
         private long m_nextAccountId = 1;
 
+        private long m_nextCharacterId = 1;
+
         public List<Account> Accounts { get; } = new List<Account>();
 
         /// <summary>The names and notes of classes, items, abilities and enemies (DetailNoteCommand at login).</summary>
@@ -44,6 +46,22 @@ namespace GameServer
             var account = new Account { Id = m_nextAccountId++, LoginCode = Guid.NewGuid().ToString("N") };
             Accounts.Add(account);
             return account;
+        }
+
+        public Character CreateCharacter(Account account, RegisterCharaData data)
+        {
+            var character = new Character
+            {
+                Id = m_nextCharacterId++, Name = data.Name, ClassType = data.ClassType, Sex = data.Sex,
+                HairNumber = data.HairNumber, HairColor = data.HairColor, FaceNumber = data.FaceNumber,
+            };
+            account.Characters.Add(character);
+            return character;
+        }
+
+        public Character FindCharacter(string name)
+        {
+            return Accounts.SelectMany(a => a.Characters).FirstOrDefault(c => c.Name == name);
         }
 
         public Account FindAccount(LoginData loginData)

@@ -37,6 +37,25 @@ public sealed class GameRun : IDisposable
 
     public static string Screen => Host.Screen;
 
+    /// <summary>The account that LogIn made.</summary>
+    public GameServer.Account Account { get; private set; }
+
+    /// <summary>Starts the game with save data of a new account that has these characters, and logs in to the
+    /// character lobby.</summary>
+    public GameRun LogIn(params string[] characterNames)
+    {
+        Account = Server.World.CreateAccount();
+        foreach (var name in characterNames)
+        {
+            Server.World.CreateCharacter(Account, new RegisterCharaData { Name = name, ClassType = PlayerClassType.FIGHTER });
+        }
+        WriteSaveData(Account.LoginData());
+        Start();
+        Press(KeyCode.X);
+        Assert.True(WaitFor("キャラクターロビー"), Host.Screen);
+        return this;
+    }
+
     /// <summary>Steps frames until the screen shows the text.</summary>
     public bool WaitFor(string text, double seconds = 10)
     {
