@@ -1,4 +1,6 @@
-// Stand-in for the game server (not the real one): a character, in memory.
+// Stand-in for the game server (not the real one): a character and what it carries, in memory.
+using System.Collections.Generic;
+
 namespace GameServer
 {
     public class Character
@@ -16,5 +18,67 @@ namespace GameServer
         public int HairColor { get; set; }
 
         public int FaceNumber { get; set; }
+
+        /// <summary>The id of the character's element on the field.</summary>
+        public int ElementId { get; set; }
+
+        public int FieldId { get; set; }
+
+        public int Position { get; set; }
+
+        public Direction Direction { get; set; } = Direction.DOWN;
+
+        public Dictionary<StatusType, Status> Status { get; } = new Dictionary<StatusType, Status>
+        {
+            [StatusType.LEVEL] = new Status(1, 99),
+            [StatusType.HP] = new Status(30),
+            [StatusType.AP] = new Status(10),
+            [StatusType.EXP] = new Status(0, 100),
+            [StatusType.MONEY] = new Status(500, 999999),
+            [StatusType.SP] = new Status(3, 999),
+        };
+
+        public Dictionary<SubStatusType, int> SubStatus { get; } = new Dictionary<SubStatusType, int>
+        {
+            [SubStatusType.ATK] = 5, [SubStatusType.DEF] = 3, [SubStatusType.MATK] = 4, [SubStatusType.MDEF] = 3,
+            [SubStatusType.SPD] = 5, [SubStatusType.LUK] = 2, [SubStatusType.HIT] = 5, [SubStatusType.FREE] = 2,
+            [SubStatusType.QUEST_POINT] = 0, [SubStatusType.STATUS_BONUS_POINT] = 5,
+        };
+
+        public Dictionary<StatusBonusType, int> BonusDict { get; } = new Dictionary<StatusBonusType, int>();
+
+        public List<AbilityView> Abilities { get; } = new List<AbilityView>();
+
+        public List<ItemView> Items { get; } = new List<ItemView>();
+
+        public Dictionary<EquipPosition, long> Equips { get; } = new Dictionary<EquipPosition, long>();
+
+        public HashSet<int> ItemBook { get; } = new HashSet<int>();
+
+        public List<EnemyHistoryInfo> EnemyHistories { get; } = new List<EnemyHistoryInfo>();
+
+        /// <summary>Adds the item; one that stacks joins the stack of its type, as the client counts it.</summary>
+        public void AddItem(ItemView item)
+        {
+            var stack = item.IsOverlap ? Items.Find(i => i.TypeId == item.TypeId) : null;
+            if (stack != null)
+            {
+                stack.Count += item.Count;
+            }
+            else
+            {
+                Items.Add(item);
+            }
+        }
+
+        public ElementView.Player View()
+        {
+            return new ElementView.Player
+            {
+                Id = ElementId, Name = Name, Position = Position, Direction = Direction, CharaId = Id,
+                PlayerClassType = ClassType, Sex = Sex, HairNumber = HairNumber, HairColor = HairColor,
+                FaceNumber = FaceNumber,
+            };
+        }
     }
 }

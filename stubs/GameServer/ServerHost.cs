@@ -44,7 +44,14 @@ namespace GameServer
                 }
                 foreach (var session in m_sessions.ToArray())
                 {
-                    session.Tick();
+                    try
+                    {
+                        session.Tick();
+                    }
+                    catch (Exception e)
+                    {
+                        Console.Error.WriteLine("[GameServer] " + e);
+                    }
                     if (!session.IsConnected)
                     {
                         session.Close();

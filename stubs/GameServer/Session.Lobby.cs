@@ -35,10 +35,12 @@ namespace GameServer
                 return;
             }
             Send(new Server.GameStartCommand());
+            EnterField(Character.FieldId, Character.Position);
         }
 
         private void Logout()
         {
+            LeaveField();
             Account = null;
             Character = null;
             Send(new Server.LogoutCommand());

@@ -50,6 +50,7 @@ namespace GameServer
 
         public void Close()
         {
+            LeaveField();
             m_communicator.Close();
         }
 
@@ -68,6 +69,17 @@ namespace GameServer
                 case Client.RemoveCharaCommand c: RemoveChara(c); break;
                 case Client.GameStartCommand c: GameStart(c); break;
                 case Client.LogoutCommand: Logout(); break;
+                case Client.EndCreateFieldCommand: EndCreateField(); break;
+                case Client.MoveCommand c: Move(c); break;
+                case Client.ChangeDirectionCommand c: ChangeDirection(c); break;
+                case Client.ActionForUnitCommand: ActionForUnit(); break;
+                case Client.ExecuteNextNpcActionCommand: ExecuteNextNpcAction(); break;
+                case Client.PutItemCommand c: PutItem(c); break;
+                case Client.PickupCommand: Pickup(); break;
+                case Client.MessageCommand c: Message(c); break;
+                case Client.ChangeTileCommand c: ChangeTile(c); break;
+                case Client.ChangeTileTypeCommand c: ChangeTileType(c); break;
+                case Client.SetFieldObjectCommand c: SetFieldObject(c); break;
                 default:
                     Console.Error.WriteLine("[GameServer] no answer for " + command);
                     break;

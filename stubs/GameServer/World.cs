@@ -20,6 +20,20 @@ namespace GameServer
 
         private long m_nextCharacterId = 1;
 
+        private int m_nextElementId = 1;
+
+        private long m_nextItemId = 1;
+
+        /// <summary>The field a new character starts on, and where.</summary>
+        public const int START_FIELD = 1;
+
+        public Dictionary<int, Field> Fields { get; } = new Dictionary<int, Field>();
+
+        /// <summary>The kinds of item, by type id; each item a character holds is a clone with an id of its own.</summary>
+        public Dictionary<int, ItemView> ItemTypes { get; } = new Dictionary<int, ItemView>();
+
+        public Dictionary<int, AbilityView> AbilityTypes { get; } = new Dictionary<int, AbilityView>();
+
         public List<Account> Accounts { get; } = new List<Account>();
 
         /// <summary>The names and notes of classes, items, abilities and enemies (DetailNoteCommand at login).</summary>
@@ -31,9 +45,88 @@ namespace GameServer
             classes.AddText((int)PlayerClassType.FIGHTER, "ファイター", "剣と盾で前に立つ戦士。HPと攻撃力が高い。");
             classes.AddText((int)PlayerClassType.MAGICIAN, "マジシャン", "攻撃魔法を使う魔法使い。魔法攻撃力が高い。");
             classes.AddText((int)PlayerClassType.CLERIC, "クレリック", "回復魔法で仲間を支える僧侶。");
-            Note(DetailNoteType.ITEM);
-            Note(DetailNoteType.ABILITY);
-            Note(DetailNoteType.ENEMY);
+            var items = Note(DetailNoteType.ITEM);
+            AddItemType(items, 1, "やくそう", "HPを20回復する。", ItemView.Category.USE, true, canUseBattle: true);
+            AddItemType(items, 2, "どうのつるぎ", "銅でできた剣。攻撃力+3", ItemView.Category.EQUIP, false, EquipPosition.WEAPON);
+            AddItemType(items, 3, "かわのよろい", "革でできた鎧。防御力+2", ItemView.Category.EQUIP, false, EquipPosition.ARMOR);
+            AddItemType(items, 4, "きのみ", "森でとれる木の実。", ItemView.Category.OTHER, true);
+            var abilities = Note(DetailNoteType.ABILITY);
+            AddAbilityType(abilities, 1, "ヒール", "HPを回復する。", 3, TargetUnitType.SELECT, false);
+            AddAbilityType(abilities, 2, "ファイア", "炎で敵を攻撃する。", 4, TargetUnitType.ENEMY, true);
+            var enemies = Note(DetailNoteType.ENEMY);
+            enemies.AddText((int)EnemyClassType.SLIME, "スライム", "ぷるぷるした魔物。");
+
+            var village = AddField(1, "はじまりの村", Sound.BGM.FIRST_TOWN, 12, 10);
+            var forest = AddField(2, "北の森", Sound.BGM.WOOD_FIELD_2, 12, 10);
+            AddWarp(village, 11, 5, forest, 1, 5);
+            AddWarp(forest, 0, 5, village, 10, 5);
+            var villager = AddElement(village, new ElementView.Npc { Name = "村人", TypeId = 1 }, 5, 5);
+            village.Scripts[villager.Id] = new Script()
+                .Say("村人", "ようこそ、はじまりの村へ。")
+                .Say("村人", "北の森には魔物が出るから気をつけてね。");
+        }
+
+        private void AddItemType(DetailNote note, int typeId, string name, string details, ItemView.Category category,
+            bool isOverlap, EquipPosition equipPosition = EquipPosition.WEAPON, bool canUseBattle = false)
+        {
+            note.AddText(typeId, name, details);
+            ItemTypes[typeId] = new ItemView
+            {
+                TypeId = typeId, Name = name, ItemCategory = category, IsOverlap = isOverlap,
+                EquipPosition = equipPosition, CanUseBattle = canUseBattle, CanCombine = category == ItemView.Category.EQUIP,
+            };
+        }
+
+        private void AddAbilityType(DetailNote note, int id, string name, string details, int needAp,
+            TargetUnitType targetType, bool isBattleOnly)
+        {
+            note.AddText(id, name, details);
+            AbilityTypes[id] = new AbilityView { Id = id, Name = name, NeedAp = needAp, TargetType = targetType, IsBattleOnly = isBattleOnly };
+        }
+
+        /// <summary>A field of w x h walkable tiles inside a wall.</summary>
+        private Field AddField(int id, string name, Sound.BGM bgm, int w, int h)
+        {
+            var data = new FieldData(id, w, h) { Name = name, BGM = bgm };
+            for (int y = 1; y < h - 1; y++)
+            {
+                for (int x = 1; x < w - 1; x++)
+                {
+                    data.SetTileType(data.GetPosition(x, y), FieldData.TileType.NORMAL);
+                }
+            }
+            return Fields[id] = new Field { Data = data };
+        }
+
+        private void AddWarp(Field from, int x, int y, Field to, int toX, int toY)
+        {
+            int position = from.Data.GetPosition(x, y);
+            from.Data.SetTileType(position, FieldData.TileType.NORMAL);
+            from.Warps[position] = (to.Id, to.Data.GetPosition(toX, toY));
+            AddElement(from, new ElementView.Object { Name = "出口" }, x, y);
+        }
+
+        public ElementView.Element AddElement(Field field, ElementView.Element element, int x, int y)
+        {
+            element.Id = NextElementId();
+            element.Position = field.Data.GetPosition(x, y);
+            element.Direction = Direction.DOWN;
+            field.Elements.Add(element);
+            return element;
+        }
+
+        public int NextElementId()
+        {
+            return m_nextElementId++;
+        }
+
+        /// <summary>A new item of the type, with an id of its own.</summary>
+        public ItemView NewItem(int typeId, int count = 1)
+        {
+            var item = ItemTypes[typeId].Clone();
+            item.Id = m_nextItemId++;
+            item.Count = count;
+            return item;
         }
 
         private DetailNote Note(DetailNoteType type)
@@ -55,6 +148,14 @@ namespace GameServer
                 Id = m_nextCharacterId++, Name = data.Name, ClassType = data.ClassType, Sex = data.Sex,
                 HairNumber = data.HairNumber, HairColor = data.HairColor, FaceNumber = data.FaceNumber,
             };
+            character.ElementId = NextElementId();
+            character.FieldId = START_FIELD;
+            character.Position = Fields[START_FIELD].Data.GetPosition(3, 3);
+            character.Abilities.AddRange(AbilityTypes.Values.Select(a => (AbilityView)a));
+            character.Items.Add(NewItem(1, 3));
+            character.Items.Add(NewItem(2));
+            character.Equips[EquipPosition.WEAPON] = character.Items[1].Id;
+            character.ItemBook.UnionWith(new[] { 1, 2 });
             account.Characters.Add(character);
             return character;
         }

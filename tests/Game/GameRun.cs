@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
@@ -29,10 +30,12 @@ public sealed class GameRun : IDisposable
     /// <summary>Starts the game as Program.Main does, and waits for the title screen.</summary>
     public GameRun Start()
     {
-        Host.Reset();
-        Program.CreateScene();
-        Assert.True(WaitFor("データの引継ぎ"), Host.Screen);
-        return this;
+        return DisposedOnFailure(() =>
+        {
+            Host.Reset();
+            Program.CreateScene();
+            Assert.True(WaitFor("データの引継ぎ"), Host.Screen);
+        });
     }
 
     public static string Screen => Host.Screen;
@@ -44,6 +47,11 @@ public sealed class GameRun : IDisposable
     /// character lobby.</summary>
     public GameRun LogIn(params string[] characterNames)
     {
+        return DisposedOnFailure(() => LogInCharacters(characterNames));
+    }
+
+    private void LogInCharacters(string[] characterNames)
+    {
         Account = Server.World.CreateAccount();
         foreach (var name in characterNames)
         {
@@ -53,8 +61,38 @@ public sealed class GameRun : IDisposable
         Start();
         Press(KeyCode.X);
         Assert.True(WaitFor("キャラクターロビー"), Host.Screen);
-        return this;
     }
+
+    /// <summary>Runs a step of a chained start; on failure the run is disposed (its server frees the port) first.</summary>
+    private GameRun DisposedOnFailure(Action action)
+    {
+        try
+        {
+            action();
+            return this;
+        }
+        catch
+        {
+            Dispose();
+            throw;
+        }
+    }
+
+    /// <summary>Logs in with one character and enters the game with it, up to the moment the player controls it.</summary>
+    public GameRun EnterGame(string name = "アリス")
+    {
+        LogIn(name);
+        return DisposedOnFailure(() =>
+        {
+            Press(KeyCode.X, KeyCode.X);
+            Assert.True(WaitUntil(() => UnitController.UnitComp != null && Host.Screen.Contains("ONLINE: ")
+                && !GameEnvironment.IsLockUnit && !LoadingComponent.Instance.IsLoading), Host.Screen);
+            Character = Account.Characters.Single();
+        });
+    }
+
+    /// <summary>The character that EnterGame plays.</summary>
+    public GameServer.Character Character { get; private set; }
 
     /// <summary>Steps frames until the screen shows the text.</summary>
     public bool WaitFor(string text, double seconds = 10)
@@ -77,6 +115,18 @@ public sealed class GameRun : IDisposable
             Host.Step(2);
             Host.Press(key);
             Host.Step(4);
+        }
+    }
+
+    /// <summary>Takes a step (or a turn) with an arrow key, once the unit can move, and waits until it stands.</summary>
+    public void Walk(params KeyCode[] keys)
+    {
+        foreach (var key in keys)
+        {
+            Assert.True(WaitUntil(() => !UnitController.UnitComp.IsMove && !GameEnvironment.IsLockUnit), Host.Screen);
+            Host.Press(key);
+            Host.Step(2);
+            Assert.True(WaitUntil(() => !UnitController.UnitComp.IsMove), Host.Screen);
         }
     }
 

@@ -1,0 +1,250 @@
+// Stand-in for the game server (not the real one): the field: entering and warping, moving, talking, items on
+// the ground, chat and map editing.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace GameServer
+{
+    public partial class Session
+    {
+        /// <summary>The field the character stands on, once its client has built it.</summary>
+        public Field Field { get; private set; }
+
+        /// <summary>The NPC script this session is running, and its next step.</summary>
+        private (Script Script, int Step)? m_script;
+
+        /// <summary>The other sessions whose characters stand on the same field.</summary>
+        private IEnumerable<Session> Neighbours =>
+            m_server.Sessions.Where(s => s != this && s.Field != null && s.Field == Field);
+
+        /// <summary>Sends the command to every session on the field, this one included.</summary>
+        public void SendToField(ICommand command)
+        {
+            Send(command);
+            foreach (var session in Neighbours)
+            {
+                session.Send(command);
+            }
+        }
+
+        /// <summary>Tells the client to build the field; the rest follows its EndCreateField.</summary>
+        private void EnterField(int fieldId, int position)
+        {
+            LeaveField();
+            Character.FieldId = fieldId;
+            Character.Position = position;
+            Send(new Server.CreateFieldCommand(World.Fields[fieldId].Data));
+        }
+
+        private void LeaveField()
+        {
+            if (Field != null)
+            {
+                foreach (var session in Neighbours)
+                {
+                    session.Send(new Server.RemoveElementCommand(Character.ElementId));
+                }
+                Field = null;
+                SendOnlineCount();
+            }
+            m_script = null;
+        }
+
+        private void EndCreateField()
+        {
+            if (Character == null)
+            {
+                return;
+            }
+            Field = World.Fields[Character.FieldId];
+            var views = new List<ElementView.Element>(Field.Elements);
+            views.AddRange(Neighbours.Select(s => s.Character.View()));
+            views.Add(Character.View());
+            Send(new Server.AddElementsCommand(views.ToArray()));
+            Send(new Server.SetControlElementCommand(Character.ElementId));
+            SendCharacterData();
+            foreach (var session in Neighbours)
+            {
+                session.Send(new Server.AddElementsCommand(Character.View()));
+            }
+            SendOnlineCount();
+        }
+
+        /// <summary>What the client keeps about its own character; it comes after SetControlElement.</summary>
+        private void SendCharacterData()
+        {
+            Send(new Server.StatusCommand(new UnitStatusView { Status = Character.Status }));
+            var subStatus = new Server.SubStatusCommand();
+            foreach (var pair in Character.SubStatus)
+            {
+                subStatus.AddSubStatus(pair.Key, pair.Value);
+            }
+            Send(subStatus);
+            Send(new Server.StatusBonusListCommand(Character.BonusDict));
+            Send(new Server.AbilityListCommand(Character.Abilities.ToArray()));
+            Send(new Server.ItemListCommand(Character.Items.ToArray()));
+            foreach (var equip in Character.Equips)
+            {
+                Send(new Server.EquipCommand(equip.Key, equip.Value));
+            }
+            Send(new Server.ItemBookCommand(Character.ItemBook.ToArray()));
+            Send(new Server.EnemyHistoryCommand(Character.EnemyHistories.ToArray()));
+            var hp = Character.Status[StatusType.HP];
+            Send(new Server.SetSimpleHpCommand(Character.ElementId, hp.Value, hp.Max));
+        }
+
+        private void SendOnlineCount()
+        {
+            int count = m_server.Sessions.Count(s => s.Field != null);
+            foreach (var session in m_server.Sessions.Where(s => s.Field != null))
+            {
+                session.Send(new Server.UpdateOnlineUserCountCommand(count));
+            }
+        }
+
+        private void Move(Client.MoveCommand command)
+        {
+            if (Field == null)
+            {
+                return;
+            }
+            // a step also turns the character the way it goes, as the client shows it
+            Field.Data.GetXY(Character.Position, out int x, out int y);
+            Field.Data.GetXY(command.Position, out int toX, out int toY);
+            Character.Direction = toY > y ? Direction.UP : toY < y ? Direction.DOWN : toX < x ? Direction.LEFT : Direction.RIGHT;
+            Character.Position = command.Position;
+            foreach (var session in Neighbours)
+            {
+                session.Send(new Server.MoveCommand(Character.ElementId, command.Position));
+            }
+            if (Field.Warps.TryGetValue(command.Position, out var warp))
+            {
+                Send(new Server.ReadyMoveStageCommand());
+                EnterField(warp.FieldId, warp.Position);
+            }
+        }
+
+        private void ChangeDirection(Client.ChangeDirectionCommand command)
+        {
+            if (Field == null)
+            {
+                return;
+            }
+            Character.Direction = command.Direction;
+            foreach (var session in Neighbours)
+            {
+                session.Send(new Server.ChangeDirectionCommand(Character.ElementId, command.Direction));
+            }
+        }
+
+        /// <summary>The position in front of the character.</summary>
+        private int FrontPosition()
+        {
+            Field.Data.GetXY(Character.Position, out int x, out int y);
+            switch (Character.Direction)
+            {
+                case Direction.UP: y++; break;
+                case Direction.DOWN: y--; break;
+                case Direction.LEFT: x--; break;
+                case Direction.RIGHT: x++; break;
+            }
+            return Field.Data.GetPosition(x, y);
+        }
+
+        private void ActionForUnit()
+        {
+            if (Field == null)
+            {
+                return;
+            }
+            var front = Field.ElementAt(FrontPosition());
+            if (front != null && Field.Scripts.TryGetValue(front.Id, out var script))
+            {
+                m_script = (script, 0);
+                ExecuteNextNpcAction();
+            }
+        }
+
+        private void ExecuteNextNpcAction()
+        {
+            if (m_script == null)
+            {
+                return;
+            }
+            var (script, step) = m_script.Value;
+            m_script = step + 1 < script.Count ? (script, step + 1) : ((Script, int)?)null;
+            script.Run(step, this);
+        }
+
+        private void PutItem(Client.PutItemCommand command)
+        {
+            var item = Character?.Items.FirstOrDefault(i => i.Id == command.Id);
+            if (Field != null && item != null && !Character.Equips.ContainsValue(item.Id))
+            {
+                Character.Items.Remove(item);
+                var dropped = item.Clone();
+                dropped.Count = 0;
+                Send(new Server.UpdateItemCommand(dropped));
+                var view = new ElementView.MapItem { Name = item.Name, TypeId = item.TypeId, Id = World.NextElementId(), Position = Character.Position };
+                Field.Elements.Add(view);
+                Field.Items[view.Id] = item;
+                SendToField(new Server.AddElementsCommand(view));
+            }
+            Send(new Server.WaitResultCommand(WaitResultType.PUT_ITEM));
+        }
+
+        private void Pickup()
+        {
+            var view = Field?.Elements.OfType<ElementView.MapItem>().FirstOrDefault(e => e.Position == Character.Position);
+            if (view == null)
+            {
+                return;
+            }
+            Field.Elements.Remove(view);
+            var item = Field.Items[view.Id];
+            Field.Items.Remove(view.Id);
+            SendToField(new Server.RemoveElementCommand(view.Id));
+            Character.AddItem(item);
+            Send(new Server.AddItemCommand(item));
+            if (Character.ItemBook.Add(item.TypeId))
+            {
+                Send(new Server.AddItemBookCommand(item.TypeId));
+            }
+        }
+
+        private void Message(Client.MessageCommand command)
+        {
+            if (Field != null)
+            {
+                SendToField(new Server.MessageCommand(Character.ElementId, Character.Name, command.Text, GameLogType.CHAT));
+            }
+        }
+
+        private void ChangeTile(Client.ChangeTileCommand command)
+        {
+            if (Field != null)
+            {
+                Field.Data.ChangeTile(command.Layer, command.Position, command.Index);
+                SendToField(new Server.ChangeTileCommand(command.Layer, command.Position, command.Index));
+            }
+        }
+
+        private void ChangeTileType(Client.ChangeTileTypeCommand command)
+        {
+            if (Field != null)
+            {
+                Field.Data.SetTileType(command.Position, command.Type);
+                SendToField(new Server.ChangeTileTypeCommand(command.Position, command.Type));
+            }
+        }
+
+        private void SetFieldObject(Client.SetFieldObjectCommand command)
+        {
+            if (Field != null)
+            {
+                Field.Data.SetFieldObject(command.Position, command.Type);
+                SendToField(new Server.SetFieldObjectCommand(command.Position, command.Type));
+            }
+        }
+    }
+}
