@@ -66,4 +66,32 @@ public class FieldTests
 
         Assert.True(run.WaitUntil(() => !GameEnvironment.IsShowedDialog && GameRun.Screen.Contains("ONLINE")), GameRun.Screen);
     }
+
+    [Fact]
+    public void AnItemPutOnTheGroundIsPickedUpWithC()
+    {
+        using var run = new GameRun().EnterGame();
+
+        run.Press(KeyCode.Z);
+        Assert.True(run.WaitFor("かばん"), GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("すべてみる"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("3 個"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("地面におく"), GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.Inventory.Items.All(i => i.TypeId != 1)), GameRun.Screen);
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.FieldComp.GetElementsByPos(UnitController.UnitComp.Position).OfType<MapItemComponent>().Any()));
+        while (GameEnvironment.IsShowedDialog)
+        {
+            run.Press(KeyCode.Z);
+        }
+
+        run.Press(KeyCode.C);
+
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.Inventory.Items.Any(i => i.TypeId == 1 && i.Count == 3)), GameRun.Screen);
+        Assert.False(UnitController.UnitComp.FieldComp.GetElementsByPos(UnitController.UnitComp.Position).OfType<MapItemComponent>().Any());
+        Assert.Contains(run.Character.Items, i => i.TypeId == 1 && i.Count == 3);
+    }
 }

@@ -28,13 +28,15 @@ public sealed class GameRun : IDisposable
     }
 
     /// <summary>Starts the game as Program.Main does, and waits for the title screen.</summary>
-    public GameRun Start()
+    public GameRun Start(string editMode = null)
     {
         return DisposedOnFailure(() =>
         {
             Host.Reset();
-            Program.CreateScene();
+            Program.CreateScene(editMode);
             Assert.True(WaitFor("データの引継ぎ"), Host.Screen);
+            // the client drops what it sends before the version check has come back
+            WaitUntil(() => NetworkComponent.Instance.Communicator == null || NetworkComponent.Instance.Communicator.IsVerified, 5);
         });
     }
 
@@ -47,10 +49,10 @@ public sealed class GameRun : IDisposable
     /// character lobby.</summary>
     public GameRun LogIn(params string[] characterNames)
     {
-        return DisposedOnFailure(() => LogInCharacters(characterNames));
+        return DisposedOnFailure(() => LogInCharacters(null, characterNames));
     }
 
-    private void LogInCharacters(string[] characterNames)
+    private void LogInCharacters(string editMode, string[] characterNames)
     {
         Account = Server.World.CreateAccount();
         foreach (var name in characterNames)
@@ -58,7 +60,7 @@ public sealed class GameRun : IDisposable
             Server.World.CreateCharacter(Account, new RegisterCharaData { Name = name, ClassType = PlayerClassType.FIGHTER });
         }
         WriteSaveData(Account.LoginData());
-        Start();
+        Start(editMode);
         Press(KeyCode.X);
         Assert.True(WaitFor("キャラクターロビー"), Host.Screen);
     }
@@ -79,16 +81,22 @@ public sealed class GameRun : IDisposable
     }
 
     /// <summary>Logs in with one character and enters the game with it, up to the moment the player controls it.</summary>
-    public GameRun EnterGame(string name = "アリス")
+    public GameRun EnterGame(string name = "アリス", string editMode = null)
     {
-        LogIn(name);
         return DisposedOnFailure(() =>
         {
+            LogInCharacters(editMode, new[] { name });
             Press(KeyCode.X, KeyCode.X);
             Assert.True(WaitUntil(() => UnitController.UnitComp != null && Host.Screen.Contains("ONLINE: ")
                 && !GameEnvironment.IsLockUnit && !LoadingComponent.Instance.IsLoading), Host.Screen);
             Character = Account.Characters.Single();
         });
+    }
+
+    /// <summary>Sends a command from the server to the game, as the server does of its own accord.</summary>
+    public void Push(ICommand command)
+    {
+        Server.Sessions.Single(s => s.Character != null).Send(command);
     }
 
     /// <summary>The character that EnterGame plays.</summary>

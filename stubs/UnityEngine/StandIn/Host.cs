@@ -16,6 +16,9 @@ namespace UnityEngine.StandIn
     {
         private static string s_lastScreen;
 
+        /// <summary>A "click x y" line holds the mouse button for one frame only.</summary>
+        private static bool s_releaseMouse;
+
         /// <summary>Unity draws rich-text tags (&lt;color=...&gt;, &lt;b&gt;, &lt;size=...&gt;) as styles, not as text.</summary>
         private static readonly System.Text.RegularExpressions.Regex s_richText =
             new System.Text.RegularExpressions.Regex("</?(color|b|i|size)(=[^>]*)?>");
@@ -124,7 +127,8 @@ namespace UnityEngine.StandIn
         /// <summary>
         /// The interactive loop: about 60 frames a real second, printing Screen to stdout after a "----" line
         /// whenever it changes. Standard input is read on a background thread and handled one line a frame: a
-        /// KeyCode name (any case: X, z, UpArrow, Return) presses that key for a frame; any other line is typed
+        /// KeyCode name (any case: X, z, UpArrow, Return) presses that key for a frame; "click x y" or "rclick x y"
+        /// presses the left or right mouse button for a frame at that screen point (800 x 600, y up); any other line is typed
         /// into the focused InputField; an empty line does nothing. End of input or "quit" ends the loop, and the
         /// scene is then destroyed (OnDestroy runs, as when a Unity player quits).
         /// </summary>
@@ -146,7 +150,12 @@ namespace UnityEngine.StandIn
             Stopwatch clock = Stopwatch.StartNew();
             for (long frame = 1; ; frame++)
             {
-                if (lines.TryDequeue(out string line))
+                if (s_releaseMouse)
+                {
+                    Mouse(Input.mousePosition);
+                    s_releaseMouse = false;
+                }
+                else if (lines.TryDequeue(out string line))
                 {
                     Command(line.Trim());
                 }
@@ -174,6 +183,14 @@ namespace UnityEngine.StandIn
 
         private static void Command(string line)
         {
+            string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 3 && (words[0] == "click" || words[0] == "rclick")
+                && float.TryParse(words[1], out float x) && float.TryParse(words[2], out float y))
+            {
+                Mouse(new Vector3(x, y), words[0] == "click", words[0] == "rclick");
+                s_releaseMouse = true;
+                return;
+            }
             string key = Array.Find(Enum.GetNames<KeyCode>(),
                 name => name.Equals(line, StringComparison.OrdinalIgnoreCase));
             if (key is not null)
