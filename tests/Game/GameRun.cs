@@ -87,8 +87,10 @@ public sealed class GameRun : IDisposable
         {
             LogInCharacters(editMode, new[] { name });
             Press(KeyCode.X, KeyCode.X);
-            Assert.True(WaitUntil(() => UnitController.UnitComp != null && Host.Screen.Contains("ONLINE: ")
-                && !GameEnvironment.IsLockUnit && !LoadingComponent.Instance.IsLoading), Host.Screen);
+            Assert.True(WaitUntil(() => UnitController.UnitComp != null && Host.Screen.Contains("ONLINE: ")), Host.Screen);
+            // the field fades in a second after it is built, as the screen does for a user
+            Host.Step(90);
+            Assert.True(WaitUntil(() => !GameEnvironment.IsLockUnit && !LoadingComponent.Instance.IsLoading), Host.Screen);
             Character = Account.Characters.Single();
         });
     }
