@@ -158,7 +158,11 @@ namespace GameServer
                 return;
             }
             var front = Field.ElementAt(FrontPosition());
-            if (front != null && Field.Scripts.TryGetValue(front.Id, out var script))
+            if (front is ElementView.Enemy enemy && m_enemy == null)
+            {
+                StartBattle(enemy);
+            }
+            else if (front != null && Field.Scripts.TryGetValue(front.Id, out var script))
             {
                 m_script = (script, 0);
                 ExecuteNextNpcAction();
@@ -174,6 +178,42 @@ namespace GameServer
             var (script, step) = m_script.Value;
             m_script = step + 1 < script.Count ? (script, step + 1) : ((Script, int)?)null;
             script.Run(step, this);
+        }
+
+        /// <summary>An item or ability used on the field (outside a battle); equipment is put on or taken off.</summary>
+        private void UseOnField(Client.BattleActionCommand command)
+        {
+            if (command.BattleActionType == BattleActionType.ITEM)
+            {
+                var item = Character.Items.FirstOrDefault(i => i.Id == command.ItemId);
+                if (item != null && item.ItemCategory == ItemView.Category.EQUIP)
+                {
+                    bool isEquipped = Character.Equips.TryGetValue(item.EquipPosition, out long equipped) && equipped == item.Id;
+                    if (isEquipped)
+                    {
+                        Character.Equips.Remove(item.EquipPosition);
+                    }
+                    else
+                    {
+                        Character.Equips[item.EquipPosition] = item.Id;
+                    }
+                    Send(new Server.EquipCommand(item.EquipPosition, isEquipped ? -1 : item.Id));
+                }
+                else if (UseItem(command.ItemId))
+                {
+                    Heal(Character.Name + "は" + item.Name + "を使った。");
+                }
+                Send(new Server.WaitResultCommand(WaitResultType.USE_ITEM));
+            }
+            else if (command.BattleActionType == BattleActionType.ABILITY)
+            {
+                var ability = Character.Abilities.FirstOrDefault(a => a.Id == command.AbilityId);
+                if (ability != null && !ability.IsBattleOnly && Spend(ability.NeedAp))
+                {
+                    Heal(Character.Name + "の" + ability.Name + "!");
+                }
+                Send(new Server.WaitResultCommand(WaitResultType.ABILITY_RESULT));
+            }
         }
 
         private void PutItem(Client.PutItemCommand command)

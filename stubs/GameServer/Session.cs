@@ -80,6 +80,7 @@ namespace GameServer
                 case Client.ChangeTileCommand c: ChangeTile(c); break;
                 case Client.ChangeTileTypeCommand c: ChangeTileType(c); break;
                 case Client.SetFieldObjectCommand c: SetFieldObject(c); break;
+                case Client.BattleActionCommand c: BattleAction(c); break;
                 default:
                     Console.Error.WriteLine("[GameServer] no answer for " + command);
                     break;

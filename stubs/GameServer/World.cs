@@ -34,6 +34,9 @@ namespace GameServer
 
         public Dictionary<int, AbilityView> AbilityTypes { get; } = new Dictionary<int, AbilityView>();
 
+        /// <summary>The HP an enemy starts a battle with.</summary>
+        public const int ENEMY_HP = 20;
+
         public List<Account> Accounts { get; } = new List<Account>();
 
         /// <summary>The names and notes of classes, items, abilities and enemies (DetailNoteCommand at login).</summary>
@@ -61,6 +64,7 @@ namespace GameServer
             AddWarp(village, 11, 5, forest, 1, 5);
             AddWarp(forest, 0, 5, village, 10, 5);
             var villager = AddElement(village, new ElementView.Npc { Name = "村人", TypeId = 1 }, 5, 5);
+            AddElement(village, new ElementView.Enemy { Name = "スライム", EnemyClassType = EnemyClassType.SLIME }, 2, 3);
             village.Scripts[villager.Id] = new Script()
                 .Say("村人", "ようこそ、はじまりの村へ。")
                 .Say("村人", "北の森には魔物が出るから気をつけてね。");

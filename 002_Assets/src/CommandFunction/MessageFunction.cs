@@ -31,6 +31,8 @@ namespace CommandFunction
                 case GameLogType.EDIT:
                 case GameLogType.AC_QUEST:
                 case GameLogType.TIMER:
+                case GameLogType.BATTLE_PLAYER_LOG:
+                case GameLogType.BATTLE_ENEMY_LOG:
                     AddGameLog(command.Text, command.LogType);
                     break;
 

@@ -1,0 +1,179 @@
+// Stand-in for the game server (not the real one): a battle against one enemy, turn by turn, with fixed numbers.
+using System;
+using System.Linq;
+
+namespace GameServer
+{
+    public partial class Session
+    {
+        private const int ATTACK_DAMAGE = 8;
+        private const int MAGIC_DAMAGE = 12;
+        private const int HEAL = 20;
+        private const int ENEMY_DAMAGE = 4;
+
+        /// <summary>The enemy of the battle this session is in, or null.</summary>
+        private ElementView.Enemy m_enemy;
+
+        private int m_enemyHp;
+
+        private bool m_isGuard;
+
+        private void StartBattle(ElementView.Enemy enemy)
+        {
+            m_enemy = enemy;
+            m_enemyHp = World.ENEMY_HP;
+            m_isGuard = false;
+            Send(new Server.BattleStartCommand(Character.ElementId, enemy.Id));
+            Send(new Server.BattleMemberCommand(new[] { Character.ElementId }, new[] { enemy.Id }));
+            Send(new Server.SetSimpleHpCommand(enemy.Id, m_enemyHp, World.ENEMY_HP));
+            Send(new Server.ChangeSoundCommand(Sound.BGM.BATTLE));
+            StartTurn();
+        }
+
+        private void StartTurn()
+        {
+            Send(new Server.StartUnitGaugeCommand(Character.ElementId, DateTime.Now, TimeSpan.FromSeconds(1), UnitTimeGaugeType.WAIT_TURN));
+            Send(new Server.BattleInputStartCommand());
+        }
+
+        private void BattleAction(Client.BattleActionCommand command)
+        {
+            if (m_enemy == null)
+            {
+                UseOnField(command);
+                return;
+            }
+            Send(new Server.StopUnitGaugeCommand(Character.ElementId));
+            switch (command.BattleActionType)
+            {
+                case BattleActionType.ATTACK:
+                    Send(new Server.MotionCommand(Character.ElementId, MotionType.ATTACK));
+                    HitEnemy(ATTACK_DAMAGE, DamageType.DAMAGE_PHYS, Character.Name + "のこうげき!");
+                    break;
+                case BattleActionType.GUARD:
+                    m_isGuard = true;
+                    Log(Character.Name + "は身を守っている。");
+                    break;
+                case BattleActionType.ABILITY:
+                    var ability = Character.Abilities.FirstOrDefault(a => a.Id == command.AbilityId);
+                    if (ability == null || !Spend(ability.NeedAp))
+                    {
+                        Log("APが足りない!");
+                    }
+                    else if (ability.TargetType == TargetUnitType.ENEMY)
+                    {
+                        Send(new Server.CreateEffectCommand(m_enemy.Id, EffectType.FIRE));
+                        HitEnemy(MAGIC_DAMAGE, DamageType.DAMAGE_MAGIC, Character.Name + "の" + ability.Name + "!");
+                    }
+                    else
+                    {
+                        Heal(Character.Name + "の" + ability.Name + "!");
+                    }
+                    break;
+                case BattleActionType.ITEM:
+                    var item = Character.Items.FirstOrDefault(i => i.Id == command.ItemId);
+                    if (UseItem(command.ItemId))
+                    {
+                        Heal(Character.Name + "は" + item.Name + "を使った。");
+                    }
+                    break;
+                case BattleActionType.ESCAPE:
+                    Log(Character.Name + "は逃げ出した。");
+                    EndBattle();
+                    return;
+            }
+            if (m_enemyHp <= 0)
+            {
+                Log(m_enemy.Name + "をたおした!");
+                var history = Character.EnemyHistories.FirstOrDefault(h => h.TypeId == (int)m_enemy.EnemyClassType);
+                if (history == null)
+                {
+                    history = new EnemyHistoryInfo { TypeId = (int)m_enemy.EnemyClassType };
+                    Character.EnemyHistories.Add(history);
+                }
+                history.DefeatedCount++;
+                Send(new Server.UpdateEnemyHistoryCommand(history));
+                var enemy = m_enemy;
+                EndBattle();
+                Field.Elements.Remove(enemy);
+                SendToField(new Server.RemoveElementCommand(enemy.Id));
+                return;
+            }
+            EnemyTurn();
+        }
+
+        private void HitEnemy(int damage, DamageType type, string message)
+        {
+            m_enemyHp = Math.Max(0, m_enemyHp - damage);
+            Send(new Server.DamageCommand(m_enemy.Id, damage, type));
+            Send(new Server.SetSimpleHpCommand(m_enemy.Id, m_enemyHp, World.ENEMY_HP));
+            Log(message + m_enemy.Name + "に" + damage + "のダメージ");
+        }
+
+        private void EnemyTurn()
+        {
+            int damage = m_isGuard ? ENEMY_DAMAGE / 2 : ENEMY_DAMAGE;
+            m_isGuard = false;
+            var hp = Character.Status[StatusType.HP];
+            hp.Initialize(Math.Max(1, hp.Value - damage), hp.Max);
+            Send(new Server.MotionCommand(m_enemy.Id, MotionType.ATTACK));
+            Send(new Server.DamageCommand(Character.ElementId, damage, DamageType.DAMAGE_PHYS));
+            Send(new Server.UpdateStatusCommand(Character.ElementId, StatusType.HP, hp));
+            Send(new Server.MessageCommand(m_enemy.Name + "のこうげき! " + Character.Name + "に" + damage + "のダメージ", GameLogType.BATTLE_ENEMY_LOG));
+            StartTurn();
+        }
+
+        private void EndBattle()
+        {
+            Send(new Server.BattleEndCommand(new[] { Character.ElementId, m_enemy.Id }));
+            Send(new Server.ChangeSoundCommand(Field.Data.BGM.Value));
+            m_enemy = null;
+        }
+
+        private void Log(string message)
+        {
+            Send(new Server.MessageCommand(message, GameLogType.BATTLE_PLAYER_LOG));
+        }
+
+        /// <summary>Takes the AP, if the character has them.</summary>
+        private bool Spend(int ap)
+        {
+            var status = Character.Status[StatusType.AP];
+            if (status.Value < ap)
+            {
+                return false;
+            }
+            status.Initialize(status.Value - ap, status.Max);
+            Send(new Server.UpdateStatusCommand(Character.ElementId, StatusType.AP, status));
+            return true;
+        }
+
+        /// <summary>Restores HP to the character.</summary>
+        private void Heal(string message)
+        {
+            var hp = Character.Status[StatusType.HP];
+            int value = Math.Min(hp.Max, hp.Value + HEAL);
+            Send(new Server.DamageCommand(Character.ElementId, value - hp.Value, DamageType.HEAL_HP));
+            hp.Initialize(value, hp.Max);
+            Send(new Server.UpdateStatusCommand(Character.ElementId, StatusType.HP, hp));
+            Send(new Server.MessageCommand(message + Character.Name + "のHPが回復した。", GameLogType.BATTLE_PLAYER_LOG));
+        }
+
+        /// <summary>Uses up one of a healing item; false if the character has none.</summary>
+        private bool UseItem(long itemId)
+        {
+            var item = Character.Items.FirstOrDefault(i => i.Id == itemId);
+            if (item == null || item.ItemCategory != ItemView.Category.USE)
+            {
+                return false;
+            }
+            item.Count--;
+            if (item.Count <= 0)
+            {
+                Character.Items.Remove(item);
+            }
+            Send(new Server.UpdateItemCommand(item));
+            return true;
+        }
+    }
+}
