@@ -57,6 +57,12 @@ namespace GameServer
 
         public List<EnemyHistoryInfo> EnemyHistories { get; } = new List<EnemyHistoryInfo>();
 
+        public Dictionary<SkillType, SkillData> Skills { get; } = new Dictionary<SkillType, SkillData>
+        {
+            [SkillType.USE_FINE_SWORD] = new SkillData { SkillMode = SkillMode.UP, Value = 125 },
+            [SkillType.USE_WOOD] = new SkillData { SkillMode = SkillMode.LOCK, Value = 40 },
+        };
+
         /// <summary>Adds the item; one that stacks joins the stack of its type, as the client counts it.</summary>
         public void AddItem(ItemView item)
         {

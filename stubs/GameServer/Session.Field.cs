@@ -74,12 +74,7 @@ namespace GameServer
         private void SendCharacterData()
         {
             Send(new Server.StatusCommand(new UnitStatusView { Status = Character.Status }));
-            var subStatus = new Server.SubStatusCommand();
-            foreach (var pair in Character.SubStatus)
-            {
-                subStatus.AddSubStatus(pair.Key, pair.Value);
-            }
-            Send(subStatus);
+            SendSubStatus();
             Send(new Server.StatusBonusListCommand(Character.BonusDict));
             Send(new Server.AbilityListCommand(Character.Abilities.ToArray()));
             Send(new Server.ItemListCommand(Character.Items.ToArray()));
@@ -91,6 +86,16 @@ namespace GameServer
             Send(new Server.EnemyHistoryCommand(Character.EnemyHistories.ToArray()));
             var hp = Character.Status[StatusType.HP];
             Send(new Server.SetSimpleHpCommand(Character.ElementId, hp.Value, hp.Max));
+        }
+
+        private void SendSubStatus()
+        {
+            var subStatus = new Server.SubStatusCommand();
+            foreach (var pair in Character.SubStatus)
+            {
+                subStatus.AddSubStatus(pair.Key, pair.Value);
+            }
+            Send(subStatus);
         }
 
         private void SendOnlineCount()

@@ -81,6 +81,11 @@ namespace GameServer
                 case Client.ChangeTileTypeCommand c: ChangeTileType(c); break;
                 case Client.SetFieldObjectCommand c: SetFieldObject(c); break;
                 case Client.BattleActionCommand c: BattleAction(c); break;
+                case Client.SelectStatusBonusCommand c: SelectStatusBonus(c); break;
+                case Client.GetAllSkillCommand: Send(new Server.InitializeSkillsCommand(Character.Skills)); break;
+                case Client.ChangeSkillModeCommand c: ChangeSkillMode(c); break;
+                case Client.ChangeAbilityIndexCommand c: ChangeAbilityIndex(c); break;
+                case Client.ReturnLobbyCommand: ReturnLobby(); break;
                 default:
                     Console.Error.WriteLine("[GameServer] no answer for " + command);
                     break;

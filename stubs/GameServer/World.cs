@@ -158,8 +158,9 @@ namespace GameServer
             character.Abilities.AddRange(AbilityTypes.Values.Select(a => (AbilityView)a));
             character.Items.Add(NewItem(1, 3));
             character.Items.Add(NewItem(2));
+            character.Items.Add(NewItem(3));
             character.Equips[EquipPosition.WEAPON] = character.Items[1].Id;
-            character.ItemBook.UnionWith(new[] { 1, 2 });
+            character.ItemBook.UnionWith(new[] { 1, 2, 3 });
             account.Characters.Add(character);
             return character;
         }

@@ -110,6 +110,11 @@ namespace NewUI
 						list.Add(u);
 					}
 					break;
+				case TargetUnitType.SELECT:
+				case TargetUnitType.ONLY_SELECT:
+				case TargetUnitType.SELECT_OTHER:
+					list.AddRange(UnitController.UnitComp.GetAreaUnits(UnitType.PLAYER, DISTANCE));
+					break;
 			}
 
 			list.Sort(SortDistance);

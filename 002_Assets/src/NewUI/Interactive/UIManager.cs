@@ -22,7 +22,7 @@ namespace NewUI
         public void DestroyAllStackUI()
         {
             if (stackUI.Count == 0) { return; }
-            for (int i = 0; i <= stackUI.Count; i++)
+            while (stackUI.Count > 0)
             {
                 stackUI[stackUI.Count - 1].Back();
             }
