@@ -1,5 +1,6 @@
 // Stand-in for the game server (not the real one): a character and what it carries, in memory.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace GameServer
 {
@@ -57,11 +58,30 @@ namespace GameServer
 
         public List<EnemyHistoryInfo> EnemyHistories { get; } = new List<EnemyHistoryInfo>();
 
+        /// <summary>The items left with the storage keeper.</summary>
+        public List<ItemView> Storage { get; } = new List<ItemView>();
+
+        /// <summary>How often the status bonus was reset.</summary>
+        public int ResetCount { get; set; }
+
         public Dictionary<SkillType, SkillData> Skills { get; } = new Dictionary<SkillType, SkillData>
         {
             [SkillType.USE_FINE_SWORD] = new SkillData { SkillMode = SkillMode.UP, Value = 125 },
             [SkillType.USE_WOOD] = new SkillData { SkillMode = SkillMode.LOCK, Value = 40 },
+            [SkillType.MINING_PICK] = new SkillData { SkillMode = SkillMode.UP, Value = 60 },
         };
+
+        /// <summary>Takes count of the item away (all of it at 0) and returns what is left of it.</summary>
+        public ItemView RemoveItem(ItemView item, int count)
+        {
+            item.Count -= count;
+            if (item.Count <= 0)
+            {
+                Items.Remove(item);
+                Equips.Where(e => e.Value == item.Id).ToList().ForEach(e => Equips.Remove(e.Key));
+            }
+            return item;
+        }
 
         /// <summary>Adds the item; one that stacks joins the stack of its type, as the client counts it.</summary>
         public void AddItem(ItemView item)

@@ -86,6 +86,19 @@ namespace GameServer
                 case Client.ChangeSkillModeCommand c: ChangeSkillMode(c); break;
                 case Client.ChangeAbilityIndexCommand c: ChangeAbilityIndex(c); break;
                 case Client.ReturnLobbyCommand: ReturnLobby(); break;
+                case Client.UpAbilityLevelCommand c: UpAbilityLevel(c); break;
+                case Client.BuyItemCommand c: BuyItem(c); break;
+                case Client.SellItemCommand c: SellItem(c); break;
+                case Client.UseInnCommand: UseInn(); break;
+                case Client.GetStorageCommand: Send(new Server.StorageItemsCommand(Character.Storage)); break;
+                case Client.PullStorageCommand c: PullStorage(c); break;
+                case Client.AddStorageCommand c: AddStorage(c); break;
+                case Client.ResetStatusBonusCommand: ResetStatusBonus(); break;
+                case Client.ChangeClassCommand c: ChangeClass(c); break;
+                case Client.GetCombineInfoCommand c: GetCombineInfo(c); break;
+                case Client.StartCombineCommand c: StartCombine(c); break;
+                case Client.GetBlackSmithSkillCommand: Send(new Server.OpenBlackSmithSkillCommand(Character.Skills)); break;
+                case Client.RequestCookingCommand c: RequestCooking(c); break;
                 default:
                     Console.Error.WriteLine("[GameServer] no answer for " + command);
                     break;

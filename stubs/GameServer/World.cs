@@ -53,6 +53,8 @@ namespace GameServer
             AddItemType(items, 2, "どうのつるぎ", "銅でできた剣。攻撃力+3", ItemView.Category.EQUIP, false, EquipPosition.WEAPON);
             AddItemType(items, 3, "かわのよろい", "革でできた鎧。防御力+2", ItemView.Category.EQUIP, false, EquipPosition.ARMOR);
             AddItemType(items, 4, "きのみ", "森でとれる木の実。", ItemView.Category.OTHER, true);
+            AddItemType(items, 5, "やききのみ", "こんがり焼いた木の実。", ItemView.Category.OTHER, true);
+            AddItemType(items, 6, "しょうめいしょ", "一人前の証。転職に使う。", ItemView.Category.OTHER, true);
             var abilities = Note(DetailNoteType.ABILITY);
             AddAbilityType(abilities, 1, "ヒール", "HPを回復する。", 3, TargetUnitType.SELECT, false);
             AddAbilityType(abilities, 2, "ファイア", "炎で敵を攻撃する。", 4, TargetUnitType.ENEMY, true);
@@ -68,6 +70,36 @@ namespace GameServer
             village.Scripts[villager.Id] = new Script()
                 .Say("村人", "ようこそ、はじまりの村へ。")
                 .Say("村人", "北の森には魔物が出るから気をつけてね。");
+
+            // the NPC services stand in a row at y = 7, facing the player who comes from below
+            AddNpc(village, "技術講師", 2, new Script().Then(s => s.Send(new Server.OpenAbilityManagerCommand())));
+            AddNpc(village, "道具屋", 3, new Script().Then(s => s.OpenShop()));
+            AddNpc(village, "宿屋", 4, new Script().Then(s => s.Send(new Server.OpenInnCommand(INN_PRICE))).Say("宿屋", "またどうぞ。"));
+            AddNpc(village, "倉庫番", 5, new Script().Then(s => s.Send(new Server.OpenStorageCommand())));
+            AddNpc(village, "ボーナス屋", 6, new Script().Then(s => s.OpenResetMenu()));
+            AddNpc(village, "転職ギルド", 7, new Script().Then(s => s.Send(new Server.OpenChangeClassCommand(1,
+                new List<int> { 6 }, new List<PlayerClassType> { PlayerClassType.KNIGHT, PlayerClassType.MAGIC_KNIGHT }))));
+            AddNpc(village, "作業台", 8, new Script().Then(s => s.Send(new Server.OpenWorkshopCommand())));
+            AddNpc(village, "合成ボックス", 9, new Script().Then(s => s.Send(new Server.OpenCookingTableCommand { CookingMenu = Recipes })));
+        }
+
+        /// <summary>What an inn night costs, and a status bonus reset.</summary>
+        public const int INN_PRICE = 20;
+
+        public const int RESET_PRICE = 100;
+
+        /// <summary>What the shop sells, by item type: the price (the shop buys back at half).</summary>
+        public Dictionary<int, int> Prices { get; } = new Dictionary<int, int> { [1] = 10, [2] = 100, [3] = 80, [4] = 5 };
+
+        public List<CookingRecipe> Recipes { get; } = new List<CookingRecipe>
+        {
+            new CookingRecipe { CreateItemTypeId = 5, FailedItemTypeId = 4, MaterialItemTypeId = 4, SuccessRatio = 100, Count = 2 },
+        };
+
+        private void AddNpc(Field field, string name, int x, Script script)
+        {
+            var npc = AddElement(field, new ElementView.Npc { Name = name, TypeId = 1 }, x, 7);
+            field.Scripts[npc.Id] = script;
         }
 
         private void AddItemType(DetailNote note, int typeId, string name, string details, ItemView.Category category,
@@ -155,12 +187,16 @@ namespace GameServer
             character.ElementId = NextElementId();
             character.FieldId = START_FIELD;
             character.Position = Fields[START_FIELD].Data.GetPosition(3, 3);
-            character.Abilities.AddRange(AbilityTypes.Values.Select(a => (AbilityView)a));
+            character.Abilities.AddRange(AbilityTypes.Values.Select(a => new AbilityView
+            {
+                Id = a.Id, Name = a.Name, NeedAp = a.NeedAp, TargetType = a.TargetType, IsBattleOnly = a.IsBattleOnly,
+            }));
             character.Items.Add(NewItem(1, 3));
             character.Items.Add(NewItem(2));
             character.Items.Add(NewItem(3));
+            character.Items.Add(NewItem(4, 3));
             character.Equips[EquipPosition.WEAPON] = character.Items[1].Id;
-            character.ItemBook.UnionWith(new[] { 1, 2, 3 });
+            character.ItemBook.UnionWith(new[] { 1, 2, 3, 4 });
             account.Characters.Add(character);
             return character;
         }

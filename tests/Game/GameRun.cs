@@ -33,6 +33,9 @@ public sealed class GameRun : IDisposable
         return DisposedOnFailure(() =>
         {
             Host.Reset();
+            // a new process starts without the old window groups of the game's static UIFactory
+            UIFactory.Instance.Clear();
+            GameEnvironment.IsLogMenu = false;
             Program.CreateScene(editMode);
             Assert.True(WaitFor("データの引継ぎ"), Host.Screen);
             // the client drops what it sends before the version check has come back
@@ -49,15 +52,15 @@ public sealed class GameRun : IDisposable
     /// character lobby.</summary>
     public GameRun LogIn(params string[] characterNames)
     {
-        return DisposedOnFailure(() => LogInCharacters(null, characterNames));
+        return DisposedOnFailure(() => LogInCharacters(null, PlayerClassType.FIGHTER, characterNames));
     }
 
-    private void LogInCharacters(string editMode, string[] characterNames)
+    private void LogInCharacters(string editMode, PlayerClassType classType, string[] characterNames)
     {
         Account = Server.World.CreateAccount();
         foreach (var name in characterNames)
         {
-            Server.World.CreateCharacter(Account, new RegisterCharaData { Name = name, ClassType = PlayerClassType.FIGHTER });
+            Server.World.CreateCharacter(Account, new RegisterCharaData { Name = name, ClassType = classType });
         }
         WriteSaveData(Account.LoginData());
         Start(editMode);
@@ -81,11 +84,11 @@ public sealed class GameRun : IDisposable
     }
 
     /// <summary>Logs in with one character and enters the game with it, up to the moment the player controls it.</summary>
-    public GameRun EnterGame(string name = "アリス", string editMode = null)
+    public GameRun EnterGame(string name = "アリス", string editMode = null, PlayerClassType classType = PlayerClassType.FIGHTER)
     {
         return DisposedOnFailure(() =>
         {
-            LogInCharacters(editMode, new[] { name });
+            LogInCharacters(editMode, classType, new[] { name });
             Press(KeyCode.X, KeyCode.X);
             Assert.True(WaitUntil(() => UnitController.UnitComp != null && Host.Screen.Contains("ONLINE: ")), Host.Screen);
             // the field fades in a second after it is built, as the screen does for a user

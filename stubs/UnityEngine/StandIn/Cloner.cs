@@ -3,13 +3,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using UnityEngine.Events;
 
 namespace UnityEngine.StandIn
 {
     /// <summary>
     /// Copies, for each component, the fields Unity would serialize: public or [SerializeField], not static, not
     /// readonly, not [NonSerialized], of a value type, string, UnityEngine.Object, or a T[] / List&lt;T&gt; of those
-    /// (a new array or list). References to objects inside the cloned subtree point to their clones. The field
+    /// (a new array or list), or a UnityEvent (a new one with the prefab's calls). References to objects inside the cloned subtree point to their clones. The field
     /// lists are cached per type (TilePool clones one tile 2,304 times at start-up).
     /// </summary>
     internal static class Cloner
@@ -19,6 +20,7 @@ namespace UnityEngine.StandIn
             Single,
             Array,
             List,
+            Event,
         }
 
         private static readonly Dictionary<Type, List<(FieldInfo Field, Kind Kind)>> s_fields =
@@ -66,6 +68,12 @@ namespace UnityEngine.StandIn
                 if (value is null || kind == Kind.Single)
                 {
                     field.SetValue(target, Remap(value, map));
+                }
+                else if (kind == Kind.Event)
+                {
+                    UnityEventBase copy = (UnityEventBase)Activator.CreateInstance(field.FieldType);
+                    ((UnityEventBase)value).CopyPersistentCallsTo(copy, target => (Object)Remap(target, map));
+                    field.SetValue(target, copy);
                 }
                 else if (kind == Kind.Array)
                 {
@@ -119,6 +127,11 @@ namespace UnityEngine.StandIn
 
         private static bool KindOf(Type type, out Kind kind)
         {
+            if (typeof(UnityEventBase).IsAssignableFrom(type))
+            {
+                kind = Kind.Event;
+                return true;
+            }
             kind = type.IsArray ? Kind.Array : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)
                 ? Kind.List : Kind.Single;
             Type element = kind == Kind.Array ? type.GetElementType()

@@ -15,7 +15,9 @@
 //       a name for an art type (Sprite, AudioClip, Font...): the blank placeholder of that name,
 //       @path for an object of this prefab by the names of the children leading to it from the root
 //       (@ alone is the root, @Canvas/UIRoot the child UIRoot of the root's child Canvas); it becomes that
-//       GameObject, its Transform, or its component of the field's type.
+//       GameObject, its Transform, or its component of the field's type;
+//       @path:Component.Method for a UnityEvent field wires that method of that component to the event
+//       (@:InputComponent.EndEdit is the method EndEdit of the root's InputComponent).
 //   - Blank lines and lines whose first non-blank character is '#' are skipped.
 // Example:
 //   LoginContents
@@ -27,6 +29,7 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using UnityEngine.Events;
 
 namespace UnityEngine.StandIn
 {
@@ -168,7 +171,12 @@ namespace UnityEngine.StandIn
                         property.SetValue(target, v);
                     }
                 };
-                if (value.StartsWith("@"))
+                if (value.StartsWith("@") && typeof(UnityEventBase).IsAssignableFrom(type))
+                {
+                    UnityEventBase unityEvent = (UnityEventBase)(field?.GetValue(target) ?? property.GetValue(target));
+                    references.Add((where, root => AddCall(root, value.Substring(1), unityEvent)));
+                }
+                else if (value.StartsWith("@"))
                 {
                     references.Add((where, root => set(Resolve(root, value.Substring(1), type))));
                 }
@@ -179,6 +187,22 @@ namespace UnityEngine.StandIn
                 return;
             }
             throw new FormatException(target.GetType().Name + " has no field or settable property " + member);
+        }
+
+        /// <summary>Wires "path:Component.Method" to the event, as Unity's inspector does.</summary>
+        private static void AddCall(GameObject root, string value, UnityEventBase unityEvent)
+        {
+            int colon = value.IndexOf(':');
+            int dot = value.LastIndexOf('.');
+            if (colon < 0 || dot < colon)
+            {
+                throw new FormatException("expected @path:Component.Method for an event, got @" + value);
+            }
+            Type type = FindType(value.Substring(colon + 1, dot - colon - 1));
+            Object target = (Object)Resolve(root, value.Substring(0, colon), type);
+            MethodInfo method = type.GetMethod(value.Substring(dot + 1), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                ?? throw new FormatException(type.Name + " has no method " + value.Substring(dot + 1));
+            unityEvent.AddPersistentCall(target, method);
         }
 
         private static object Resolve(GameObject root, string path, Type type)

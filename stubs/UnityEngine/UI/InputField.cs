@@ -32,7 +32,10 @@ namespace UnityEngine.UI
 
         public ContentType contentType { get => m_contentType; set => m_contentType = value; }
 
-        public SubmitEvent onEndEdit { get; } = new SubmitEvent();
+        [SerializeField]
+        private SubmitEvent m_onEndEdit = new SubmitEvent();
+
+        public SubmitEvent onEndEdit => m_onEndEdit;
 
         public void ActivateInputField() => Focused = this;
 

@@ -1,0 +1,118 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The NPC services (J18-J21, J23-J26), each reached by talking to its NPC, run from the program's start.
+/// </summary>
+public class NpcTests
+{
+    /// <summary>Enters the game and talks to the NPC standing at (x, 7): the row of services.</summary>
+    private static GameRun TalkTo(int x, PlayerClassType classType = PlayerClassType.FIGHTER)
+    {
+        var run = new GameRun().EnterGame(classType: classType);
+        run.Walk(KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.UpArrow);
+        for (int i = 3; i != x; i += x > 3 ? 1 : -1)
+        {
+            run.Walk(x > 3 ? KeyCode.RightArrow : KeyCode.LeftArrow);
+        }
+        run.Walk(KeyCode.UpArrow);
+        run.Press(KeyCode.X);
+        return run;
+    }
+
+    private static int Money => UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value;
+
+    [Fact]
+    public void TheAbilityTeacherExplainsAndLevelsUpAnAbility()
+    {
+        using var run = TalkTo(2);
+        Assert.True(run.WaitFor("アビリティの事なら私に聞いてくれ。"), GameRun.Screen);
+
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("アビリティはクラスごとに"), GameRun.Screen);
+        run.Press(KeyCode.Z, KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("アビリティ選択"), GameRun.Screen);
+        run.Press(KeyCode.X);
+
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.Abilities[0].Name == "ヒール+1"), GameRun.Screen);
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.UnitStatus.Status[StatusType.SP].Value == 2));
+    }
+
+    [Fact]
+    public void TheShopSellsSeveralAndBuysBack()
+    {
+        using var run = TalkTo(3);
+        Assert.True(run.WaitFor("アイテムショップ"), GameRun.Screen);
+
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("アイテム購入"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("個数(1～100)"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        run.Type("999");
+        Assert.Contains("[100]", GameRun.Screen);
+        run.Press(KeyCode.X);
+        run.Type("3");
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("3個の購入ですね。"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitUntil(() => Money == 485), GameRun.Screen);
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.Inventory.GetItemByTypeId(1).Count == 6), GameRun.Screen);
+
+        run.Press(KeyCode.Z, KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("アイテム売却"), GameRun.Screen);
+        run.Press(KeyCode.X, KeyCode.X);
+        run.Type("1");
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("1個の売却ですね。"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitUntil(() => Money == 490), GameRun.Screen);
+        Assert.Equal(5, run.Character.Items.Single(i => i.TypeId == 1).Count);
+    }
+
+    [Theory]
+    [InlineData(true, 480)]
+    [InlineData(false, 500)]
+    public void TheInnRestoresForItsPriceOrGoesOn(bool stays, int money)
+    {
+        using var run = TalkTo(4);
+        Assert.True(run.WaitFor("宿を利用しますか?"), GameRun.Screen);
+
+        run.Press(stays ? KeyCode.X : KeyCode.DownArrow);
+        if (!stays)
+        {
+            run.Press(KeyCode.X);
+        }
+
+        Assert.True(run.WaitFor("またどうぞ。"), GameRun.Screen);
+        Assert.Equal(money, Money);
+        Assert.Equal(money, run.Character.Status[StatusType.MONEY].Value);
+    }
+
+    [Fact]
+    public void StorageKeepsAndReturnsAnItem()
+    {
+        using var run = TalkTo(5);
+        Assert.True(run.WaitFor("預ける"), GameRun.Screen);
+
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("倉庫に預ける"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("いくつ預けますか?"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        run.Type("2");
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitUntil(() => run.Character.Storage.Any(i => i.TypeId == 1 && i.Count == 2)), GameRun.Screen);
+        Assert.Equal(1, UnitController.UnitComp.Inventory.GetItemByTypeId(1).Count);
+
+        run.Press(KeyCode.Z, KeyCode.UpArrow, KeyCode.X);
+        Assert.True(run.WaitFor("倉庫から引き出す"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("いくつ引き出しますか?"), GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.Inventory.GetItemByTypeId(1).Count == 3), GameRun.Screen);
+        Assert.Empty(run.Character.Storage);
+    }
+}
