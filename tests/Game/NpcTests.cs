@@ -115,4 +115,106 @@ public class NpcTests
         Assert.True(run.WaitUntil(() => UnitController.UnitComp.Inventory.GetItemByTypeId(1).Count == 3), GameRun.Screen);
         Assert.Empty(run.Character.Storage);
     }
+
+    [Theory]
+    [InlineData(500, true)]
+    [InlineData(50, false)]
+    public void TheStatusBonusResetChecksTheGp(int money, bool isReset)
+    {
+        using var run = new GameRun().EnterGame();
+        run.Character.BonusDict[StatusBonusType.HP] = 2;
+        run.Character.SubStatus[SubStatusType.STATUS_BONUS_POINT] = 3;
+        run.Character.Status[StatusType.MONEY].Initialize(money, 999999);
+        run.Push(new Server.UpdateStatusCommand(run.Character.ElementId, StatusType.MONEY, run.Character.Status[StatusType.MONEY]));
+        run.Walk(KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.RightArrow, KeyCode.RightArrow, KeyCode.RightArrow, KeyCode.UpArrow);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("1回目のリセットだね。"), GameRun.Screen);
+
+        run.Press(KeyCode.X);
+
+        if (isReset)
+        {
+            Assert.True(run.WaitUntil(() => UnitController.UnitComp.SubStatus[SubStatusType.STATUS_BONUS_POINT] == 5), GameRun.Screen);
+            Assert.Equal(400, run.Character.Status[StatusType.MONEY].Value);
+        }
+        else
+        {
+            Assert.True(run.WaitFor("リセットには100GP必要だよ。"), GameRun.Screen);
+            Assert.Equal(2, run.Character.BonusDict[StatusBonusType.HP]);
+        }
+    }
+
+    [Fact]
+    public void AClassChangeNeedsItsConditions()
+    {
+        using var run = TalkTo(7);
+        Assert.True(run.WaitFor("転職したい"), GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("しょうめいしょ"), GameRun.Screen);
+        run.Press(KeyCode.Z, KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("マジックナイト"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("条件を満たしていません。"), GameRun.Screen);
+        run.Press(KeyCode.X);
+
+        var proof = run.Server.World.NewItem(6);
+        run.Character.AddItem(proof);
+        run.Push(new Server.AddItemCommand(proof));
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.Inventory.GetItemByTypeId(6) != null));
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("ナイトに転職しますか?"), GameRun.Screen);
+        run.Press(KeyCode.X);
+
+        Assert.True(run.WaitUntil(() => ((ElementView.Player)UnitController.UnitComp.View).PlayerClassType == PlayerClassType.KNIGHT), GameRun.Screen);
+        Assert.Equal(PlayerClassType.KNIGHT, run.Character.ClassType);
+    }
+
+    [Fact]
+    public void TheWorkshopEnhancesOnceAndThenFails()
+    {
+        using var run = TalkTo(8);
+        Assert.True(run.WaitFor("作業台"), GameRun.Screen);
+
+        for (int i = 0; i < 2; i++)
+        {
+            run.Press(KeyCode.X);
+            Assert.True(run.WaitFor("強化アイテム選択"), GameRun.Screen);
+            run.Press(KeyCode.X);
+            Assert.True(run.WaitFor("強化を行う"), GameRun.Screen);
+            run.Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.X);
+            Assert.True(run.WaitFor(i == 0 ? "強化に成功しました!!" : "強化に失敗しました..."), GameRun.Screen);
+            run.Press(KeyCode.X, KeyCode.Z);
+        }
+
+        Assert.Equal(1, UnitController.UnitComp.Inventory.GetItemByTypeId(2).CombineBonusValue);
+        Assert.Equal(400, run.Character.Status[StatusType.MONEY].Value);
+    }
+
+    [Theory]
+    [InlineData(PlayerClassType.BlackSmith, "つるはし")]
+    [InlineData(PlayerClassType.FIGHTER, "生産スキルは鍛冶屋のみ利用できます。")]
+    public void OnlyABlacksmithSeesTheSmithingSkills(PlayerClassType classType, string shown)
+    {
+        using var run = TalkTo(8, classType);
+        Assert.True(run.WaitFor("スキル確認"), GameRun.Screen);
+
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+
+        Assert.True(run.WaitFor(shown), GameRun.Screen);
+    }
+
+    [Fact]
+    public void CookingMakesTheRecipe()
+    {
+        using var run = TalkTo(9);
+        Assert.True(run.WaitFor("やききのみ"), GameRun.Screen);
+        Assert.Contains("きのみ(3/2)", GameRun.Screen);
+
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("合成する"), GameRun.Screen);
+        run.Press(KeyCode.X);
+
+        Assert.True(run.WaitFor("きのみ(1/2)"), GameRun.Screen);
+        Assert.NotNull(UnitController.UnitComp.Inventory.GetItemByTypeId(5));
+    }
 }
