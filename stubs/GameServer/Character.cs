@@ -61,6 +61,9 @@ namespace GameServer
         /// <summary>The items left with the storage keeper.</summary>
         public List<ItemView> Storage { get; } = new List<ItemView>();
 
+        /// <summary>The quests the character has taken or done, by quest id.</summary>
+        public Dictionary<int, QuestProgress> Quests { get; } = new Dictionary<int, QuestProgress>();
+
         /// <summary>How often the status bonus was reset.</summary>
         public int ResetCount { get; set; }
 

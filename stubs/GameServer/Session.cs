@@ -99,6 +99,13 @@ namespace GameServer
                 case Client.StartCombineCommand c: StartCombine(c); break;
                 case Client.GetBlackSmithSkillCommand: Send(new Server.OpenBlackSmithSkillCommand(Character.Skills)); break;
                 case Client.RequestCookingCommand c: RequestCooking(c); break;
+                case Client.GetQuestListCommand c: GetQuestList(c); break;
+                case Client.GetQuestDetailsCommand c: GetQuestDetails(c); break;
+                case Client.AcceptQuestCommand c: AcceptQuest(c); break;
+                case Client.CancelQuestCommand c: Advance(c.Id, QuestStatus.ACCEPTED, QuestStatus.NORMAL); break;
+                case Client.GetQuestPrizeCommand c: GetQuestPrize(c); break;
+                case Client.GetAcceptedQuestListCommand: GetAcceptedQuestList(); break;
+                case Client.GetQuestStatusCommand c: GetQuestStatus(c); break;
                 default:
                     Console.Error.WriteLine("[GameServer] no answer for " + command);
                     break;

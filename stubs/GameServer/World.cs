@@ -80,8 +80,15 @@ namespace GameServer
             AddNpc(village, "転職ギルド", 7, new Script().Then(s => s.Send(new Server.OpenChangeClassCommand(1,
                 new List<int> { 6 }, new List<PlayerClassType> { PlayerClassType.KNIGHT, PlayerClassType.MAGIC_KNIGHT }))));
             AddNpc(village, "作業台", 8, new Script().Then(s => s.Send(new Server.OpenWorkshopCommand())));
+            AddNpc(village, "クエストカウンター", 10, new Script().Then(s => s.OpenQuestCounter()));
             AddNpc(village, "合成ボックス", 9, new Script().Then(s => s.Send(new Server.OpenCookingTableCommand { CookingMenu = Recipes })));
         }
+
+        public List<Quest> Quests { get; } = new List<Quest>
+        {
+            new Quest { Id = 1, Rank = QuestRank.E, Title = "スライム退治", ClearCondition = "スライムを1匹たおす", Prize = "100GP", PrizeMoney = 100 },
+            new Quest { Id = 2, Rank = QuestRank.E, Title = "きのみ集め", ClearCondition = "きのみを3つ集める", Prize = "50GP", PrizeMoney = 50 },
+        };
 
         /// <summary>What an inn night costs, and a status bonus reset.</summary>
         public const int INN_PRICE = 20;

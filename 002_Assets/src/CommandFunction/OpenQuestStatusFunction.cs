@@ -15,6 +15,8 @@ namespace CommandFunction
         protected override void OnExecute(OpenQuestStatusCommand command)
         {
             var window = new StackWindowGroup();
+            // 閉じたら、送る前にロックしたクエスト一覧の選択を戻す
+            window.RegisterBackObservers(() => NewUI.BaseUI.RootCanvas.GetComponentInChildren<NewUI.ElementSelectorComponent>().Unlock());
             var listWindow = new ListWindow(command.Details.Title, 350, 140, int.MaxValue);
             listWindow.SetPosition(5, 5);
             listWindow.Add(new TextUIElement("【条件】" + command.Details.ClearCondition, ""));

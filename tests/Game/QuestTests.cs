@@ -1,0 +1,100 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The quest counter (J28) and the accepted quests (J29), run from the program's start.
+/// </summary>
+public class QuestTests
+{
+    /// <summary>Enters the game and talks to the quest counter at (10, 7).</summary>
+    private static void TalkToCounter(GameRun run)
+    {
+        run.Walk(KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.UpArrow);
+        for (int x = 3; x < 10; x++)
+        {
+            run.Walk(KeyCode.RightArrow);
+        }
+        run.Walk(KeyCode.UpArrow);
+        run.Press(KeyCode.X);
+    }
+
+    /// <summary>Opens the first quest of rank E at the counter.</summary>
+    private static void OpenFirstQuest(GameRun run)
+    {
+        TalkToCounter(run);
+        Assert.True(run.WaitFor("通常クエスト RANK:E"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("きのみ集め"), GameRun.Screen);
+        run.Press(KeyCode.X);
+    }
+
+    [Fact]
+    public void AQuestIsAcceptedAndCancelledAtTheCounter()
+    {
+        using var run = new GameRun().EnterGame();
+
+        OpenFirstQuest(run);
+        Assert.True(run.WaitFor("このクエストを受けますか?"), GameRun.Screen);
+        Assert.Contains("【条件】スライムを1匹たおす", GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitUntil(() => run.Character.Quests[1].Status == QuestStatus.ACCEPTED), GameRun.Screen);
+
+        OpenFirstQuest(run);
+        Assert.True(run.WaitFor("クエストを破棄しますか?"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitUntil(() => run.Character.Quests[1].Status == QuestStatus.NORMAL), GameRun.Screen);
+    }
+
+    [Fact]
+    public void TheCounterShowsTheContributionAndPaysAFinishedQuest()
+    {
+        using var run = new GameRun().EnterGame();
+        run.Character.Quests[1] = new GameServer.QuestProgress { Status = QuestStatus.COMPLETED };
+
+        TalkToCounter(run);
+        Assert.True(run.WaitFor("貴方の貢献度は 【0】です。"), GameRun.Screen);
+        run.Press(KeyCode.X, KeyCode.X);
+        Assert.True(run.WaitFor("報酬を受け取りますか?"), GameRun.Screen);
+        run.Press(KeyCode.X);
+
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value == 600), GameRun.Screen);
+        Assert.Equal(1, run.Character.Quests[1].CompletedCount);
+    }
+
+    [Fact]
+    public void NoRanksGiveTheClientsOwnMessage()
+    {
+        using var run = new GameRun().EnterGame();
+        run.Server.World.Quests.Clear();
+
+        TalkToCounter(run);
+
+        Assert.True(run.WaitFor("受けられるクエストはありません。"), GameRun.Screen);
+    }
+
+    [Fact]
+    public void TheAcceptedQuestsShowTheirStatusAndStaySelectable()
+    {
+        using var run = new GameRun().EnterGame();
+        run.Character.Quests[1] = new GameServer.QuestProgress { Status = QuestStatus.ACCEPTED };
+        run.Character.Quests[2] = new GameServer.QuestProgress { Status = QuestStatus.ACCEPTED, Process = "2/3" };
+
+        run.Press(KeyCode.Z);
+        Assert.True(run.WaitFor("メニュー"), GameRun.Screen);
+        for (int i = 0; i < 4; i++)
+        {
+            run.Press(KeyCode.DownArrow);
+        }
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("【進行】0/1"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("OK"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitUntil(() => !GameRun.Screen.Contains("OK")), GameRun.Screen);
+
+        run.Press(KeyCode.DownArrow);
+
+        Assert.True(run.WaitFor("【進行】2/3"), GameRun.Screen);
+    }
+}
