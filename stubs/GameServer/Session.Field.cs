@@ -162,10 +162,16 @@ namespace GameServer
             {
                 return;
             }
-            var front = Field.ElementAt(FrontPosition());
+            int frontPosition = FrontPosition();
+            var front = Field.ElementAt(frontPosition)
+                ?? Neighbours.Select(s => s.Character).Where(c => c.Position == frontPosition).Select(c => c.View()).FirstOrDefault();
             if (front is ElementView.Enemy enemy && m_enemy == null)
             {
                 StartBattle(enemy);
+            }
+            else if (front is ElementView.Player player)
+            {
+                OpenPlayerMenu(player);
             }
             else if (front != null && Field.Scripts.TryGetValue(front.Id, out var script))
             {

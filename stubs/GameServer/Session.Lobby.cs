@@ -34,6 +34,7 @@ namespace GameServer
             {
                 return;
             }
+            m_isFriendsSent = false;
             Send(new Server.GameStartCommand());
             EnterField(Character.FieldId, Character.Position);
         }

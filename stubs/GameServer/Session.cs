@@ -106,6 +106,13 @@ namespace GameServer
                 case Client.GetQuestPrizeCommand c: GetQuestPrize(c); break;
                 case Client.GetAcceptedQuestListCommand: GetAcceptedQuestList(); break;
                 case Client.GetQuestStatusCommand c: GetQuestStatus(c); break;
+                case Client.GetFriendCommand: SendFriends(); break;
+                case Client.RemoveFriendCommand c: World.SetFriends(c.CharaId, Character.Id, false); break;
+                case Client.GetFriendRequestCommand: SendFriendRequests(); break;
+                case Client.FriendRequestResponseCommand c: FriendRequestResponse(c); break;
+                case Client.RequestFriendCommand c: RequestFriend(c); break;
+                case Client.GetTimeLineCommand c: GetTimeLine(c); break;
+                case Client.GetGiftCommand c: GetGift(c); break;
                 default:
                     Console.Error.WriteLine("[GameServer] no answer for " + command);
                     break;

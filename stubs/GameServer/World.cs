@@ -71,6 +71,11 @@ namespace GameServer
                 .Say("村人", "ようこそ、はじまりの村へ。")
                 .Say("村人", "北の森には魔物が出るから気をつけてね。");
 
+            Bob = CreateCharacter(CreateAccount(), new RegisterCharaData { Name = "ボブ", ClassType = PlayerClassType.CLERIC });
+            Bob.Position = village.Data.GetPosition(4, 2);
+            village.Elements.Add(Bob.View());
+            Tweets[Bob.Id] = new List<Tweet> { new Tweet("ボブ", "今日は森でスライムをたおした!", "はじまりの村 10:00") };
+
             // the NPC services stand in a row at y = 7, facing the player who comes from below
             AddNpc(village, "技術講師", 2, new Script().Then(s => s.Send(new Server.OpenAbilityManagerCommand())));
             AddNpc(village, "道具屋", 3, new Script().Then(s => s.OpenShop()));
@@ -80,9 +85,25 @@ namespace GameServer
             AddNpc(village, "転職ギルド", 7, new Script().Then(s => s.Send(new Server.OpenChangeClassCommand(1,
                 new List<int> { 6 }, new List<PlayerClassType> { PlayerClassType.KNIGHT, PlayerClassType.MAGIC_KNIGHT }))));
             AddNpc(village, "作業台", 8, new Script().Then(s => s.Send(new Server.OpenWorkshopCommand())));
+            AddNpc(village, "ギフトボックス", 1, new Script().Then(s => s.OpenGiftBox()));
             AddNpc(village, "クエストカウンター", 10, new Script().Then(s => s.OpenQuestCounter()));
             AddNpc(village, "合成ボックス", 9, new Script().Then(s => s.Send(new Server.OpenCookingTableCommand { CookingMenu = Recipes })));
         }
+
+        /// <summary>Pairs of characters (by id) who are friends, the smaller id first.</summary>
+        public HashSet<(long, long)> Friendships { get; } = new HashSet<(long, long)>();
+
+        /// <summary>Friend requests: who asked whom.</summary>
+        public HashSet<(long From, long To)> FriendRequests { get; } = new HashSet<(long, long)>();
+
+        /// <summary>What each character has tweeted, by character id.</summary>
+        public Dictionary<long, List<Tweet>> Tweets { get; } = new Dictionary<long, List<Tweet>>();
+
+        /// <summary>The gifts waiting for each character, by character id.</summary>
+        public Dictionary<long, List<GiftView>> Gifts { get; } = new Dictionary<long, List<GiftView>>();
+
+        /// <summary>A second character, of another account, who stands in the village for the social jobs.</summary>
+        public Character Bob { get; }
 
         public List<Quest> Quests { get; } = new List<Quest>
         {
@@ -211,6 +232,29 @@ namespace GameServer
         public Character FindCharacter(string name)
         {
             return Accounts.SelectMany(a => a.Characters).FirstOrDefault(c => c.Name == name);
+        }
+
+        public Character FindCharacter(long id)
+        {
+            return Accounts.SelectMany(a => a.Characters).FirstOrDefault(c => c.Id == id);
+        }
+
+        public bool AreFriends(long a, long b)
+        {
+            return Friendships.Contains((System.Math.Min(a, b), System.Math.Max(a, b)));
+        }
+
+        public void SetFriends(long a, long b, bool areFriends)
+        {
+            var pair = (System.Math.Min(a, b), System.Math.Max(a, b));
+            if (areFriends)
+            {
+                Friendships.Add(pair);
+            }
+            else
+            {
+                Friendships.Remove(pair);
+            }
         }
 
         public Account FindAccount(LoginData loginData)

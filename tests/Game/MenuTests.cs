@@ -77,7 +77,7 @@ public class MenuTests
 
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("ヒールの対象選択"), GameRun.Screen);
-        Assert.Contains("HP 30/30", GameRun.Screen);
+        Assert.Contains("アリス\nHP 30/30", GameRun.Screen);
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("7/10"), GameRun.Screen);
         run.Press(KeyCode.Z);

@@ -124,6 +124,8 @@ public class NpcTests
         using var run = new GameRun().EnterGame();
         run.Character.BonusDict[StatusBonusType.HP] = 2;
         run.Character.SubStatus[SubStatusType.STATUS_BONUS_POINT] = 3;
+        run.Push(new Server.StatusBonusListCommand(run.Character.BonusDict));
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.GetStatusBonus(StatusBonusType.HP) == 2));
         run.Character.Status[StatusType.MONEY].Initialize(money, 999999);
         run.Push(new Server.UpdateStatusCommand(run.Character.ElementId, StatusType.MONEY, run.Character.Status[StatusType.MONEY]));
         run.Walk(KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.RightArrow, KeyCode.RightArrow, KeyCode.RightArrow, KeyCode.UpArrow);
@@ -134,8 +136,9 @@ public class NpcTests
 
         if (isReset)
         {
-            Assert.True(run.WaitUntil(() => UnitController.UnitComp.SubStatus[SubStatusType.STATUS_BONUS_POINT] == 5), GameRun.Screen);
-            Assert.Equal(400, run.Character.Status[StatusType.MONEY].Value);
+            Assert.True(run.WaitUntil(() => UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value == 400), GameRun.Screen);
+            Assert.True(run.WaitUntil(() => UnitController.UnitComp.GetStatusBonus(StatusBonusType.HP) == 0), GameRun.Screen);
+            Assert.Equal(5, run.Character.SubStatus[SubStatusType.STATUS_BONUS_POINT]);
         }
         else
         {

@@ -24,6 +24,7 @@ public class QuestTests
     {
         TalkToCounter(run);
         Assert.True(run.WaitFor("通常クエスト RANK:E"), GameRun.Screen);
+        Assert.Contains("貴方の貢献度は 【0】です。", GameRun.Screen);
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("きのみ集め"), GameRun.Screen);
         run.Press(KeyCode.X);
@@ -47,14 +48,12 @@ public class QuestTests
     }
 
     [Fact]
-    public void TheCounterShowsTheContributionAndPaysAFinishedQuest()
+    public void TheCounterPaysAFinishedQuest()
     {
         using var run = new GameRun().EnterGame();
         run.Character.Quests[1] = new GameServer.QuestProgress { Status = QuestStatus.COMPLETED };
 
-        TalkToCounter(run);
-        Assert.True(run.WaitFor("貴方の貢献度は 【0】です。"), GameRun.Screen);
-        run.Press(KeyCode.X, KeyCode.X);
+        OpenFirstQuest(run);
         Assert.True(run.WaitFor("報酬を受け取りますか?"), GameRun.Screen);
         run.Press(KeyCode.X);
 

@@ -38,7 +38,7 @@ public class TitleTests
         Assert.True(run.WaitFor("新しい冒険の書を作成しますか?"), GameRun.Screen);
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("登録が完了しました!!"), GameRun.Screen);
-        Assert.Equal(run.Server.World.Accounts.Single().Id, FileUtils.LoadFile<LoginData>("SaveData.dat").AccountId);
+        Assert.Equal(run.Server.World.Accounts.Last().Id, FileUtils.LoadFile<LoginData>("SaveData.dat").AccountId);
 
         run.Press(KeyCode.X);
         Assert.True(run.WaitUntil(() => StateManagerComponent.Instance.LobbyStateComp != null), GameRun.Screen);
