@@ -113,6 +113,12 @@ namespace GameServer
                 case Client.RequestFriendCommand c: RequestFriend(c); break;
                 case Client.GetTimeLineCommand c: GetTimeLine(c); break;
                 case Client.GetGiftCommand c: GetGift(c); break;
+                case Client.GetUserStoreItemCommand c: GetUserStoreItem(c); break;
+                case Client.BuyUserShopItemCommand c: BuyUserShopItem(c); break;
+                case Client.RegisterUserShopItemCommand c: RegisterUserShopItem(c); break;
+                case Client.GetMyStoreItemCommand: GetMyStoreItem(); break;
+                case Client.UserShopItemCancelCommand c: UserShopItemCancel(c); break;
+                case Client.UserShopAcceptPriceCommand c: UserShopAcceptPrice(c); break;
                 default:
                     Console.Error.WriteLine("[GameServer] no answer for " + command);
                     break;

@@ -74,6 +74,9 @@ namespace GameServer
             Bob = CreateCharacter(CreateAccount(), new RegisterCharaData { Name = "ボブ", ClassType = PlayerClassType.CLERIC });
             Bob.Position = village.Data.GetPosition(4, 2);
             village.Elements.Add(Bob.View());
+            AddListing(Bob, NewItem(2), 80);
+            var market = AddElement(village, new ElementView.Npc { Name = "マーケット", TypeId = 1 }, 8, 5);
+            village.Scripts[market.Id] = new Script().Then(s => s.OpenUserShop());
             Tweets[Bob.Id] = new List<Tweet> { new Tweet("ボブ", "今日は森でスライムをたおした!", "はじまりの村 10:00") };
 
             // the NPC services stand in a row at y = 7, facing the player who comes from below
@@ -101,6 +104,40 @@ namespace GameServer
 
         /// <summary>The gifts waiting for each character, by character id.</summary>
         public Dictionary<long, List<GiftView>> Gifts { get; } = new Dictionary<long, List<GiftView>>();
+
+        /// <summary>What is up at the market, of every character.</summary>
+        public List<Listing> Listings { get; } = new List<Listing>();
+
+        private long m_nextListingId = 1;
+
+        /// <summary>How many listings a character may have.</summary>
+        public const int MY_STORE_SIZE = 10;
+
+        public Listing AddListing(Character seller, ItemView item, int price)
+        {
+            var listing = new Listing { Id = m_nextListingId++, SellerId = seller.Id, Item = item, Price = price, Status = UserShopItemStatus.SALE };
+            Listings.Add(listing);
+            return listing;
+        }
+
+        /// <summary>The market category an item is searched under.</summary>
+        public static UserShopCategory CategoryOf(ItemView item)
+        {
+            if (item.ItemCategory != ItemView.Category.EQUIP)
+            {
+                return UserShopCategory.ITEM;
+            }
+            switch (item.EquipPosition)
+            {
+                case EquipPosition.WEAPON: return UserShopCategory.WEAPON;
+                case EquipPosition.SHIELD: return UserShopCategory.SHIELD;
+                case EquipPosition.ARMOR: return UserShopCategory.ARMOR;
+                case EquipPosition.SHOES: return UserShopCategory.SHOES;
+                case EquipPosition.HEAD:
+                case EquipPosition.DECO_HEAD: return UserShopCategory.HEAD;
+                default: return UserShopCategory.ACCESSORY;
+            }
+        }
 
         /// <summary>A second character, of another account, who stands in the village for the social jobs.</summary>
         public Character Bob { get; }

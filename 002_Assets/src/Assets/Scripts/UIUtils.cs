@@ -14,6 +14,7 @@ public static class UIUtils
         switch (status)
         {
             case UserShopItemStatus.NONE:
+            case UserShopItemStatus.SALE:
                 {
                     return "";
                 }
@@ -22,6 +23,7 @@ public static class UIUtils
                     return "【期限切】";
                 }
             case UserShopItemStatus.SOLD:
+            case UserShopItemStatus.PAYMENT:
                 {
                     return "【売却済】";
                 }
