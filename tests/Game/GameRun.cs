@@ -143,6 +143,34 @@ public sealed class GameRun : IDisposable
         }
     }
 
+    /// <summary>Walks from the start (3, 3) up to the row y = 6, along it to x, turns to the unit beside (the NPCs
+    /// stand at y = 7, so UpArrow faces them) and acts on it with X.</summary>
+    public GameRun TalkTo(int x, KeyCode face = KeyCode.UpArrow)
+    {
+        return DisposedOnFailure(() =>
+        {
+            Walk(KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.UpArrow);
+            for (int i = 3; i != x; i += x > 3 ? 1 : -1)
+            {
+                Walk(x > 3 ? KeyCode.RightArrow : KeyCode.LeftArrow);
+            }
+            Walk(face);
+            Press(KeyCode.X);
+        });
+    }
+
+    /// <summary>Opens the main menu (Z) and the entry at that index.</summary>
+    public void OpenMenu(int index)
+    {
+        Press(KeyCode.Z);
+        Assert.True(WaitFor("メニュー"), Host.Screen);
+        for (int i = 0; i < index; i++)
+        {
+            Press(KeyCode.DownArrow);
+        }
+        Press(KeyCode.X);
+    }
+
     /// <summary>Types into the focused input field, then lets a few frames run.</summary>
     public void Type(string text)
     {

@@ -12,13 +12,7 @@ public class MarketTests
     {
         var run = new GameRun().EnterGame();
         setUp?.Invoke(run);
-        run.Walk(KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.UpArrow);
-        for (int x = 3; x < 8; x++)
-        {
-            run.Walk(KeyCode.RightArrow);
-        }
-        run.Walk(KeyCode.DownArrow);
-        run.Press(KeyCode.X);
+        run.TalkTo(8, KeyCode.DownArrow);
         Assert.True(run.WaitFor("出品中一覧"), GameRun.Screen);
         return run;
     }

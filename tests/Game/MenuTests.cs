@@ -7,22 +7,10 @@ using Xunit;
 /// </summary>
 public class MenuTests
 {
-    /// <summary>Opens the main menu and the entry at that index.</summary>
-    private static void OpenMenu(GameRun run, int index)
-    {
-        run.Press(KeyCode.Z);
-        Assert.True(run.WaitFor("メニュー"), GameRun.Screen);
-        for (int i = 0; i < index; i++)
-        {
-            run.Press(KeyCode.DownArrow);
-        }
-        run.Press(KeyCode.X);
-    }
-
     /// <summary>Opens その他 and the entry at that index.</summary>
     private static void OpenOther(GameRun run, int index)
     {
-        OpenMenu(run, 5);
+        run.OpenMenu(5);
         Assert.True(run.WaitFor("ロビーへもどる"), GameRun.Screen);
         for (int i = 0; i < index; i++)
         {
@@ -35,7 +23,7 @@ public class MenuTests
     public void TheBagShowsACategoryAndAnItemIsUsed()
     {
         using var run = new GameRun().EnterGame();
-        OpenMenu(run, 2);
+        run.OpenMenu(2);
         run.Press(KeyCode.X);
 
         Assert.True(run.WaitFor("3 個"), GameRun.Screen);
@@ -53,7 +41,7 @@ public class MenuTests
     public void EquipmentIsPutOnThroughTheEquipmentView()
     {
         using var run = new GameRun().EnterGame();
-        OpenMenu(run, 0);
+        run.OpenMenu(0);
         Assert.True(run.WaitFor("ステータス配分"), GameRun.Screen);
         run.Press(KeyCode.DownArrow, KeyCode.X);
         Assert.True(run.WaitFor("防具"), GameRun.Screen);
@@ -72,7 +60,7 @@ public class MenuTests
     public void AnAbilityIsUsedOnATargetAndReordered()
     {
         using var run = new GameRun().EnterGame();
-        OpenMenu(run, 1);
+        run.OpenMenu(1);
         Assert.True(run.WaitFor("ヒール"), GameRun.Screen);
 
         run.Press(KeyCode.X);
@@ -93,7 +81,7 @@ public class MenuTests
     public void StatusBonusPointsAreAllocatedAndApplied()
     {
         using var run = new GameRun().EnterGame();
-        OpenMenu(run, 0);
+        run.OpenMenu(0);
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("のこりポイント"), GameRun.Screen);
 
@@ -114,7 +102,7 @@ public class MenuTests
     public void ASkillsModeIsChanged()
     {
         using var run = new GameRun().EnterGame();
-        OpenMenu(run, 0);
+        run.OpenMenu(0);
         run.Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.X);
         Assert.True(run.WaitFor("武器スキル"), GameRun.Screen);
         run.Press(KeyCode.X);

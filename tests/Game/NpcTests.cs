@@ -10,15 +10,7 @@ public class NpcTests
     /// <summary>Enters the game and talks to the NPC standing at (x, 7): the row of services.</summary>
     private static GameRun TalkTo(int x, PlayerClassType classType = PlayerClassType.FIGHTER)
     {
-        var run = new GameRun().EnterGame(classType: classType);
-        run.Walk(KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.UpArrow);
-        for (int i = 3; i != x; i += x > 3 ? 1 : -1)
-        {
-            run.Walk(x > 3 ? KeyCode.RightArrow : KeyCode.LeftArrow);
-        }
-        run.Walk(KeyCode.UpArrow);
-        run.Press(KeyCode.X);
-        return run;
+        return new GameRun().EnterGame(classType: classType).TalkTo(x);
     }
 
     private static int Money => UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value;
@@ -128,8 +120,7 @@ public class NpcTests
         Assert.True(run.WaitUntil(() => UnitController.UnitComp.GetStatusBonus(StatusBonusType.HP) == 2));
         run.Character.Status[StatusType.MONEY].Initialize(money, 999999);
         run.Push(new Server.UpdateStatusCommand(run.Character.ElementId, StatusType.MONEY, run.Character.Status[StatusType.MONEY]));
-        run.Walk(KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.RightArrow, KeyCode.RightArrow, KeyCode.RightArrow, KeyCode.UpArrow);
-        run.Press(KeyCode.X);
+        run.TalkTo(6);
         Assert.True(run.WaitFor("1回目のリセットだね。"), GameRun.Screen);
 
         run.Press(KeyCode.X);

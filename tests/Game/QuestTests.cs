@@ -7,22 +7,10 @@ using Xunit;
 /// </summary>
 public class QuestTests
 {
-    /// <summary>Enters the game and talks to the quest counter at (10, 7).</summary>
-    private static void TalkToCounter(GameRun run)
-    {
-        run.Walk(KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.UpArrow);
-        for (int x = 3; x < 10; x++)
-        {
-            run.Walk(KeyCode.RightArrow);
-        }
-        run.Walk(KeyCode.UpArrow);
-        run.Press(KeyCode.X);
-    }
-
     /// <summary>Opens the first quest of rank E at the counter.</summary>
     private static void OpenFirstQuest(GameRun run)
     {
-        TalkToCounter(run);
+        run.TalkTo(10);
         Assert.True(run.WaitFor("通常クエスト RANK:E"), GameRun.Screen);
         Assert.Contains("貴方の貢献度は 【0】です。", GameRun.Screen);
         run.Press(KeyCode.X);
@@ -67,7 +55,7 @@ public class QuestTests
         using var run = new GameRun().EnterGame();
         run.Server.World.Quests.Clear();
 
-        TalkToCounter(run);
+        run.TalkTo(10);
 
         Assert.True(run.WaitFor("受けられるクエストはありません。"), GameRun.Screen);
     }
@@ -79,13 +67,7 @@ public class QuestTests
         run.Character.Quests[1] = new GameServer.QuestProgress { Status = QuestStatus.ACCEPTED };
         run.Character.Quests[2] = new GameServer.QuestProgress { Status = QuestStatus.ACCEPTED, Process = "2/3" };
 
-        run.Press(KeyCode.Z);
-        Assert.True(run.WaitFor("メニュー"), GameRun.Screen);
-        for (int i = 0; i < 4; i++)
-        {
-            run.Press(KeyCode.DownArrow);
-        }
-        run.Press(KeyCode.X);
+        run.OpenMenu(4);
         Assert.True(run.WaitFor("【進行】0/1"), GameRun.Screen);
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("OK"), GameRun.Screen);

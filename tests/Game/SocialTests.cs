@@ -12,9 +12,7 @@ public class SocialTests
     /// <summary>Opens メニュー → フレンド and the entry at that index.</summary>
     private static void OpenFriendMenu(GameRun run, int index)
     {
-        run.Press(KeyCode.Z);
-        Assert.True(run.WaitFor("メニュー"), GameRun.Screen);
-        run.Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.X);
+        run.OpenMenu(3);
         Assert.True(run.WaitFor("フレンド申請"), GameRun.Screen);
         for (int i = 0; i < index; i++)
         {
@@ -115,9 +113,7 @@ public class SocialTests
             new GiftView { Id = 1, ItemTypeId = 6, ItemName = "しょうめいしょ", ItemCount = 1, Message = "おめでとう", CreatedDate = new DateTime(2026, 12, 1) },
             new GiftView { Id = 2, ItemTypeId = -1, Gp = 300, Message = "おこづかい", CreatedDate = new DateTime(2026, 12, 2) },
         };
-        run.Walk(KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.LeftArrow, KeyCode.LeftArrow, KeyCode.UpArrow);
-
-        run.Press(KeyCode.X);
+        run.TalkTo(1);
         Assert.True(run.WaitFor("【2026/12/01】おめでとう"), GameRun.Screen);
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("[アイテム] しょうめいしょ x 1"), GameRun.Screen);
