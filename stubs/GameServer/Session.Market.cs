@@ -81,9 +81,7 @@ namespace GameServer
             if (listing != null)
             {
                 World.Listings.Remove(listing);
-                var money = Character.Status[StatusType.MONEY];
-                money.Initialize(money.Value + listing.Price, money.Max);
-                SendMoney();
+                Earn(listing.Price);
             }
         }
     }

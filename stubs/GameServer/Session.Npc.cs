@@ -28,6 +28,13 @@ namespace GameServer
             return true;
         }
 
+        private void Earn(int amount)
+        {
+            var money = Character.Status[StatusType.MONEY];
+            money.Initialize(money.Value + amount, money.Max);
+            SendMoney();
+        }
+
         private void UpAbilityLevel(Client.UpAbilityLevelCommand command)
         {
             var ability = Character.Abilities.FirstOrDefault(a => a.Id == command.AbilityId);
@@ -85,9 +92,7 @@ namespace GameServer
                 return;
             }
             Send(new Server.UpdateItemCommand(Character.RemoveItem(item, command.Count)));
-            var money = Character.Status[StatusType.MONEY];
-            money.Initialize(money.Value + World.Prices[item.TypeId] / 2 * command.Count, money.Max);
-            SendMoney();
+            Earn(World.Prices[item.TypeId] / 2 * command.Count);
         }
 
         private void UseInn()

@@ -79,9 +79,7 @@ namespace GameServer
                 var progress = Progress(quest.Id);
                 progress.CompletedCount++;
                 progress.Process = "0/1";
-                var money = Character.Status[StatusType.MONEY];
-                money.Initialize(money.Value + quest.PrizeMoney, money.Max);
-                SendMoney();
+                Earn(quest.PrizeMoney);
                 Send(new Server.PlaySECommand(Sound.SE.QUEST_COMPLETE));
             }
         }

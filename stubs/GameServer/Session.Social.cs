@@ -94,9 +94,7 @@ namespace GameServer
             }
             if (gift.Gp > 0)
             {
-                var money = Character.Status[StatusType.MONEY];
-                money.Initialize(money.Value + gift.Gp, money.Max);
-                SendMoney();
+                Earn(gift.Gp);
             }
         }
     }
