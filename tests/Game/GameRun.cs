@@ -159,16 +159,19 @@ public sealed class GameRun : IDisposable
         });
     }
 
-    /// <summary>Opens the main menu (Z) and the entry at that index.</summary>
-    public void OpenMenu(int index)
+    /// <summary>Opens the main menu (Z) and, for each index of the path, the entry at that index of the menu shown.</summary>
+    public void OpenMenu(params int[] path)
     {
         Press(KeyCode.Z);
         Assert.True(WaitFor("メニュー"), Host.Screen);
-        for (int i = 0; i < index; i++)
+        foreach (int index in path)
         {
-            Press(KeyCode.DownArrow);
+            for (int i = 0; i < index; i++)
+            {
+                Press(KeyCode.DownArrow);
+            }
+            Press(KeyCode.X);
         }
-        Press(KeyCode.X);
     }
 
     /// <summary>Types into the focused input field, then lets a few frames run.</summary>

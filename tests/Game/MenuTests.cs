@@ -7,18 +7,6 @@ using Xunit;
 /// </summary>
 public class MenuTests
 {
-    /// <summary>Opens その他 and the entry at that index.</summary>
-    private static void OpenOther(GameRun run, int index)
-    {
-        run.OpenMenu(5);
-        Assert.True(run.WaitFor("ロビーへもどる"), GameRun.Screen);
-        for (int i = 0; i < index; i++)
-        {
-            run.Press(KeyCode.DownArrow);
-        }
-        run.Press(KeyCode.X);
-    }
-
     [Fact]
     public void TheBagShowsACategoryAndAnItemIsUsed()
     {
@@ -119,7 +107,7 @@ public class MenuTests
     {
         using var run = new GameRun().EnterGame();
         run.Push(new Server.UpdateEnemyHistoryCommand(new EnemyHistoryInfo { TypeId = (int)EnemyClassType.SLIME, DefeatedCount = 4 }));
-        OpenOther(run, 0);
+        run.OpenMenu(5, 0);
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("討伐数: 4"), GameRun.Screen);
         run.Press(KeyCode.Z, KeyCode.DownArrow, KeyCode.X);
@@ -141,7 +129,7 @@ public class MenuTests
     public void AVolumeChangeIsKept()
     {
         using var run = new GameRun().EnterGame();
-        OpenOther(run, 2);
+        run.OpenMenu(5, 2);
         Assert.True(run.WaitFor("全体の音量"), GameRun.Screen);
 
         run.Press(KeyCode.LeftArrow);
@@ -164,7 +152,7 @@ public class MenuTests
         {
             run.Account.AssociationId = "mine01";
         }
-        OpenOther(run, 5);
+        run.OpenMenu(5, 5);
         Assert.True(run.WaitFor("登録する"), GameRun.Screen);
 
         run.Press(KeyCode.X);
@@ -189,7 +177,7 @@ public class MenuTests
     public void ReturningToTheLobby()
     {
         using var run = new GameRun().EnterGame();
-        OpenOther(run, 4);
+        run.OpenMenu(5, 4);
         Assert.True(run.WaitFor("ロビーへもどりますか?"), GameRun.Screen);
 
         run.Press(KeyCode.X);

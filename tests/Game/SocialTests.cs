@@ -9,18 +9,6 @@ using Xunit;
 /// </summary>
 public class SocialTests
 {
-    /// <summary>Opens メニュー → フレンド and the entry at that index.</summary>
-    private static void OpenFriendMenu(GameRun run, int index)
-    {
-        run.OpenMenu(3);
-        Assert.True(run.WaitFor("フレンド申請"), GameRun.Screen);
-        for (int i = 0; i < index; i++)
-        {
-            run.Press(KeyCode.DownArrow);
-        }
-        run.Press(KeyCode.X);
-    }
-
     [Fact]
     public void AFriendIsListedWithDetailsAndRemoved()
     {
@@ -28,7 +16,7 @@ public class SocialTests
         var bob = run.Server.World.Bob;
         run.Server.World.SetFriends(bob.Id, run.Character.Id, true);
 
-        OpenFriendMenu(run, 1);
+        run.OpenMenu(3, 1);
         Assert.True(run.WaitFor("フレンド一覧 (1/50)"), GameRun.Screen);
         Assert.Contains("クレリック　LV.1 3時間前", GameRun.Screen);
         run.Press(KeyCode.X);
@@ -49,7 +37,7 @@ public class SocialTests
         var bob = run.Server.World.Bob;
         run.Server.World.FriendRequests.Add((bob.Id, run.Character.Id));
 
-        OpenFriendMenu(run, 2);
+        run.OpenMenu(3, 2);
         Assert.True(run.WaitFor("ボブ"), GameRun.Screen);
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("ボブとフレンドになりますか?"), GameRun.Screen);
@@ -98,7 +86,7 @@ public class SocialTests
         using var run = new GameRun().EnterGame();
         run.Server.World.Tweets[run.Character.Id] = new System.Collections.Generic.List<Tweet> { new Tweet("アリス", "はじめまして!", "はじまりの村 9:00") };
 
-        OpenFriendMenu(run, 0);
+        run.OpenMenu(3, 0);
 
         Assert.True(run.WaitFor("アリスのつぶやき"), GameRun.Screen);
         Assert.Contains("はじめまして!", GameRun.Screen);
