@@ -18,6 +18,9 @@ namespace GameServer
 
         private bool m_isGuard;
 
+        /// <summary>Whether the enemy shows the burn icon of a ファイア, until the character acts again.</summary>
+        private bool m_isBurn;
+
         private void StartBattle(ElementView.Enemy enemy)
         {
             m_enemy = enemy;
@@ -44,6 +47,7 @@ namespace GameServer
                 return;
             }
             Send(new Server.StopUnitGaugeCommand(Character.ElementId));
+            RemoveBurn();
             switch (command.BattleActionType)
             {
                 case BattleActionType.ATTACK:
@@ -63,18 +67,20 @@ namespace GameServer
                     else if (ability.TargetType == TargetUnitType.ENEMY)
                     {
                         Send(new Server.CreateEffectCommand(m_enemy.Id, EffectType.FIRE));
+                        Send(new Server.AddBuffCommand(m_enemy.Id, new[] { BuffIconType.BURN }));
+                        m_isBurn = true;
                         HitEnemy(MAGIC_DAMAGE, DamageType.DAMAGE_MAGIC, Character.Name + "の" + ability.Name + "!");
                     }
                     else
                     {
-                        Heal(Character.Name + "の" + ability.Name + "!");
+                        Heal(Character.Name + "の" + ability.Name + "!", command.TargetId);
                     }
                     break;
                 case BattleActionType.ITEM:
                     var item = Character.Items.FirstOrDefault(i => i.Id == command.ItemId);
                     if (UseItem(command.ItemId))
                     {
-                        Heal(Character.Name + "は" + item.Name + "を使った。");
+                        Heal(Character.Name + "は" + item.Name + "を使った。", command.TargetId);
                     }
                     break;
                 case BattleActionType.ESCAPE:
@@ -115,16 +121,38 @@ namespace GameServer
             int damage = m_isGuard ? ENEMY_DAMAGE / 2 : ENEMY_DAMAGE;
             m_isGuard = false;
             var hp = Character.Status[StatusType.HP];
-            hp.Initialize(Math.Max(1, hp.Value - damage), hp.Max);
+            hp.Initialize(Math.Max(0, hp.Value - damage), hp.Max);
             Send(new Server.MotionCommand(m_enemy.Id, MotionType.ATTACK));
             Send(new Server.DamageCommand(Character.ElementId, damage, DamageType.DAMAGE_PHYS));
             Send(new Server.UpdateStatusCommand(Character.ElementId, StatusType.HP, hp));
             Send(new Server.MessageCommand(m_enemy.Name + "のこうげき! " + Character.Name + "に" + damage + "のダメージ", GameLogType.BATTLE_ENEMY_LOG));
-            StartTurn();
+            if (hp.Value > 0)
+            {
+                StartTurn();
+                return;
+            }
+            // lost: the character sleeps, the battle ends (not forced, so the client pauses on the field) and it
+            // wakes with its HP back
+            Log(Character.Name + "はたおれた…");
+            Send(new Server.MotionCommand(Character.ElementId, MotionType.SLEEP));
+            EndBattle();
+            hp.Initialize(hp.Max);
+            Send(new Server.UpdateStatusCommand(Character.ElementId, StatusType.HP, hp));
+        }
+
+        /// <summary>Takes the burn icon of a ファイア off the enemy, if it shows one.</summary>
+        private void RemoveBurn()
+        {
+            if (m_isBurn)
+            {
+                m_isBurn = false;
+                Send(new Server.RemoveBuffIconCommand(m_enemy.Id, new[] { BuffIconType.BURN }));
+            }
         }
 
         private void EndBattle()
         {
+            RemoveBurn();
             Send(new Server.BattleEndCommand(new[] { Character.ElementId, m_enemy.Id }));
             Send(new Server.ChangeSoundCommand(Field.Data.BGM.Value));
             m_enemy = null;
@@ -148,15 +176,29 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>Restores HP to the character.</summary>
-        private void Heal(string message)
+        /// <summary>Restores HP to the unit the target id names: the enemy of the battle, or a character on the field.</summary>
+        private void Heal(string message, int targetId)
         {
-            var hp = Character.Status[StatusType.HP];
+            if (m_enemy != null && targetId == m_enemy.Id)
+            {
+                int enemyHp = Math.Min(World.ENEMY_HP, m_enemyHp + HEAL);
+                Send(new Server.DamageCommand(targetId, enemyHp - m_enemyHp, DamageType.HEAL_HP));
+                m_enemyHp = enemyHp;
+                Send(new Server.SetSimpleHpCommand(targetId, m_enemyHp, World.ENEMY_HP));
+                Log(message + m_enemy.Name + "のHPが回復した。");
+                return;
+            }
+            var target = World.Accounts.SelectMany(a => a.Characters).FirstOrDefault(c => c.ElementId == targetId) ?? Character;
+            var hp = target.Status[StatusType.HP];
             int value = Math.Min(hp.Max, hp.Value + HEAL);
-            Send(new Server.DamageCommand(Character.ElementId, value - hp.Value, DamageType.HEAL_HP));
+            SendToField(new Server.DamageCommand(target.ElementId, value - hp.Value, DamageType.HEAL_HP));
             hp.Initialize(value, hp.Max);
-            Send(new Server.UpdateStatusCommand(Character.ElementId, StatusType.HP, hp));
-            Send(new Server.MessageCommand(message + Character.Name + "のHPが回復した。", GameLogType.BATTLE_PLAYER_LOG));
+            SendToField(SimpleHp(target));
+            foreach (var session in m_server.Sessions.Where(s => s.Character == target))
+            {
+                session.Send(new Server.UpdateStatusCommand(target.ElementId, StatusType.HP, hp));
+            }
+            Send(new Server.MessageCommand(message + target.Name + "のHPが回復した。", GameLogType.BATTLE_PLAYER_LOG));
         }
 
         /// <summary>Uses up one of a healing item; false if the character has none.</summary>

@@ -63,9 +63,14 @@ namespace GameServer
             Send(new Server.AddElementsCommand(views.ToArray()));
             Send(new Server.SetControlElementCommand(Character.ElementId));
             SendCharacterData();
+            foreach (var player in views.OfType<ElementView.Player>().Where(p => p.Id != Character.ElementId))
+            {
+                Send(SimpleHp(World.FindCharacter(player.CharaId)));
+            }
             foreach (var session in Neighbours)
             {
                 session.Send(new Server.AddElementsCommand(Character.View()));
+                session.Send(SimpleHp(Character));
             }
             SendOnlineCount();
         }
@@ -84,8 +89,14 @@ namespace GameServer
             }
             Send(new Server.ItemBookCommand(Character.ItemBook.ToArray()));
             Send(new Server.EnemyHistoryCommand(Character.EnemyHistories.ToArray()));
-            var hp = Character.Status[StatusType.HP];
-            Send(new Server.SetSimpleHpCommand(Character.ElementId, hp.Value, hp.Max));
+            Send(SimpleHp(Character));
+        }
+
+        /// <summary>The HP a character shows to the clients on its field.</summary>
+        private static Server.SetSimpleHpCommand SimpleHp(Character character)
+        {
+            var hp = character.Status[StatusType.HP];
+            return new Server.SetSimpleHpCommand(character.ElementId, hp.Value, hp.Max);
         }
 
         private void SendSubStatus()
@@ -212,7 +223,7 @@ namespace GameServer
                 }
                 else if (UseItem(command.ItemId))
                 {
-                    Heal(Character.Name + "は" + item.Name + "を使った。");
+                    Heal(Character.Name + "は" + item.Name + "を使った。", command.TargetId);
                 }
                 Send(new Server.WaitResultCommand(WaitResultType.USE_ITEM));
             }
@@ -221,7 +232,7 @@ namespace GameServer
                 var ability = Character.Abilities.FirstOrDefault(a => a.Id == command.AbilityId);
                 if (ability != null && !ability.IsBattleOnly && Spend(ability.NeedAp))
                 {
-                    Heal(Character.Name + "の" + ability.Name + "!");
+                    Heal(Character.Name + "の" + ability.Name + "!", command.TargetId);
                 }
                 Send(new Server.WaitResultCommand(WaitResultType.ABILITY_RESULT));
             }

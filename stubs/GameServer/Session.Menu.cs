@@ -15,12 +15,30 @@ namespace GameServer
                 {
                     Character.BonusDict.TryGetValue(bonus.Key, out int value);
                     Character.BonusDict[bonus.Key] = value + bonus.Value;
+                    RaiseStatus(bonus.Key, bonus.Value);
                 }
                 Character.SubStatus[SubStatusType.STATUS_BONUS_POINT] -= points;
             }
             Send(new Server.StatusBonusListCommand(Character.BonusDict));
             SendSubStatus();
             Send(new Server.WaitResultCommand(WaitResultType.UPDATE_STATUS_BONUS));
+        }
+
+        /// <summary>Raises the status a bonus is spent on by its points (lowers it when they are taken back), and
+        /// tells the client: HP and AP raise the maximum, the others the sub status of the same name.</summary>
+        private void RaiseStatus(StatusBonusType type, int points)
+        {
+            if (type == StatusBonusType.HP || type == StatusBonusType.AP)
+            {
+                var statusType = type == StatusBonusType.HP ? StatusType.HP : StatusType.AP;
+                var status = Character.Status[statusType];
+                status.Initialize(System.Math.Min(status.Value + System.Math.Max(0, points), status.Max + points), status.Max + points);
+                Send(new Server.UpdateStatusCommand(Character.ElementId, statusType, status));
+            }
+            else
+            {
+                Character.SubStatus[(SubStatusType)System.Enum.Parse(typeof(SubStatusType), type.ToString())] += points;
+            }
         }
 
         private void ChangeSkillMode(Client.ChangeSkillModeCommand command)

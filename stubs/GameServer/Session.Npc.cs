@@ -162,6 +162,10 @@ namespace GameServer
             }
             Character.ResetCount++;
             Character.SubStatus[SubStatusType.STATUS_BONUS_POINT] += Character.BonusDict.Values.Sum();
+            foreach (var bonus in Character.BonusDict)
+            {
+                RaiseStatus(bonus.Key, -bonus.Value);
+            }
             Character.BonusDict.Clear();
             Send(new Server.StatusBonusListCommand(Character.BonusDict));
             SendSubStatus();

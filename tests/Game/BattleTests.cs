@@ -35,6 +35,58 @@ public class BattleTests
         Assert.Equal(12, slime.SimpleHp);
     }
 
+    /// <summary>The lines of the screen that are exactly this text.</summary>
+    private static int Rows(string text)
+    {
+        return GameRun.Screen.Split('\n').Count(line => line == text);
+    }
+
+    [Fact]
+    public void BackClosesASubListButNotTheBattleAndListsAreBuiltAfresh()
+    {
+        using var run = StartBattle();
+        var slime = run.Server.World.Fields[1].Elements.OfType<ElementView.Enemy>().Single();
+
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("ファイア"), GameRun.Screen);
+        run.Press(KeyCode.Z);
+        Assert.True(run.WaitUntil(() => !GameRun.Screen.Contains("ファイア")), GameRun.Screen);
+        run.Press(KeyCode.Z);
+        Assert.NotNull(StateManagerComponent.Instance.GameStateComp.BattleUI);
+        Assert.Equal(1, Rows("こうげき"));
+
+        run.Press(KeyCode.UpArrow, KeyCode.X, KeyCode.X);
+        Assert.True(run.WaitFor("スライムに8のダメージ"), GameRun.Screen);
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.IsBattleTurn), GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("ファイア"), GameRun.Screen);
+        Assert.Equal(1, Rows("こうげき"));
+        Assert.Equal(1, Rows("ヒール"));
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitUntil(() => Rows("スライム") == 2), GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+
+        Assert.True(run.WaitFor("アリスのヒール!スライムのHPが回復した。"), GameRun.Screen);
+        Assert.True(run.WaitUntil(() => ((UnitComponent)UnitController.UnitComp.FieldComp.GetElementById(slime.Id)).SimpleHp == 20));
+        Assert.Equal(22, run.Character.Status[StatusType.HP].Value);
+    }
+
+    [Fact]
+    public void LosingEndsTheBattleAndTheCharacterWakesOnTheField()
+    {
+        using var run = StartBattle();
+        run.Character.Status[StatusType.HP].Initialize(4, 30);
+
+        run.Press(KeyCode.X, KeyCode.X);
+
+        Assert.True(run.WaitFor("アリスはたおれた…"), GameRun.Screen);
+        Assert.True(run.WaitUntil(() => StateManagerComponent.Instance.GameStateComp.BattleUI == null));
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.UnitStatus.Status[StatusType.HP].Value == 30));
+        Assert.Single(run.Server.World.Fields[1].Elements.OfType<ElementView.Enemy>());
+        run.Walk(KeyCode.UpArrow);
+        Assert.True(run.WaitUntil(() => run.Character.Position == UnitController.UnitComp.FieldComp.Field.GetPosition(3, 4)));
+    }
+
     [Fact]
     public void GuardHalvesTheEnemysBlow()
     {
@@ -56,12 +108,15 @@ public class BattleTests
         run.Press(KeyCode.DownArrow, KeyCode.X, KeyCode.X);
         Assert.True(run.WaitFor("アリスのファイア!スライムに12のダメージ"), GameRun.Screen);
         Assert.True(run.WaitUntil(() => UnitController.UnitComp.IsBattleTurn), GameRun.Screen);
+        var slime = (UnitComponent)UnitController.UnitComp.FieldComp.GetElementById(run.Server.World.Fields[1].Elements.OfType<ElementView.Enemy>().Single().Id);
+        Assert.True(slime.EffectsStock.ContainsKey(EffectType.BURN));
 
         run.Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.X);
         Assert.True(run.WaitFor("やくそう"), GameRun.Screen);
         run.Press(KeyCode.X, KeyCode.X);
         Assert.True(run.WaitFor("アリスはやくそうを使った。"), GameRun.Screen);
         Assert.True(run.WaitUntil(() => UnitController.UnitComp.Inventory.Items.Single(i => i.TypeId == 1).Count == 2));
+        Assert.True(run.WaitUntil(() => !slime.EffectsStock.ContainsKey(EffectType.BURN)));
     }
 
     [Fact]
@@ -94,19 +149,5 @@ public class BattleTests
         Assert.DoesNotContain("こうげき", GameRun.Screen);
         run.Walk(KeyCode.UpArrow);
         Assert.True(run.WaitUntil(() => run.Character.Position == UnitController.UnitComp.FieldComp.Field.GetPosition(3, 4)));
-    }
-
-    [Fact]
-    public void BuffIconsComeAndGoOnTheUnit()
-    {
-        using var run = StartBattle();
-        var enemyId = run.Server.World.Fields[1].Elements.OfType<ElementView.Enemy>().Single().Id;
-        var slime = (UnitComponent)UnitController.UnitComp.FieldComp.GetElementById(enemyId);
-
-        run.Push(new Server.AddBuffCommand(enemyId, new[] { BuffIconType.POISON }));
-        Assert.True(run.WaitUntil(() => slime.EffectsStock.ContainsKey(EffectType.POISON)));
-
-        run.Push(new Server.RemoveBuffIconCommand(enemyId, new[] { BuffIconType.POISON }));
-        Assert.True(run.WaitUntil(() => !slime.EffectsStock.ContainsKey(EffectType.POISON)));
     }
 }

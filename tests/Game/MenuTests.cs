@@ -47,15 +47,18 @@ public class MenuTests
     [Fact]
     public void AnAbilityIsUsedOnATargetAndReordered()
     {
-        using var run = new GameRun().EnterGame();
+        using var run = new GameRun();
+        run.Server.World.Bob.Status[StatusType.HP].Initialize(5, 30);
+        run.EnterGame();
         run.OpenMenu(1);
         Assert.True(run.WaitFor("ヒール"), GameRun.Screen);
 
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("ヒールの対象選択"), GameRun.Screen);
-        Assert.Contains("アリス\nHP 30/30", GameRun.Screen);
-        run.Press(KeyCode.X);
+        Assert.Contains("アリス\nHP 30/30\nボブ\nHP 5/30", GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.X);
         Assert.True(run.WaitFor("7/10"), GameRun.Screen);
+        Assert.True(run.WaitFor("ボブ\nHP 25/30"), GameRun.Screen);
         run.Press(KeyCode.Z);
 
         Assert.True(run.WaitUntil(() => !GameRun.Screen.Contains("対象選択")), GameRun.Screen);
@@ -82,6 +85,7 @@ public class MenuTests
         run.Press(KeyCode.X);
 
         Assert.True(run.WaitFor("2 + 0"), GameRun.Screen);
+        Assert.True(run.WaitFor("32/32"), GameRun.Screen);
         Assert.Equal(2, run.Character.BonusDict[StatusBonusType.HP]);
         Assert.Equal(3, run.Character.SubStatus[SubStatusType.STATUS_BONUS_POINT]);
     }

@@ -115,6 +115,7 @@ public class NpcTests
     {
         using var run = new GameRun().EnterGame();
         run.Character.BonusDict[StatusBonusType.HP] = 2;
+        run.Character.Status[StatusType.HP].Initialize(32);
         run.Character.SubStatus[SubStatusType.STATUS_BONUS_POINT] = 3;
         run.Push(new Server.StatusBonusListCommand(run.Character.BonusDict));
         Assert.True(run.WaitUntil(() => UnitController.UnitComp.GetStatusBonus(StatusBonusType.HP) == 2));
@@ -129,6 +130,7 @@ public class NpcTests
         {
             Assert.True(run.WaitUntil(() => UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value == 400), GameRun.Screen);
             Assert.True(run.WaitUntil(() => UnitController.UnitComp.GetStatusBonus(StatusBonusType.HP) == 0), GameRun.Screen);
+            Assert.True(run.WaitUntil(() => UnitController.UnitComp.UnitStatus.Status[StatusType.HP].Max == 30), GameRun.Screen);
             Assert.Equal(5, run.Character.SubStatus[SubStatusType.STATUS_BONUS_POINT]);
         }
         else

@@ -38,6 +38,15 @@ public class BattleController : StackUI
     private GameObject m_subList;
 
     /// <summary>
+    /// 戦闘が終わるまで閉じません. キャンセルは選択肢を閉じてコマンド選択に戻ります.
+    /// </summary>
+    public override bool CanBack
+    {
+        get { return false; }
+        set { }
+    }
+
+    /// <summary>
     /// 初期化.
     /// </summary>
     public void Initialize()
@@ -98,7 +107,7 @@ public class BattleController : StackUI
             m_isInput = true;
             m_commandList.gameObject.SetActive(true);
             m_commandList.IsLock = false;
-            m_commandList.Create(COMMANDS, OnSelectCommand);
+            Recreate(m_commandList, COMMANDS, OnSelectCommand);
             return;
         }
 
@@ -122,11 +131,11 @@ public class BattleController : StackUI
                 break;
             case 1:
                 OpenSubList(m_abilityList.gameObject);
-                m_abilityList.Create(self.Abilities.ToList(), OnSelectAbility);
+                Recreate(m_abilityList, self.Abilities.ToList(), OnSelectAbility);
                 break;
             case 2:
                 OpenSubList(m_itemList.gameObject);
-                m_itemList.Create(self.Inventory.GetSortedItems().Where(item => item.CanUseBattle).ToList(), OnSelectItem);
+                Recreate(m_itemList, self.Inventory.GetSortedItems().Where(item => item.CanUseBattle).ToList(), OnSelectItem);
                 break;
             case 3:
                 SendAction(new Client.BattleActionCommand(self.ElementId, BattleActionType.GUARD));
@@ -183,7 +192,17 @@ public class BattleController : StackUI
             return;
         }
         OpenSubList(m_targetList.gameObject);
-        m_targetList.Create(units, index => callback(units[index]));
+        Recreate(m_targetList, units, index => callback(units[index]));
+    }
+
+    /// <summary>
+    /// 前の行を消してから選択肢を作ります. カーソルは一番上です.
+    /// </summary>
+    private static void Recreate<T, U>(SelectListComponent<T, U> list, List<T> rows, System.Action<int> callback)
+        where U : Component, ISelectElement
+    {
+        list.gameObject.GetAllChildrenWithoutMyself().ForEach(obj => DestroyImmediate(obj));
+        list.Create(rows, callback);
     }
 
     /// <summary>
