@@ -15,5 +15,8 @@ namespace GameServer
 
         /// <summary>The GP its prize pays.</summary>
         public int PrizeMoney { get; set; }
+
+        /// <summary>The enemy whose defeat completes it, if one does.</summary>
+        public EnemyClassType? Enemy { get; set; }
     }
 }

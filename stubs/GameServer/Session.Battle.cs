@@ -1,5 +1,6 @@
 // Stand-in for the game server (not the real one): a battle against one enemy, turn by turn, with fixed numbers.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace GameServer
@@ -17,6 +18,9 @@ namespace GameServer
         private int m_enemyHp;
 
         private bool m_isGuard;
+
+        /// <summary>The enemies this character has beaten; each stands again once the character leaves its field.</summary>
+        private readonly List<(Field Field, ElementView.Enemy Enemy)> m_beaten = new List<(Field, ElementView.Enemy)>();
 
         /// <summary>Whether the enemy shows the burn icon of a ファイア, until the character acts again.</summary>
         private bool m_isBurn;
@@ -99,10 +103,12 @@ namespace GameServer
                 }
                 history.DefeatedCount++;
                 Send(new Server.UpdateEnemyHistoryCommand(history));
+                CompleteQuests(m_enemy.EnemyClassType);
                 var enemy = m_enemy;
                 EndBattle();
                 Field.Elements.Remove(enemy);
                 SendToField(new Server.RemoveElementCommand(enemy.Id));
+                m_beaten.Add((Field, enemy));
                 return;
             }
             EnemyTurn();

@@ -47,6 +47,8 @@ namespace GameServer
                 Field = null;
                 SendOnlineCount();
             }
+            m_beaten.ForEach(beaten => beaten.Field.Elements.Add(beaten.Enemy));
+            m_beaten.Clear();
             m_script = null;
         }
 

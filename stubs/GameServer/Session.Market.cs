@@ -17,7 +17,7 @@ namespace GameServer
         {
             var views = World.Listings.Where(l => l.Status == UserShopItemStatus.SALE && l.SellerId != Character.Id
                 && World.CategoryOf(l.Item) == command.Category).Select(l => l.View()).ToList();
-            Send(new Server.OpenUserShopItemCommand(views.Count > 0 ? views : null));
+            Send(new Server.OpenUserShopItemCommand(views));
         }
 
         private void BuyUserShopItem(Client.BuyUserShopItemCommand command)
@@ -60,7 +60,7 @@ namespace GameServer
         private void GetMyStoreItem()
         {
             var views = World.Listings.Where(l => l.SellerId == Character.Id).Select(l => l.View()).ToList();
-            Send(new Server.OpenMyStoreItemCommand(views.Count > 0 ? views : null, World.MY_STORE_SIZE));
+            Send(new Server.OpenMyStoreItemCommand(views, World.MY_STORE_SIZE));
         }
 
         private void UserShopItemCancel(Client.UserShopItemCancelCommand command)

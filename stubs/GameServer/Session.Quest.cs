@@ -84,6 +84,19 @@ namespace GameServer
             }
         }
 
+        /// <summary>Completes the accepted quests that beating this enemy clears.</summary>
+        private void CompleteQuests(EnemyClassType enemy)
+        {
+            foreach (var quest in World.Quests.Where(q => q.Enemy == enemy))
+            {
+                if (Advance(quest.Id, QuestStatus.ACCEPTED, QuestStatus.COMPLETED))
+                {
+                    Progress(quest.Id).Process = "1/1";
+                    Send(new Server.TelopCommand("クエスト「" + quest.Title + "」を達成した"));
+                }
+            }
+        }
+
         private void GetAcceptedQuestList()
         {
             var views = World.Quests.Where(q => Progress(q.Id).Status != QuestStatus.NORMAL).Select(StatusView).ToArray();

@@ -48,6 +48,7 @@ namespace GameServer
             classes.AddText((int)PlayerClassType.FIGHTER, "ファイター", "剣と盾で前に立つ戦士。HPと攻撃力が高い。");
             classes.AddText((int)PlayerClassType.MAGICIAN, "マジシャン", "攻撃魔法を使う魔法使い。魔法攻撃力が高い。");
             classes.AddText((int)PlayerClassType.CLERIC, "クレリック", "回復魔法で仲間を支える僧侶。");
+            classes.AddText((int)PlayerClassType.BlackSmith, "鍛冶屋", "武器や防具を鍛える職人。生産スキルを使える。");
             var items = Note(DetailNoteType.ITEM);
             AddItemType(items, 1, "やくそう", "HPを20回復する。", ItemView.Category.USE, true, canUseBattle: true);
             AddItemType(items, 2, "どうのつるぎ", "銅でできた剣。攻撃力+3", ItemView.Category.EQUIP, false, EquipPosition.WEAPON);
@@ -63,6 +64,7 @@ namespace GameServer
 
             var village = AddField(1, "はじまりの村", Sound.BGM.FIRST_TOWN, 12, 10);
             var forest = AddField(2, "北の森", Sound.BGM.WOOD_FIELD_2, 12, 10);
+            forest.Data.ScreenFX = ScreenFXType.RAIN;
             AddWarp(village, 11, 5, forest, 1, 5);
             AddWarp(forest, 0, 5, village, 10, 5);
             var villager = AddElement(village, new ElementView.Npc { Name = "村人", TypeId = 1 }, 5, 5);
@@ -86,7 +88,7 @@ namespace GameServer
             AddNpc(village, "倉庫番", 5, new Script().Then(s => s.Send(new Server.OpenStorageCommand())));
             AddNpc(village, "ボーナス屋", 6, new Script().Then(s => s.OpenResetMenu()));
             AddNpc(village, "転職ギルド", 7, new Script().Then(s => s.Send(new Server.OpenChangeClassCommand(1,
-                new List<int> { 6 }, new List<PlayerClassType> { PlayerClassType.KNIGHT, PlayerClassType.MAGIC_KNIGHT }))));
+                new List<int> { 6 }, new List<PlayerClassType> { PlayerClassType.KNIGHT, PlayerClassType.MAGIC_KNIGHT, PlayerClassType.BlackSmith }))));
             AddNpc(village, "作業台", 8, new Script().Then(s => s.Send(new Server.OpenWorkshopCommand())));
             AddNpc(village, "ギフトボックス", 1, new Script().Then(s => s.OpenGiftBox()));
             AddNpc(village, "クエストカウンター", 10, new Script().Then(s => s.OpenQuestCounter()));
@@ -144,7 +146,7 @@ namespace GameServer
 
         public List<Quest> Quests { get; } = new List<Quest>
         {
-            new Quest { Id = 1, Rank = QuestRank.E, Title = "スライム退治", ClearCondition = "スライムを1匹たおす", Prize = "100GP", PrizeMoney = 100 },
+            new Quest { Id = 1, Rank = QuestRank.E, Title = "スライム退治", ClearCondition = "スライムを1匹たおす", Prize = "100GP", PrizeMoney = 100, Enemy = EnemyClassType.SLIME },
             new Quest { Id = 2, Rank = QuestRank.E, Title = "きのみ集め", ClearCondition = "きのみを3つ集める", Prize = "50GP", PrizeMoney = 50 },
         };
 
@@ -262,6 +264,12 @@ namespace GameServer
             character.Items.Add(NewItem(4, 3));
             character.Equips[EquipPosition.WEAPON] = character.Items[1].Id;
             character.ItemBook.UnionWith(new[] { 1, 2, 3, 4 });
+            // a welcome in the gift box: the proof a class change asks for, and some GP
+            Gifts[character.Id] = new List<GiftView>
+            {
+                new GiftView { Id = 1, ItemTypeId = 6, ItemName = "しょうめいしょ", ItemCount = 1, Message = "ようこそ!転職に使ってね", CreatedDate = DateTime.Today },
+                new GiftView { Id = 2, ItemTypeId = -1, Gp = 300, Message = "おこづかい", CreatedDate = DateTime.Today },
+            };
             account.Characters.Add(character);
             return character;
         }

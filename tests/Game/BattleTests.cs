@@ -120,9 +120,10 @@ public class BattleTests
     }
 
     [Fact]
-    public void WinningEndsTheBattleAndCountsTheEnemy()
+    public void WinningEndsTheBattleCountsTheEnemyAndCompletesItsQuest()
     {
         using var run = StartBattle();
+        run.Character.Quests[1] = new GameServer.QuestProgress { Status = QuestStatus.ACCEPTED };
 
         for (int i = 0; i < 3; i++)
         {
@@ -131,6 +132,8 @@ public class BattleTests
         }
 
         Assert.True(run.WaitFor("スライムをたおした!"), GameRun.Screen);
+        Assert.True(run.WaitFor("クエスト「スライム退治」を達成した"), GameRun.Screen);
+        Assert.Equal((QuestStatus.COMPLETED, "1/1"), (run.Character.Quests[1].Status, run.Character.Quests[1].Process));
         Assert.True(run.WaitUntil(() => StateManagerComponent.Instance.GameStateComp.BattleUI == null));
         Assert.Equal(1, StaticParams.EnemyHistory.Single(h => h.TypeId == (int)EnemyClassType.SLIME).DefeatedCount);
         run.Walk(KeyCode.LeftArrow);

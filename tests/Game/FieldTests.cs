@@ -50,6 +50,7 @@ public class FieldTests
         Assert.True(run.WaitUntil(() => UnitController.UnitComp != null && UnitController.UnitComp.FieldComp.Field.FieldId == 2
             && UnitController.UnitComp.Inventory.Items.Count > 0));
         Assert.True(SoundManager.Instance.IsCurrentBGM(Sound.BGM.WOOD_FIELD_2));
+        Assert.Contains(GameObject.Find("ScreenFXCamera").GetComponentsInChildren<Transform>(), t => t.name.StartsWith("RAIN"));
     }
 
     [Fact]
@@ -82,6 +83,7 @@ public class FieldTests
         Assert.True(run.WaitFor("地面におく"), GameRun.Screen);
         run.Press(KeyCode.DownArrow, KeyCode.X);
         Assert.True(run.WaitUntil(() => UnitController.UnitComp.Inventory.Items.All(i => i.TypeId != 1)), GameRun.Screen);
+        Assert.True(run.WaitUntil(() => !GameRun.Screen.Contains("やくそう")), GameRun.Screen);
         Assert.True(run.WaitUntil(() => UnitController.UnitComp.FieldComp.GetElementsByPos(UnitController.UnitComp.Position).OfType<MapItemComponent>().Any()));
         while (GameEnvironment.IsShowedDialog)
         {

@@ -52,15 +52,15 @@ public sealed class GameRun : IDisposable
     /// character lobby.</summary>
     public GameRun LogIn(params string[] characterNames)
     {
-        return DisposedOnFailure(() => LogInCharacters(null, PlayerClassType.FIGHTER, characterNames));
+        return DisposedOnFailure(() => LogInCharacters(null, characterNames));
     }
 
-    private void LogInCharacters(string editMode, PlayerClassType classType, string[] characterNames)
+    private void LogInCharacters(string editMode, string[] characterNames)
     {
         Account = Server.World.CreateAccount();
         foreach (var name in characterNames)
         {
-            Server.World.CreateCharacter(Account, new RegisterCharaData { Name = name, ClassType = classType });
+            Server.World.CreateCharacter(Account, new RegisterCharaData { Name = name, ClassType = PlayerClassType.FIGHTER });
         }
         WriteSaveData(Account.LoginData());
         Start(editMode);
@@ -84,11 +84,11 @@ public sealed class GameRun : IDisposable
     }
 
     /// <summary>Logs in with one character and enters the game with it, up to the moment the player controls it.</summary>
-    public GameRun EnterGame(string name = "アリス", string editMode = null, PlayerClassType classType = PlayerClassType.FIGHTER)
+    public GameRun EnterGame(string name = "アリス", string editMode = null)
     {
         return DisposedOnFailure(() =>
         {
-            LogInCharacters(editMode, classType, new[] { name });
+            LogInCharacters(editMode, new[] { name });
             Press(KeyCode.X, KeyCode.X);
             Assert.True(WaitUntil(() => UnitController.UnitComp != null && Host.Screen.Contains("ONLINE: ")), Host.Screen);
             // the field fades in a second after it is built, as the screen does for a user

@@ -48,6 +48,19 @@ public class MarketTests
     }
 
     [Fact]
+    public void EmptyListsGetTheClientsOwnMessages()
+    {
+        using var run = TalkToMarket();
+
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("武器(1)"), GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("アイテムが見つかりませんでした。"), GameRun.Screen);
+        run.Press(KeyCode.X, KeyCode.Z, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("出品中アイテムが見つかりませんでした。"), GameRun.Screen);
+    }
+
+    [Fact]
     public void AnItemIsPutUpForSale()
     {
         using var run = TalkToMarket();

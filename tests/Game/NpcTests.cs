@@ -8,9 +8,24 @@ using Xunit;
 public class NpcTests
 {
     /// <summary>Enters the game and talks to the NPC standing at (x, 7): the row of services.</summary>
-    private static GameRun TalkTo(int x, PlayerClassType classType = PlayerClassType.FIGHTER)
+    private static GameRun TalkTo(int x)
     {
-        return new GameRun().EnterGame(classType: classType).TalkTo(x);
+        return new GameRun().EnterGame().TalkTo(x);
+    }
+
+    /// <summary>Closes the windows of an NPC and walks along the row y = 6 to the NPC at (x, 7) and talks to it.</summary>
+    private static void WalkOnTo(GameRun run, int fromX, int x)
+    {
+        while (GameEnvironment.IsShowedDialog)
+        {
+            run.Press(KeyCode.Z);
+        }
+        for (int i = fromX; i != x; i += x > fromX ? 1 : -1)
+        {
+            run.Walk(x > fromX ? KeyCode.RightArrow : KeyCode.LeftArrow);
+        }
+        run.Walk(KeyCode.UpArrow);
+        run.Press(KeyCode.X);
     }
 
     private static int Money => UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value;
@@ -141,28 +156,36 @@ public class NpcTests
     }
 
     [Fact]
-    public void AClassChangeNeedsItsConditions()
+    public void AClassChangeNeedsTheProofFromTheGiftBoxAndABlacksmithSeesTheSmithingSkills()
     {
         using var run = TalkTo(7);
         Assert.True(run.WaitFor("転職したい"), GameRun.Screen);
         run.Press(KeyCode.DownArrow, KeyCode.X);
         Assert.True(run.WaitFor("しょうめいしょ"), GameRun.Screen);
         run.Press(KeyCode.Z, KeyCode.DownArrow, KeyCode.X);
-        Assert.True(run.WaitFor("マジックナイト"), GameRun.Screen);
-        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("鍛冶屋"), GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.X);
         Assert.True(run.WaitFor("条件を満たしていません。"), GameRun.Screen);
         run.Press(KeyCode.X);
 
-        var proof = run.Server.World.NewItem(6);
-        run.Character.AddItem(proof);
-        run.Push(new Server.AddItemCommand(proof));
-        Assert.True(run.WaitUntil(() => UnitController.UnitComp.Inventory.GetItemByTypeId(6) != null));
+        WalkOnTo(run, 7, 1);
+        Assert.True(run.WaitFor("ようこそ!転職に使ってね"), GameRun.Screen);
+        run.Press(KeyCode.X, KeyCode.X);
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.Inventory.GetItemByTypeId(6) != null), GameRun.Screen);
+        WalkOnTo(run, 1, 7);
+        Assert.True(run.WaitFor("転職したい"), GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("鍛冶屋"), GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("鍛冶屋に転職しますか?"), GameRun.Screen);
         run.Press(KeyCode.X);
-        Assert.True(run.WaitFor("ナイトに転職しますか?"), GameRun.Screen);
-        run.Press(KeyCode.X);
+        Assert.True(run.WaitUntil(() => ((ElementView.Player)UnitController.UnitComp.View).PlayerClassType == PlayerClassType.BlackSmith), GameRun.Screen);
+        Assert.Equal(PlayerClassType.BlackSmith, run.Character.ClassType);
 
-        Assert.True(run.WaitUntil(() => ((ElementView.Player)UnitController.UnitComp.View).PlayerClassType == PlayerClassType.KNIGHT), GameRun.Screen);
-        Assert.Equal(PlayerClassType.KNIGHT, run.Character.ClassType);
+        WalkOnTo(run, 7, 8);
+        Assert.True(run.WaitFor("スキル確認"), GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("つるはし"), GameRun.Screen);
     }
 
     [Fact]
@@ -186,17 +209,15 @@ public class NpcTests
         Assert.Equal(400, run.Character.Status[StatusType.MONEY].Value);
     }
 
-    [Theory]
-    [InlineData(PlayerClassType.BlackSmith, "つるはし")]
-    [InlineData(PlayerClassType.FIGHTER, "生産スキルは鍛冶屋のみ利用できます。")]
-    public void OnlyABlacksmithSeesTheSmithingSkills(PlayerClassType classType, string shown)
+    [Fact]
+    public void AnotherClassIsToldTheSmithingSkillsAreTheBlacksmiths()
     {
-        using var run = TalkTo(8, classType);
+        using var run = TalkTo(8);
         Assert.True(run.WaitFor("スキル確認"), GameRun.Screen);
 
         run.Press(KeyCode.DownArrow, KeyCode.X);
 
-        Assert.True(run.WaitFor(shown), GameRun.Screen);
+        Assert.True(run.WaitFor("生産スキルは鍛冶屋のみ利用できます。"), GameRun.Screen);
     }
 
     [Fact]

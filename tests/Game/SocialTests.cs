@@ -96,13 +96,8 @@ public class SocialTests
     public void GiftsAreReceivedOrThereAreNone()
     {
         using var run = new GameRun().EnterGame();
-        run.Server.World.Gifts[run.Character.Id] = new System.Collections.Generic.List<GiftView>
-        {
-            new GiftView { Id = 1, ItemTypeId = 6, ItemName = "しょうめいしょ", ItemCount = 1, Message = "おめでとう", CreatedDate = new DateTime(2026, 12, 1) },
-            new GiftView { Id = 2, ItemTypeId = -1, Gp = 300, Message = "おこづかい", CreatedDate = new DateTime(2026, 12, 2) },
-        };
         run.TalkTo(1);
-        Assert.True(run.WaitFor("【2026/12/01】おめでとう"), GameRun.Screen);
+        Assert.True(run.WaitFor("【" + DateTime.Today.ToString("yyyy/MM/dd") + "】ようこそ!転職に使ってね"), GameRun.Screen);
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("[アイテム] しょうめいしょ x 1"), GameRun.Screen);
         run.Press(KeyCode.X);

@@ -93,6 +93,7 @@ namespace NewUI
                         () =>
                         {
                             Back();
+                            useCallback();
                         });
                         NetworkComponent.Instance.RegisterWaitResultCallback(
                           WaitResultType.PUT_ITEM,
