@@ -38,7 +38,7 @@ public class BattleTests
     /// <summary>The lines of the screen that are exactly this text.</summary>
     private static int Rows(string text)
     {
-        return GameRun.Screen.Split('\n').Count(line => line == text);
+        return GameRun.Screen.Split('\n').Count(line => line == text || line == "> " + text);
     }
 
     [Fact]

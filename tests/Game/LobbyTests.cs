@@ -12,7 +12,7 @@ public class LobbyTests
     {
         using var run = new GameRun().LogIn("アリス", "ボブ");
 
-        Assert.Equal(new[] { "アリス", "ボブ", "（空き）" }, GameRun.Screen.Split('\n').Skip(1).Take(3));
+        Assert.Equal(new[] { "> アリス", "ボブ", "（空き）" }, GameRun.Screen.Split('\n').Skip(1).Take(3));
         run.Press(KeyCode.DownArrow, KeyCode.X);
         Assert.True(run.WaitFor("キャラクター削除"), GameRun.Screen);
         run.Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.X);
@@ -38,7 +38,7 @@ public class LobbyTests
         run.Press(KeyCode.DownArrow, KeyCode.X);
         Assert.True(run.WaitFor("キャラクター登録に成功しました。"), GameRun.Screen);
         run.Press(KeyCode.X);
-        Assert.True(run.WaitUntil(() => GameRun.Screen.StartsWith("キャラクターロビー\nゆうしゃ")), GameRun.Screen);
+        Assert.True(run.WaitUntil(() => GameRun.Screen.StartsWith("キャラクターロビー\n> ゆうしゃ")), GameRun.Screen);
 
         var character = run.Account.Characters.Single();
         Assert.Equal((PlayerClassType.MAGICIAN, 1, 1, 1, 1),
@@ -85,7 +85,7 @@ public class LobbyTests
         Assert.True(run.WaitFor("削除が完了しました。"), GameRun.Screen);
         run.Press(KeyCode.X);
 
-        Assert.True(run.WaitUntil(() => GameRun.Screen.StartsWith("キャラクターロビー\n（空き）")), GameRun.Screen);
+        Assert.True(run.WaitUntil(() => GameRun.Screen.StartsWith("キャラクターロビー\n> （空き）")), GameRun.Screen);
         Assert.Empty(run.Account.Characters);
     }
 

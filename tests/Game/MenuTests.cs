@@ -41,7 +41,7 @@ public class MenuTests
 
         Assert.True(run.WaitUntil(() => UnitController.UnitComp.GetEquipId(EquipPosition.ARMOR) != -1), GameRun.Screen);
         Assert.Equal(run.Character.Items.Single(i => i.TypeId == 3).Id, run.Character.Equips[EquipPosition.ARMOR]);
-        Assert.True(run.WaitUntil(() => GameRun.Screen.Contains("防具\nかわのよろい")), GameRun.Screen);
+        Assert.True(run.WaitUntil(() => GameRun.Screen.Contains("防具\n> かわのよろい")), GameRun.Screen);
     }
 
     [Fact]
@@ -55,10 +55,10 @@ public class MenuTests
 
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("ヒールの対象選択"), GameRun.Screen);
-        Assert.Contains("アリス\nHP 30/30\nボブ\nHP 5/30", GameRun.Screen);
+        Assert.Contains("> アリス\n> HP 30/30\nボブ\nHP 5/30", GameRun.Screen);
         run.Press(KeyCode.DownArrow, KeyCode.X);
         Assert.True(run.WaitFor("7/10"), GameRun.Screen);
-        Assert.True(run.WaitFor("ボブ\nHP 25/30"), GameRun.Screen);
+        Assert.True(run.WaitFor("> ボブ\n> HP 25/30"), GameRun.Screen);
         run.Press(KeyCode.Z);
 
         Assert.True(run.WaitUntil(() => !GameRun.Screen.Contains("対象選択")), GameRun.Screen);
@@ -138,8 +138,9 @@ public class MenuTests
 
         run.Press(KeyCode.LeftArrow);
 
-        Assert.True(run.WaitFor("全体の音量\n95"), GameRun.Screen);
-        Assert.Equal(0.95f, PlayerPrefs.GetFloat("MasterVolume"), 3);
+        Assert.True(run.WaitFor("> 全体の音量\n> 95"), GameRun.Screen);
+        run.Start();
+        Assert.Equal(0.95f, SoundManager.Instance.MasterVolume, 3);
     }
 
     [Theory]

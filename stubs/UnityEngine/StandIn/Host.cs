@@ -29,8 +29,9 @@ namespace UnityEngine.StandIn
         public static string ResourcesRoot { get => ResourceStore.Root; set => ResourceStore.Root = value; }
 
         /// <summary>The visible screen as text, depth-first over the active objects under the "RootCanvas" object
-        /// (all scene roots if there is none): each enabled Text that is not empty on its own line, each InputField
-        /// as [text] (a password as *s), with a '_' after the text of the focused one.</summary>
+        /// (all scene roots if there is none): each enabled Text that is not empty on its own line, with "> " before
+        /// it if it is drawn yellow (how the game shows the selected entry), each InputField as [text] (a password
+        /// as *s), with a '_' after the text of the focused one.</summary>
         public static string Screen
         {
             get
@@ -43,7 +44,8 @@ namespace UnityEngine.StandIn
         }
 
         /// <summary>Destroys every scene object (OnDestroy runs) and clears coroutines, pending Starts, input,
-        /// focus, PlayerPrefs, the last printed screen, the loaded prefabs; Time goes back to 0.</summary>
+        /// focus, the PlayerPrefs read from their file, the last printed screen, the loaded prefabs; Time goes back
+        /// to 0.</summary>
         public static void Reset()
         {
             Scene.Clear();
@@ -215,7 +217,7 @@ namespace UnityEngine.StandIn
                 {
                     if (component is Text label && label.enabled && label.text.Length > 0)
                     {
-                        lines.Add(s_richText.Replace(label.text, ""));
+                        lines.Add((label.color.Equals(Color.yellow) ? "> " : "") + s_richText.Replace(label.text, ""));
                     }
                     else if (component is InputField field)
                     {
