@@ -107,7 +107,7 @@ public class BattleController : StackUI
             m_isInput = true;
             m_commandList.gameObject.SetActive(true);
             m_commandList.IsLock = false;
-            Recreate(m_commandList, COMMANDS, OnSelectCommand);
+            m_commandList.Create(COMMANDS, OnSelectCommand);
             return;
         }
 
@@ -131,11 +131,11 @@ public class BattleController : StackUI
                 break;
             case 1:
                 OpenSubList(m_abilityList.gameObject);
-                Recreate(m_abilityList, self.Abilities.ToList(), OnSelectAbility);
+                m_abilityList.Create(self.Abilities.ToList(), OnSelectAbility);
                 break;
             case 2:
                 OpenSubList(m_itemList.gameObject);
-                Recreate(m_itemList, self.Inventory.GetSortedItems().Where(item => item.CanUseBattle).ToList(), OnSelectItem);
+                m_itemList.Create(self.Inventory.GetSortedItems().Where(item => item.CanUseBattle).ToList(), OnSelectItem);
                 break;
             case 3:
                 SendAction(new Client.BattleActionCommand(self.ElementId, BattleActionType.GUARD));
@@ -192,17 +192,7 @@ public class BattleController : StackUI
             return;
         }
         OpenSubList(m_targetList.gameObject);
-        Recreate(m_targetList, units, index => callback(units[index]));
-    }
-
-    /// <summary>
-    /// 前の行を消してから選択肢を作ります. カーソルは一番上です.
-    /// </summary>
-    private static void Recreate<T, U>(SelectListComponent<T, U> list, List<T> rows, System.Action<int> callback)
-        where U : Component, ISelectElement
-    {
-        list.gameObject.GetAllChildrenWithoutMyself().ForEach(obj => DestroyImmediate(obj));
-        list.Create(rows, callback);
+        m_targetList.Create(units, index => callback(units[index]));
     }
 
     /// <summary>

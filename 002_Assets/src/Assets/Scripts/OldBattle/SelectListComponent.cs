@@ -143,6 +143,8 @@ public abstract class SelectListComponent<T, U> : MonoBehaviour where U : Compon
     {
         CanEnter = false;
         m_callback = callback;
+        // 作り直す時は前に作った要素を消す
+        m_elemComps?.ForEach(elemComp => DestroyImmediate(((U)elemComp).gameObject));
         m_elemComps = new List<ISelectElement>(targets.Count);
         m_elems = targets;
 
