@@ -32,7 +32,8 @@ namespace GameServer
             {
                 var statusType = type == StatusBonusType.HP ? StatusType.HP : StatusType.AP;
                 var status = Character.Status[statusType];
-                status.Initialize(System.Math.Min(status.Value + System.Math.Max(0, points), status.Max + points), status.Max + points);
+                int max = status.Max + points;
+                status.Initialize(points > 0 ? status.Value + points : System.Math.Min(status.Value, max), max);
                 Send(new Server.UpdateStatusCommand(Character.ElementId, statusType, status));
             }
             else
