@@ -150,13 +150,19 @@ public sealed class GameRun : IDisposable
         return DisposedOnFailure(() =>
         {
             Walk(KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.UpArrow);
-            for (int i = 3; i != x; i += x > 3 ? 1 : -1)
-            {
-                Walk(x > 3 ? KeyCode.RightArrow : KeyCode.LeftArrow);
-            }
-            Walk(face);
-            Press(KeyCode.X);
+            WalkAlongAndTalk(3, x, face);
         });
+    }
+
+    /// <summary>Walks along the row it stands on from x = fromX to x, turns to face and talks (X).</summary>
+    public void WalkAlongAndTalk(int fromX, int x, KeyCode face = KeyCode.UpArrow)
+    {
+        for (int i = fromX; i != x; i += x > fromX ? 1 : -1)
+        {
+            Walk(x > fromX ? KeyCode.RightArrow : KeyCode.LeftArrow);
+        }
+        Walk(face);
+        Press(KeyCode.X);
     }
 
     /// <summary>Opens the main menu (Z) and, for each index of the path, the entry at that index of the menu shown.</summary>

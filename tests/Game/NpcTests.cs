@@ -20,12 +20,7 @@ public class NpcTests
         {
             run.Press(KeyCode.Z);
         }
-        for (int i = fromX; i != x; i += x > fromX ? 1 : -1)
-        {
-            run.Walk(x > fromX ? KeyCode.RightArrow : KeyCode.LeftArrow);
-        }
-        run.Walk(KeyCode.UpArrow);
-        run.Press(KeyCode.X);
+        run.WalkAlongAndTalk(fromX, x);
     }
 
     private static int Money => UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value;
