@@ -14,10 +14,10 @@ public class Communicator
     /// <summary>デバッグモードかどうか.</summary>
     public static bool DEBUG_MODE = true;
 
-    /// <summary>読み込みバッファの最大送信サイズ.</summary>
+    /// <summary>読み込みバッファの初期サイズ、1コマンドの最大サイズ.</summary>
     private const int MAX_READ_BUFFER = 1024 * 100;
 
-    /// <summary>送信バッファの最大送信サイズ.</summary>
+    /// <summary>送信バッファの初期サイズ.</summary>
     private const int MAX_SEND_BUFFER = 1024 * 100;
 
     /// <summary>
@@ -148,6 +148,11 @@ public class Communicator
 
 			receiveLock.ProcessWriter(() =>
 			{
+				// 受信バッファが足りなければ広げる
+				if (readCacheLength + readSize > readCache.Length)
+				{
+					Array.Resize(ref readCache, Math.Max(readCache.Length * 2, readCacheLength + readSize));
+				}
     			Buffer.BlockCopy(readBytes, 0, readCache, readCacheLength, readSize);
     			readCacheLength += readSize;
 			});
@@ -191,6 +196,15 @@ public class Communicator
 						// キャッシュを詰める
 						Buffer.BlockCopy(readCache, head.Length, readCache, 0, readCacheLength - head.Length);
 						readCacheLength -= head.Length;
+
+						// ありえないサイズなら続きを読めないので接続を閉じる
+						if (nextBodySize < 0 || nextBodySize > MAX_READ_BUFFER)
+						{
+							Close();
+							readCacheLength = 0;
+							nextBodySize = 0;
+							break;
+						}
 					}
 					else
 					{
@@ -273,7 +287,11 @@ public class Communicator
 				bodySize.CopyTo(allBytes, 0);
 				bodyBytes.CopyTo(allBytes, sizeof(int));
 				
-				// 送信キャッシュに積む
+				// 送信キャッシュに積む(足りなければ広げる)
+				if (sendCacheLength + allBytes.Length > sendCache.Length)
+				{
+					Array.Resize(ref sendCache, Math.Max(sendCache.Length * 2, sendCacheLength + allBytes.Length));
+				}
 				Buffer.BlockCopy(allBytes, 0, sendCache, sendCacheLength, allBytes.Length);
 				sendCacheLength += allBytes.Length;				
 			}

@@ -42,6 +42,10 @@ public class MenuTests
         Assert.True(run.WaitUntil(() => UnitController.UnitComp.GetEquipId(EquipPosition.ARMOR) != -1), GameRun.Screen);
         Assert.Equal(run.Character.Items.Single(i => i.TypeId == 3).Id, run.Character.Equips[EquipPosition.ARMOR]);
         Assert.True(run.WaitUntil(() => GameRun.Screen.Contains("防具\n> かわのよろい")), GameRun.Screen);
+
+        // the arm slot, past the armour, opens its own list
+        run.Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.X);
+        Assert.True(run.WaitFor("装備変更 - 腕"), GameRun.Screen);
     }
 
     [Fact]

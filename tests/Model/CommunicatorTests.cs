@@ -57,6 +57,62 @@ public class CommunicatorTests
         server.Close();
     }
 
+    /// <summary>A connected pair: the server end and the client end, both verified.</summary>
+    private static (Communicator Server, Communicator Client) Connect()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        clientSocket.Connect((IPEndPoint)listener.LocalEndpoint);
+        var server = new Communicator(listener.AcceptSocket()) { IsVerified = true };
+        listener.Stop();
+        return (server, new Communicator(clientSocket) { IsVerified = true });
+    }
+
+    [Fact]
+    public void ABurstBeyondTheReadBufferArrivesWhole()
+    {
+        var (server, client) = Connect();
+        var random = new Random(1);
+        var texts = new string[3];
+        for (int i = 0; i < texts.Length; i++)
+        {
+            var bytes = new byte[45 * 1024];
+            random.NextBytes(bytes);
+            texts[i] = Convert.ToBase64String(bytes);
+            server.AddSendCache(new Server.MessageCommand(texts[i], GameLogType.SYSTEM));
+            server.RefreshSendCache();
+        }
+
+        // all of it reaches the client before it reads any command
+        Thread.Sleep(1000);
+        foreach (var text in texts)
+        {
+            Assert.Equal(text, Receive<Server.MessageCommand>(client).Text);
+        }
+        Assert.True(client.IsConnected);
+        server.Close();
+    }
+
+    [Fact]
+    public void ANegativeBodySizeClosesTheConnection()
+    {
+        var (server, client) = Connect();
+
+        client.Socket.Send(BitConverter.GetBytes(-1));
+        client.Socket.Send(new byte[8]);
+        var deadline = DateTime.UtcNow.AddSeconds(10);
+        while (server.IsConnected && DateTime.UtcNow < deadline)
+        {
+            server.RefreshReadCache();
+            Thread.Sleep(1);
+        }
+
+        Assert.False(server.IsConnected);
+        Assert.Empty(server.ReadCommands);
+        client.Close();
+    }
+
     /// <summary>Reads the next command, which must be of type T.</summary>
     private static T Receive<T>(Communicator communicator) where T : ICommand
     {

@@ -30,6 +30,10 @@ public static class EquipPositionExtension
                 return "衣装";
             case EquipPosition.CREATOR_ITEM:
                 return "採集道具";
+            case EquipPosition.ARM:
+                return "腕";
+            case EquipPosition.ACCESSORY2:
+                return "装飾2";
             default:
                 throw new Exception("Unknown position: " + position);
         }
