@@ -26,8 +26,11 @@ public class BattleTests
         Assert.Contains("スライム", GameRun.Screen);
         run.Press(KeyCode.X);
         Assert.True(run.WaitFor("スライム"), GameRun.Screen);
+        var sprites = UnitController.UnitComp.transform.Find("SpriteParent");
         run.Press(KeyCode.X);
 
+        // the attacker's sprites lunge towards the slime
+        Assert.True(run.WaitUntil(() => sprites.localPosition.x < 0), GameRun.Screen);
         Assert.True(run.WaitFor("アリスのこうげき!スライムに8のダメージ"), GameRun.Screen);
         Assert.Contains(UnitController.UnitComp.FieldComp.GetComponentsInChildren<DamageComponent>(), d => d.GetComponent<TextMesh>().text == "8");
         Assert.True(run.WaitFor("アリス (26/30)"), GameRun.Screen);

@@ -73,6 +73,28 @@ public class MenuTests
     }
 
     [Fact]
+    public void AbilityTargetsAreListedNearestFirst()
+    {
+        using var run = new GameRun().EnterGame();
+        var field = UnitController.UnitComp.FieldComp.Field;
+        run.Push(new Server.AddElementsCommand(new ElementView.Element[]
+        {
+            new ElementView.Player { Id = 900, Name = "カール", Position = field.GetPosition(5, 3), PlayerClassType = PlayerClassType.FIGHTER },
+            new ElementView.Player { Id = 901, Name = "ユイ", Position = field.GetPosition(3, 2), PlayerClassType = PlayerClassType.FIGHTER },
+        }));
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.FieldComp.GetElementById(901) != null));
+
+        run.OpenMenu(1);
+        Assert.True(run.WaitFor("ヒール"), GameRun.Screen);
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("ヒールの対象選択"), GameRun.Screen);
+
+        // ユイ is a step away, ボブ and カール two
+        var screen = GameRun.Screen;
+        Assert.True(screen.IndexOf("ユイ") < screen.IndexOf("ボブ") && screen.IndexOf("ユイ") < screen.IndexOf("カール"), screen);
+    }
+
+    [Fact]
     public void StatusBonusPointsAreAllocatedAndApplied()
     {
         using var run = new GameRun().EnterGame();

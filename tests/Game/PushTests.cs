@@ -47,6 +47,31 @@ public class PushTests
     }
 
     [Fact]
+    public void BattleHpAndGaugeNoticesShowOnTheUnitsThatAreThere()
+    {
+        using var run = new GameRun().EnterGame();
+        var field = UnitController.UnitComp.FieldComp;
+        var bob = (UnitComponent)field.GetElementById(run.Server.World.Bob.ElementId);
+
+        // Bob fights an enemy that this field doesn't show
+        run.Push(new Server.BattleStartCommand(bob.ElementId, 999));
+        Assert.True(run.WaitUntil(() => bob.IsBattleMode));
+
+        var data = new System.Collections.Generic.List<Server.SetSimpleHpForMultiCommand.Data>
+        {
+            new Server.SetSimpleHpForMultiCommand.Data { ElemId = 999, Hp = 1, MaxHp = 9 },
+            new Server.SetSimpleHpForMultiCommand.Data { ElemId = bob.ElementId, Hp = 12, MaxHp = 30 },
+        };
+        run.Push(new Server.SetSimpleHpForMultiCommand(data));
+        Assert.True(run.WaitUntil(() => bob.SimpleHp == 12));
+
+        // a rest of five minutes
+        run.Push(new Server.StartUnitGaugeCommand(UnitController.UnitComp.ElementId, System.DateTime.Now, System.TimeSpan.FromMinutes(5), UnitTimeGaugeType.REST));
+        Assert.True(run.WaitUntil(() => UnitController.UnitComp.GetComponentInChildren<UnitTimeGaugeComponent>() != null));
+        Assert.Equal(300000, UnitController.UnitComp.GetComponentInChildren<UnitTimeGaugeComponent>().Max);
+    }
+
+    [Fact]
     public void ElementsChangeAsTheServerSays()
     {
         using var run = new GameRun().EnterGame();

@@ -22,7 +22,7 @@ public class HelpManager
     public void LoadHelp()
     {
         string URL = HelpUrl;
-        WebClient wc = new WebClient();
+        using WebClient wc = new WebClient();
 
         Encoding encodeType = Encoding.UTF8;
 

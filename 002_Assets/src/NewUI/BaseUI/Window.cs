@@ -77,7 +77,7 @@ public abstract class Window
 
     public void RegisterOnUpdateObserver(Action callback)
     {
-        m_onUpdateObservers = callback;
+        m_onUpdateObservers += callback;
     }
 
     protected void ExecuteUpdateObservers()

@@ -119,6 +119,7 @@ public class FieldComponent : MonoBehaviour
         if (m_tileComps[layer].ContainsKey(position))
         {
             GameObject.DestroyImmediate(m_tileComps[layer][position].gameObject);
+            m_tileComps[layer].Remove(position);
         }
         CreateTile(x, y, layer);
 

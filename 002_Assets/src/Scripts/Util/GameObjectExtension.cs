@@ -7,7 +7,7 @@ public static class GameObjectExtension
 {
 	public static IEnumerable<T> GetAllComponents<T>(this GameObject go, bool includeInactive = false) where T : Component
 	{
-		IEnumerable<T> result = null;
+		IEnumerable<T> result = Enumerable.Empty<T>();
 		try
 		{
 			result = go.GetComponents<T>().Concat(go.GetComponentsInChildren<T>(includeInactive)).Distinct();

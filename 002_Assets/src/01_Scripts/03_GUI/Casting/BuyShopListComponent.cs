@@ -43,7 +43,7 @@ public class BuyShopListComponent : SelectListComponent<ShopItemView, SelectBuyS
                 UpdateView(ownedShopItemView);
             }
 
-            OnChangeIndex(Mathf.Min(this.Index, m_elemComps.Count));
+            OnChangeIndex(Mathf.Min(this.Index, m_elemComps.Count - 1));
 
             UnitController.UnitComp.Inventory.NeedUpdate = false;
         }

@@ -22,13 +22,13 @@ namespace CommandFunction
                     var elem = this.FieldComp.GetElementById(data.ElemId);
                     if (elem == null)
                     {
-                        return;
+                        continue;
                     }
 
                     var unit = elem as UnitComponent;
                     if (unit == null)
                     {
-                        return;
+                        continue;
                     }
 
                     unit.SimpleHp = data.Hp;

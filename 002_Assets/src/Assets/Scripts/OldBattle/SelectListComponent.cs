@@ -174,7 +174,7 @@ public abstract class SelectListComponent<T, U> : MonoBehaviour where U : Compon
             ++index;
         }
 
-        UpdateOffset();
+        UpdateOffset(false, true);
 
         // 一番上にカーソルを設置
         Enter(0);
@@ -195,7 +195,7 @@ public abstract class SelectListComponent<T, U> : MonoBehaviour where U : Compon
             m_elemComps.Add(elemComp);
         }
 
-        UpdateOffset();
+        UpdateOffset(false, true);
 
         // 一番上にカーソルを設置
         Enter(0);

@@ -46,7 +46,7 @@ public class UnitTimeGaugeComponent : UnitGaugeComponent
     /// <param name="gaugeType">ゲージの種類</param>
     public void Initialize(DateTime startTime, TimeSpan span, UnitTimeGaugeType gaugeType)
     {
-        m_max = (int) span.Ticks;
+        m_max = (int) span.TotalMilliseconds;
         m_startTime = startTime;
         m_endTime = startTime + span;
         m_timeDiff = m_startTime.Value.Ticks - TimeService.Now.Ticks;
@@ -72,7 +72,7 @@ public class UnitTimeGaugeComponent : UnitGaugeComponent
         }
         else
         {
-            value = m_max - (int)(m_endTime.Value - diffTime).Ticks;
+            value = m_max - (int)(m_endTime.Value - diffTime).TotalMilliseconds;
         }
 
         if (UpdateGauge(value))

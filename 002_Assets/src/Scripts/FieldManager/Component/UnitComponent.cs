@@ -275,7 +275,7 @@ public class UnitComponent : FieldElementComponent
             tfm.y += Time.deltaTime * ofY * 1f;
             m_spriteParentTfm.localPosition = tfm;
 
-            if (Math.Abs(tfm.x + tfm.y) >= 0.2f)
+            if (Math.Abs(tfm.x - SPRITE_PARENT_POS.x + tfm.y - SPRITE_PARENT_POS.y) >= 0.2f)
             {
                 m_isAttack = false;
                 m_spriteParentTfm.localPosition = SPRITE_PARENT_POS;
@@ -787,7 +787,7 @@ public class UnitComponent : FieldElementComponent
         int ofX = Math.Abs(X - srcUnit.X);
         int ofY = Math.Abs(Y - srcUnit.Y);
 
-        return (ofX * ofY) + 1;
+        return (ofX + ofY) + 1;
     }
 
     /// <summary>

@@ -66,7 +66,7 @@ public class KeyManager : MonoBehaviour
 
             if (Input.GetKey(kc))
             {
-                if (keyStatus[kc] != KeyStatus.GOT_PRESSED)
+                if (!keyStatus.ContainsKey(kc) || keyStatus[kc] != KeyStatus.GOT_PRESSED)
                 {
                     ks = KeyStatus.PRESSED;
                 }

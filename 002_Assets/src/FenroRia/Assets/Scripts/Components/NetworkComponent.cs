@@ -159,6 +159,7 @@ public class NetworkComponent : MonoBehaviour
                 catch (Exception)
                 {
                     Debug.LogWarning("Unknown command ====> " + funcType);
+                    continue;
                 }
             }
 

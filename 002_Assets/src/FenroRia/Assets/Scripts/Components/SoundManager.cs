@@ -93,7 +93,8 @@ public class SoundManager : MonoBehaviour
     {
         this.StopBGM();
         this.m_useLeft = !this.m_useLeft;
-        this.GetCurrentBGMPlayer().Replay();
+        if (this.GetCurrentBGMPlayer() != null)
+            this.GetCurrentBGMPlayer().Replay();
     }
 
     /// <summary>
@@ -184,7 +185,7 @@ public class SoundManager : MonoBehaviour
             this.masterVolume = 1;
 
         if (this.GetCurrentBGMPlayer() != null)
-            this.GetCurrentBGMPlayer().UpdateVolume(this.bgmVolume, this.masterVolume);
+            this.GetCurrentBGMPlayer().UpdateVolume(m_mute ? 0.0f : this.bgmVolume, this.masterVolume);
         PlayerPrefs.SetFloat("MasterVolume", masterVolume);
     }
 
@@ -198,7 +199,7 @@ public class SoundManager : MonoBehaviour
             
         PlayerPrefs.SetFloat("BGMVolume", bgmVolume);
         if (this.GetCurrentBGMPlayer() != null)
-            this.GetCurrentBGMPlayer().UpdateVolume(this.bgmVolume, this.masterVolume);
+            this.GetCurrentBGMPlayer().UpdateVolume(m_mute ? 0.0f : this.bgmVolume, this.masterVolume);
     }
 
     public void ChangeSEVolume(float addValue)

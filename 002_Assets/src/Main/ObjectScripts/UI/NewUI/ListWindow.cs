@@ -15,6 +15,9 @@ namespace NewUI
         private int totalCount;
         private Action<int, GameObject> refreshCallback;
         private Action<int> selectCallback;
+        private Transform parent;
+        private string prefabPath;
+        private GameObject emptyText;
 
         public int Offset {get {return this.offset;}}
 
@@ -30,6 +33,8 @@ namespace NewUI
             if (changeIndexCallback != null) { this.changeIndexCallback = changeIndexCallback; }
             this.refreshCallback = refreshCallback;
             this.selectCallback = selectCallback;
+            this.parent = parent;
+            this.prefabPath = prefabPath;
 
             if (this.totalCount > 0) 
             {
@@ -43,8 +48,8 @@ namespace NewUI
             }
             else
             {
-                var emptyText = ResourceLoader.CreateObject("prefabs/NewUI/Contents/EmptyText", false);
-                emptyText.transform.SetParent(parent, false);
+                this.emptyText = ResourceLoader.CreateObject("prefabs/NewUI/Contents/EmptyText", false);
+                this.emptyText.transform.SetParent(parent, false);
             }
 
             parentUI.RegisterSelector(AddItemSelector(OnSelectItem));
@@ -59,7 +64,28 @@ namespace NewUI
         {
             if (this.totalCount != totalCount)
             {
-                parentUI.Selector.SetTop();
+                this.offset = 0;
+                if (this.elemObjs.Count > 0)
+                {
+                    parentUI.Selector.SetTop();
+                }
+
+                // 足りない要素を作って選択できるようにする
+                if (this.elemObjs.Count < Math.Min(totalCount, showCount))
+                {
+                    var prefab = ResourceLoader.Load<GameObject>(this.prefabPath);
+                    for (int i = this.elemObjs.Count; i < Math.Min(totalCount, showCount); i++)
+                    {
+                        var elem = ResourceLoader.CreateObject(prefab);
+                        elem.transform.SetParent(this.parent, false);
+                        this.elemObjs.Add(elem);
+                    }
+                    if (this.emptyText != null)
+                    {
+                        GameObject.Destroy(this.emptyText);
+                    }
+                    parentUI.Selector.Initialize(OnSelectItem);
+                }
             }
             this.totalCount = totalCount;
         }

@@ -55,6 +55,7 @@ namespace NewUI
             }
 
             RequestRefresh();
+            changeIndexCallback(this.offset + this.selector.Current.Index);
         }
 
         private void OnOverBottomCallback()
@@ -67,6 +68,7 @@ namespace NewUI
             }
 
             RequestRefresh();
+            changeIndexCallback(this.offset + this.selector.Current.Index);
         }
 
         private void OnSelectItem(SelectElementComponent elem)

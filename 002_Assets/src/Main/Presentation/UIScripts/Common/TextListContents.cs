@@ -29,6 +29,7 @@ namespace NewUI
             for (int i = 0; i < this.count; i++)
             {
                 var elem = ResourceLoader.CreateObject(prefab);
+                elem.transform.SetParent(this.contents.transform, false);
                 this.refreshCallback(i, elem);
             }
 

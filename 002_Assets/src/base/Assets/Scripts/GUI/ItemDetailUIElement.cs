@@ -40,6 +40,7 @@ public class ItemDetailUIElement : UnselectUIElement {
 	/// <param name="item">更新アイテム</param>
 	public void RefreshData(ItemView item) {
 		if(item == null) {
+			m_currentItem = null;
 			m_nameText.text = "未装備";
 			m_detailText.text = "";
 			return;
@@ -50,7 +51,7 @@ public class ItemDetailUIElement : UnselectUIElement {
 
 		System.Text.StringBuilder text = new System.Text.StringBuilder();
 		DetailNote itemNote = DetailNoteList.Instance.GetByType(DetailNoteType.ITEM);
-		text.Append(itemNote.GetById(m_currentItem.TypeId).Details);
+		text.AppendLine(itemNote.GetById(m_currentItem.TypeId).Details);
 
 		if(item.UniqueBonusStatus.HasValue) {
 			string unique = ConversionTypeUtils.SubStatusToString(m_currentItem.UniqueBonusStatus.Value) + " +" + m_currentItem.UniqueBonusValue;

@@ -54,7 +54,10 @@ public class Loader : MonoBehaviour
             //オペレーションロック
             GameEnvironment.LockUnit();
 
-            m_feedUI = new OldBaseUI(GUIPrefabPath.BLACK_SCREEN);
+            if (m_feedUI == null || m_feedUI.GameObject == null)
+            {
+                m_feedUI = new OldBaseUI(GUIPrefabPath.BLACK_SCREEN);
+            }
             m_feedUI.GameObject.GetOrAddComponent<FeedImageComponent>().Initialize
                 (isFeedout, () => { if (m_feedEndAction != null) m_feedEndAction(); }, delay);
  

@@ -18,7 +18,7 @@ namespace CommandFunction
 
             owner.AddChatPopup("!", true);
 
-            if(!owner.IsBattleMode)
+            if(!owner.IsBattleMode && target != null)
             {
                 var targetDirection = owner.GetDirection(target.Position);
                 owner.ChangeDirection(targetDirection);
@@ -27,17 +27,20 @@ namespace CommandFunction
 
             // 相手の方向を固定するする
             // 「!」の吹き出しをだした後だと表示されなくなる為
-            if(!target.IsBattleMode)
+            if(target != null && !target.IsBattleMode)
             {
                 var ownerDirection = target.GetDirection(owner.Position);
                 target.ChangeDirection(ownerDirection);
             }
-            target.IsBattleMode = true;
+            if(target != null)
+            {
+                target.IsBattleMode = true;
+            }
 
             if(command.OwnerId == UnitComp.ElementId)
             {
                 // 自分が戦闘相手になった場合はカメラのターゲットを切り替える
-                if(command.LookAtTarget)
+                if(command.LookAtTarget && target != null)
                 {
                     Camera.main.gameObject.GetComponentInChildren<FollowCameraComponent>().Initialize(target);
                 }
