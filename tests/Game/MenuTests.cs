@@ -26,6 +26,40 @@ public class MenuTests
     }
 
     [Fact]
+    public void AnItemThatArrivesJoinsTheOpenBagOnReturn()
+    {
+        using var run = new GameRun().EnterGame();
+        run.OpenMenu(2, 3);
+        Assert.True(run.WaitFor("きのみ"), GameRun.Screen);
+        run.Push(new Server.AddItemCommand(run.Server.World.NewItem(5, 2)));
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("つかう"), GameRun.Screen);
+        run.Press(KeyCode.Z);
+
+        Assert.True(run.WaitFor("やききのみ"), GameRun.Screen);
+        run.Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.DownArrow);
+        Assert.True(run.WaitFor("> やききのみ"), GameRun.Screen);
+
+        // scrolled to the end of a longer list, a change of count brings back its top
+        for (int i = 0; i < 8; i++)
+        {
+            run.Push(new Server.AddItemCommand(run.Server.World.NewItem(2)));
+        }
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("地面におく"), GameRun.Screen);
+        run.Press(KeyCode.Z);
+        for (int i = 0; i < 12; i++)
+        {
+            run.Press(KeyCode.DownArrow);
+        }
+        run.Push(new Server.AddItemCommand(run.Server.World.NewItem(3)));
+        run.Press(KeyCode.X);
+        Assert.True(run.WaitFor("地面におく"), GameRun.Screen);
+        run.Press(KeyCode.Z);
+        Assert.True(run.WaitFor("ぜんぶ\n> やくそう"), GameRun.Screen);
+    }
+
+    [Fact]
     public void EquipmentIsPutOnThroughTheEquipmentView()
     {
         using var run = new GameRun().EnterGame();
