@@ -148,11 +148,7 @@ public class Communicator
 
 			receiveLock.ProcessWriter(() =>
 			{
-				// 受信バッファが足りなければ広げる
-				if (readCacheLength + readSize > readCache.Length)
-				{
-					Array.Resize(ref readCache, Math.Max(readCache.Length * 2, readCacheLength + readSize));
-				}
+				Reserve(ref readCache, readCacheLength + readSize);
     			Buffer.BlockCopy(readBytes, 0, readCache, readCacheLength, readSize);
     			readCacheLength += readSize;
 			});
@@ -163,6 +159,15 @@ public class Communicator
 		{
 			LogService.LogWarning("Close: " + ex.ToString());
 			Close();
+		}
+	}
+
+	/// <summary>バッファが指定の長さに足りなければ広げます.</summary>
+	private static void Reserve(ref byte[] buffer, int length)
+	{
+		if (length > buffer.Length)
+		{
+			Array.Resize(ref buffer, Math.Max(buffer.Length * 2, length));
 		}
 	}
 
@@ -287,11 +292,8 @@ public class Communicator
 				bodySize.CopyTo(allBytes, 0);
 				bodyBytes.CopyTo(allBytes, sizeof(int));
 				
-				// 送信キャッシュに積む(足りなければ広げる)
-				if (sendCacheLength + allBytes.Length > sendCache.Length)
-				{
-					Array.Resize(ref sendCache, Math.Max(sendCache.Length * 2, sendCacheLength + allBytes.Length));
-				}
+				// 送信キャッシュに積む
+				Reserve(ref sendCache, sendCacheLength + allBytes.Length);
 				Buffer.BlockCopy(allBytes, 0, sendCache, sendCacheLength, allBytes.Length);
 				sendCacheLength += allBytes.Length;				
 			}

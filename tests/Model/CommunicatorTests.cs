@@ -12,13 +12,7 @@ public class CommunicatorTests
     [Fact]
     public void CommandsTravelBothWaysAfterTheVersionCheck()
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-        clientSocket.Connect((IPEndPoint)listener.LocalEndpoint);
-        var server = new Communicator(listener.AcceptSocket());
-        var client = new Communicator(clientSocket);
-        listener.Stop();
+        var (server, client) = Connect();
 
         // not verified yet: only the version check goes out
         client.AddSendCache(new Client.MoveCommand(5));
@@ -57,22 +51,23 @@ public class CommunicatorTests
         server.Close();
     }
 
-    /// <summary>A connected pair: the server end and the client end, both verified.</summary>
+    /// <summary>A connected pair over loopback: the server end and the client end, neither verified yet.</summary>
     private static (Communicator Server, Communicator Client) Connect()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         var clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         clientSocket.Connect((IPEndPoint)listener.LocalEndpoint);
-        var server = new Communicator(listener.AcceptSocket()) { IsVerified = true };
+        var server = new Communicator(listener.AcceptSocket());
         listener.Stop();
-        return (server, new Communicator(clientSocket) { IsVerified = true });
+        return (server, new Communicator(clientSocket));
     }
 
     [Fact]
     public void ABurstBeyondTheReadBufferArrivesWhole()
     {
         var (server, client) = Connect();
+        server.IsVerified = true;
         var random = new Random(1);
         var texts = new string[3];
         for (int i = 0; i < texts.Length; i++)
@@ -101,12 +96,7 @@ public class CommunicatorTests
 
         client.Socket.Send(BitConverter.GetBytes(-1));
         client.Socket.Send(new byte[8]);
-        var deadline = DateTime.UtcNow.AddSeconds(10);
-        while (server.IsConnected && DateTime.UtcNow < deadline)
-        {
-            server.RefreshReadCache();
-            Thread.Sleep(1);
-        }
+        RefreshUntil(server, () => !server.IsConnected);
 
         Assert.False(server.IsConnected);
         Assert.Empty(server.ReadCommands);
@@ -116,12 +106,18 @@ public class CommunicatorTests
     /// <summary>Reads the next command, which must be of type T.</summary>
     private static T Receive<T>(Communicator communicator) where T : ICommand
     {
+        RefreshUntil(communicator, () => communicator.ReadCommands.Count > 0);
+        return Assert.IsType<T>(communicator.ReadCommands.Dequeue());
+    }
+
+    /// <summary>Refreshes the read cache until the condition holds, for at most 10 seconds.</summary>
+    private static void RefreshUntil(Communicator communicator, Func<bool> condition)
+    {
         var deadline = DateTime.UtcNow.AddSeconds(10);
-        while (communicator.ReadCommands.Count == 0 && DateTime.UtcNow < deadline)
+        while (!condition() && DateTime.UtcNow < deadline)
         {
             communicator.RefreshReadCache();
             Thread.Sleep(1);
         }
-        return Assert.IsType<T>(communicator.ReadCommands.Dequeue());
     }
 }
