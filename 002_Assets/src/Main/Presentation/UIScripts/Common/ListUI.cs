@@ -55,7 +55,7 @@ namespace NewUI
             }
 
             RequestRefresh();
-            changeIndexCallback(this.offset + this.selector.Current.Index);
+            OnChangeIndex(this.selector.Current);
         }
 
         private void OnOverBottomCallback()
@@ -68,7 +68,7 @@ namespace NewUI
             }
 
             RequestRefresh();
-            changeIndexCallback(this.offset + this.selector.Current.Index);
+            OnChangeIndex(this.selector.Current);
         }
 
         private void OnSelectItem(SelectElementComponent elem)
