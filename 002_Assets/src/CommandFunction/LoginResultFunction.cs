@@ -21,7 +21,7 @@ namespace CommandFunction
             if (command.IsSuccess)
             {
                 LoadingComponent.Instance.BeginLoad(LoadType.GET_LOBBY);
-                BaseUI.RootCanvas.FeedOut(() =>
+                BaseUI.RootCanvas.FadeOut(() =>
                 {
                     NetworkComponent.Instance.SendCommand(new GetLobbyCommand());
                 });

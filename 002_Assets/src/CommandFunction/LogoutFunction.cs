@@ -15,7 +15,7 @@ namespace CommandFunction
         /// <param name="command">ログアウトコマンド</param>
         protected override void OnExecute(LogoutCommand command)
         {
-            BaseUI.RootCanvas.FeedOut(() =>
+            BaseUI.RootCanvas.FadeOut(() =>
             {
                 StateManagerComponent.Instance.ChangeState(StateMode.TITLE);
                 LoadingComponent.Instance.EndLoad(LoadType.LOGOUT);

@@ -80,8 +80,8 @@ namespace CommandFunction
 
             for (int i = 0; i < m_command.NeedItemTypes.Length; ++i)
             {
-                int typeTd = m_command.NeedItemTypes[i];
-                var note = DetailNoteList.Instance.GetByType(DetailNoteType.ITEM).GetById(typeTd);
+                int typeId = m_command.NeedItemTypes[i];
+                var note = DetailNoteList.Instance.GetByType(DetailNoteType.ITEM).GetById(typeId);
                 condition += note.Name + (i < m_command.NeedItemTypes.Length - 1 ? ", " : "");
             }
 

@@ -25,7 +25,7 @@ namespace CommandFunction
             window.Add(new SelectPairUIElement("素材", note.Name + " x " + combine.MaterialCount, null));
             window.Add(new SelectPairUIElement("費用", combine.Price + " GP", null));
             window.Add(new SelectPairUIElement("成功率", combine.SuccessRate + " %", null));
-            window.Add(new BoaderUIElement());
+            window.Add(new BorderUIElement());
             window.Add(new SimpleSelectUIElement("強化を行う", () =>
             {
                 StartCombine(item);

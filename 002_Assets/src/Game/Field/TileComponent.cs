@@ -12,7 +12,7 @@ public class TileComponent : MonoBehaviour
         get { return m_layer; }
     }
 
-    private static List<int> AUTO_TIME_INDEXES;
+    private static List<int> AUTO_TILE_INDEXES;
     private static Sprite[] DEFAULT_SPRITES;
     private static GameObject AUTO_TILE_PREFAB;
 
@@ -26,9 +26,9 @@ public class TileComponent : MonoBehaviour
 
     protected void Awake()
     {
-        if (AUTO_TIME_INDEXES == null)
+        if (AUTO_TILE_INDEXES == null)
         {
-            AUTO_TIME_INDEXES = new List<int>()
+            AUTO_TILE_INDEXES = new List<int>()
             {
                 2, 4, 10, 11, 24, 28, 38, 41, 46,
                 49, 51, 52, 53, 61, 80, 86, 91,
@@ -121,7 +121,7 @@ public class TileComponent : MonoBehaviour
 
     private bool IsAutoTile()
     {
-        return AUTO_TIME_INDEXES.Contains(m_field.GetTileIndex(m_layer, m_x, m_y));
+        return AUTO_TILE_INDEXES.Contains(m_field.GetTileIndex(m_layer, m_x, m_y));
     }
 
     private void AddAutoTiles()

@@ -6,7 +6,7 @@ namespace NewUI
 {
 	public class SkillsUI : BaseUI
 	{
-		private static SkillType[] EWAPON_SKILLS = {
+		private static SkillType[] WEAPON_SKILLS = {
 			SkillType.USE_FINE_SWORD
 			, SkillType.USE_FINE_SPEAR
 			, SkillType.USE_FINE_AX
@@ -64,7 +64,7 @@ namespace NewUI
 			if (category == SkillCategory.WEAPON)
 			{
 				name = "武器スキル";
-				showItemView.AddRange(EWAPON_SKILLS);
+				showItemView.AddRange(WEAPON_SKILLS);
 			}
 			else if (category == SkillCategory.BLACKSMITH)
 			{

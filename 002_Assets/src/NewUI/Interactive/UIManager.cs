@@ -53,7 +53,7 @@ namespace NewUI
             ui.Hide();
         }
 
-        public void RemoveForStack(BaseUI removeUI)
+        public void RemoveFromStack(BaseUI removeUI)
         {
             this.stackUI.Remove(removeUI);
             if (removeUI.IsMovableUI == false)

@@ -17,8 +17,8 @@ public class RootCanvasComponent : MonoBehaviour
 	[SerializeField]
 	private BlackScreenComponent blackScreenComp;
 
-	private FeedData curretFeedData;
-	private Queue<FeedData> feedQueue = new Queue<FeedData>();
+	private FadeData currentFadeData;
+	private Queue<FadeData> fadeQueue = new Queue<FadeData>();
 
 	protected void Awake()
 	{
@@ -49,47 +49,47 @@ public class RootCanvasComponent : MonoBehaviour
 		backGroundImage.enabled = false;
 	}
 
-	public void FeedIn(Action feedEndCallback)
+	public void FadeIn(Action fadeEndCallback)
 	{
-		feedQueue.Enqueue(new FeedData(FeedType.IN, feedEndCallback));
+		fadeQueue.Enqueue(new FadeData(FadeType.IN, fadeEndCallback));
 	}
 
-	public void FeedOut(Action feedEndCallback)
+	public void FadeOut(Action fadeEndCallback)
 	{
-		feedQueue.Enqueue(new FeedData(FeedType.OUT, feedEndCallback));
+		fadeQueue.Enqueue(new FadeData(FadeType.OUT, fadeEndCallback));
 	}
 
 	protected void Update()
 	{
-		if(feedQueue.Count > 0 && curretFeedData == null)
+		if(fadeQueue.Count > 0 && currentFadeData == null)
 		{
 			LoadingComponent.Instance.BeginLoad(LoadType.FEED);
 			blackScreenComp.gameObject.SetActive(true);
-			curretFeedData = feedQueue.Dequeue();
+			currentFadeData = fadeQueue.Dequeue();
 		}
-		if(curretFeedData != null)
+		if(currentFadeData != null)
 		{
-			if(curretFeedData.Type == FeedType.IN)
+			if(currentFadeData.Type == FadeType.IN)
 			{
 				if(blackScreenComp.Hide(1.5f))
 				{
-					EndFeed();
+					EndFade();
 				}
 			}
-			else if(curretFeedData.Type == FeedType.OUT)
+			else if(currentFadeData.Type == FadeType.OUT)
 			{
 				if(blackScreenComp.Show(1.5f))
 				{
-					EndFeed();
+					EndFade();
 				}
 			}
 		}
 	}
 
-	private void EndFeed()
+	private void EndFade()
 	{
-		curretFeedData.EndCallback();
-		curretFeedData = null;
+		currentFadeData.EndCallback();
+		currentFadeData = null;
 		LoadingComponent.Instance.EndLoad(LoadType.FEED);
 	}
 
@@ -98,19 +98,19 @@ public class RootCanvasComponent : MonoBehaviour
 		uiTransform.SetParent(uiRoot, false);
 	}
 	
-	private enum FeedType
+	private enum FadeType
 	{
 		NONE,
 		IN,
 		OUT,
 	}
 
-	private class FeedData
+	private class FadeData
 	{
-		public FeedType Type { get; private set; }
+		public FadeType Type { get; private set; }
 		public Action EndCallback { get; private set; }
 
-		public FeedData(FeedType type, Action endCallback)
+		public FadeData(FadeType type, Action endCallback)
 		{
 			Type = type;
 			EndCallback = endCallback;

@@ -17,7 +17,7 @@ namespace CommandFunction
             //ロビーロード開始
             LoadingComponent.Instance.BeginLoad(LoadType.GET_LOBBY);
 
-            BaseUI.RootCanvas.FeedOut(
+            BaseUI.RootCanvas.FadeOut(
                 () => {
                     NetworkComponent.Instance.SendCommand(new GetLobbyCommand());
                 });

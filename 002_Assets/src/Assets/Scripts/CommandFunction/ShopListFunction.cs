@@ -174,38 +174,38 @@ namespace CommandFunction
         {
             name = shopItem.Name;
 
-            var uniquBonusInfo = "";
+            var uniqueBonusInfo = "";
             if (isBuy)
             {
                 //購入.
-                var inventryItem = UnitComp.Inventory.GetItemByTypeId(shopItem.TypeId);
-                if (inventryItem == null)
+                var inventoryItem = UnitComp.Inventory.GetItemByTypeId(shopItem.TypeId);
+                if (inventoryItem == null)
                 {
                     countText = "未所持";
                 }
                 else
                 {
-                    countText = inventryItem.IsOverlap ? inventryItem.Count + "個" : "所持";
+                    countText = inventoryItem.IsOverlap ? inventoryItem.Count + "個" : "所持";
                 }
             }
             else
             {
                 //売却.
-                var inventryItem = this.UnitComp.Inventory.GetItem(shopItem.Id);
-                countText = (inventryItem != null ? inventryItem.Count : 0) + "個";
+                var inventoryItem = this.UnitComp.Inventory.GetItem(shopItem.Id);
+                countText = (inventoryItem != null ? inventoryItem.Count : 0) + "個";
 
-                if (inventryItem != null)
+                if (inventoryItem != null)
                 {
-                    if (inventryItem.UniqueBonusStatus.HasValue)
+                    if (inventoryItem.UniqueBonusStatus.HasValue)
                     {
-                        var value = inventryItem.UniqueBonusStatus.Value.SubStatusToString() + " +" + inventryItem.UniqueBonusValue;
-                        uniquBonusInfo += ("<color=orange>[★能力] " + value + "</color>");
+                        var value = inventoryItem.UniqueBonusStatus.Value.SubStatusToString() + " +" + inventoryItem.UniqueBonusValue;
+                        uniqueBonusInfo += ("<color=orange>[★能力] " + value + "</color>");
                     }
 
-                    if (inventryItem.CombineBonusValue > 0)
+                    if (inventoryItem.CombineBonusValue > 0)
                     {
-                        var value = inventryItem.CombineBonusType.SubStatusToString() + " +" + inventryItem.CombineBonusValue;
-                        uniquBonusInfo += ("<color=orange>[強化補正] " + value + "</color>");
+                        var value = inventoryItem.CombineBonusType.SubStatusToString() + " +" + inventoryItem.CombineBonusValue;
+                        uniqueBonusInfo += ("<color=orange>[強化補正] " + value + "</color>");
                     }
                 }
             }
@@ -214,7 +214,7 @@ namespace CommandFunction
             details = note.GetById(shopItem.TypeId).Details;
 
             //ユニークボーナス追記.
-            details += uniquBonusInfo;
+            details += uniqueBonusInfo;
         }
     }
 }

@@ -6,11 +6,11 @@ public class SoundPlayerComponent : MonoBehaviour
     #region Field
 
     private AudioSource m_audioSource;
-    private Action m_onEndFeedoutAction = () => { };
+    private Action m_onEndFadeOutAction = () => { };
 
     private float m_volume;
-    private bool m_feedin;
-    private bool m_feedout;
+    private bool m_fadeIn;
+    private bool m_fadeOut;
 
     #endregion
 
@@ -29,15 +29,15 @@ public class SoundPlayerComponent : MonoBehaviour
         m_audioSource.volume = m_volume;
     }
 
-    public void Play(AudioClip audioClip, float volume, float master, bool isLoop, bool feedin=false)
+    public void Play(AudioClip audioClip, float volume, float master, bool isLoop, bool fadeIn=false)
     {
         m_volume = volume * master;
-        m_feedin = feedin;
+        m_fadeIn = fadeIn;
         m_audioSource = gameObject.GetOrAddComponent<AudioSource>();
         m_audioSource.clip = audioClip;
         m_audioSource.volume = m_volume;
         m_audioSource.loop = isLoop;
-        if (m_feedin)
+        if (m_fadeIn)
             m_audioSource.volume = 0;
 
         m_audioSource.Play();
@@ -54,32 +54,32 @@ public class SoundPlayerComponent : MonoBehaviour
             DestroyImmediate(this.gameObject);
         }
 
-        if (m_feedout)
+        if (m_fadeOut)
         {
             m_audioSource.volume -= Time.deltaTime * 0.3f;
             if (m_audioSource.volume <= 0)
             {
-                this.m_onEndFeedoutAction();
+                this.m_onEndFadeOutAction();
             }
         }
-        else if (m_feedin)
+        else if (m_fadeIn)
         {
             m_audioSource.volume += Time.deltaTime * 0.3f;
             if (m_audioSource.volume >= this.m_volume)
             {
                 m_audioSource.volume = m_volume;
-                m_feedin = false;
+                m_fadeIn = false;
             }
         }
     }
 
     public void SlowPause()
     {
-        if (this.m_feedout)
+        if (this.m_fadeOut)
             return;
         this.IsPause = true;
-        this.m_feedout = true;
-        this.m_onEndFeedoutAction = () =>
+        this.m_fadeOut = true;
+        this.m_onEndFadeOutAction = () =>
         {
             this.m_audioSource.Pause();
         };
@@ -88,8 +88,8 @@ public class SoundPlayerComponent : MonoBehaviour
     public void Replay()
     {
         this.IsPause = false;
-        this.m_feedout = false;
-        this.m_feedin = true;
+        this.m_fadeOut = false;
+        this.m_fadeIn = true;
         this.m_audioSource.volume = 0;
         this.m_audioSource.Play();
     }

@@ -251,7 +251,7 @@ public class ListWindow : Window {
 	}
 
 	/// <summary> 登録解除 </summary>
-	public void UnegisterChangeIndexObserver(Action<UIElement> callback){
+	public void UnregisterChangeIndexObserver(Action<UIElement> callback){
 		m_changeIndexObservers -= callback;
 	}
 

@@ -215,7 +215,7 @@ public class GameStateComponent : StateComponent
 
         yield return new WaitForSeconds(1.0f);
         GameEnvironment.ReleaseLockUnit();
-        BaseUI.RootCanvas.FeedIn(() =>
+        BaseUI.RootCanvas.FadeIn(() =>
         {
         });
     }

@@ -336,8 +336,8 @@ public class UnitComponent : FieldElementComponent
         this.name = view.ToString();
         m_nameText.text = view.Name;
 
-        var shadowedTextMeshs = m_nameText.gameObject.GetComponentsInChildren<TextMesh>();
-        foreach (var textMesh in shadowedTextMeshs)
+        var shadowedTextMeshes = m_nameText.gameObject.GetComponentsInChildren<TextMesh>();
+        foreach (var textMesh in shadowedTextMeshes)
         {
             textMesh.text = view.Name;
         }

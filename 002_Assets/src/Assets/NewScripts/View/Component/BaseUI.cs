@@ -132,7 +132,7 @@ namespace NewUI
 
         private void Destroy()
         {
-            UIManager.Instance.RemoveForStack(this);
+            UIManager.Instance.RemoveFromStack(this);
             GameObject.Destroy(gameObject);
             gameObject = null;
 

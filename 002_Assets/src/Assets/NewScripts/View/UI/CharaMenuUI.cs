@@ -30,7 +30,7 @@ namespace NewUI
                 // ゲーム開始
                 case 1:
                     {
-                        RootCanvas.FeedOut(() =>
+                        RootCanvas.FadeOut(() =>
                         {
                             LoadingComponent.Instance.BeginLoad(LoadType.GAME_IN);
                             RootCanvas.ClearBackGroundImage();

@@ -35,7 +35,7 @@ public class LobbyComponent : StackUI {
                 if (Lobby.CharaInfos != null && Lobby.CharaInfos.Length > 0) {
                     ShowCharaMenu((info) => {
                         // 読み込み画面を表示
-                        Loader.Instance.Feed(true, TimeSpan.Zero, () => {
+                        Loader.Instance.Fade(true, TimeSpan.Zero, () => {
                             // ゲーム開始コマンド送信
                             NetworkComponent.Instance.SendCommand(new Client.GameStartCommand(info.Id));
                         });

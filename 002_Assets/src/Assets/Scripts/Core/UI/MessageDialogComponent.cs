@@ -43,7 +43,7 @@ public class MessageDialogComponent : StackUI {
     }
     #endregion
 
-    #region functuons methods
+    #region functions methods
     public void Initialize(string title, string message, Action callback) {
 
         m_callback = callback;

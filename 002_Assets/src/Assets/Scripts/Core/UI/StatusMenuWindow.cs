@@ -106,7 +106,7 @@ public class StatusMenuWindow {
 
         mainUI.Add(bonusUIElement);
 
-        mainUI.Add(new BoaderUIElement());
+        mainUI.Add(new BorderUIElement());
         mainUI.Add(CreateBonusElement(StatusBonusType.HP));
         mainUI.Add(CreateBonusElement(StatusBonusType.AP));
         mainUI.Add(CreateBonusElement(StatusBonusType.ATK));
@@ -117,7 +117,7 @@ public class StatusMenuWindow {
         mainUI.Add(CreateBonusElement(StatusBonusType.FREE));
         mainUI.Add(CreateBonusElement(StatusBonusType.LUK));
 
-        mainUI.Add(new BoaderUIElement());
+        mainUI.Add(new BorderUIElement());
         // クリア ボタン
         mainUI.Add(new SimpleSelectUIElement("すべてクリア", ClearBonus));
         // 決定ボタン

@@ -75,14 +75,14 @@ namespace NewUI
             return this.contents;
         }
 
-        private void GetXY(Position posision, out int x, out int y)
+        private void GetXY(Position position, out int x, out int y)
         {
             var containerTfm = this.windowComp.gameObject.FindChild("Container").transform as RectTransform;
             var bounds = containerTfm.rect;
             var width = (int)bounds.width;
             var height = (int)bounds.height;
 
-            switch (posision)
+            switch (position)
             {
                 case Position.TOP_LEFT:
                     x = 10;

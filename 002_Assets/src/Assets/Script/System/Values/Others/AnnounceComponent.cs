@@ -19,7 +19,7 @@ public class AnnounceComponent : MonoBehaviour
             GameObject.DestroyImmediate(announce.gameObject);
         }
 
-        OldBaseUI ui = new OldBaseUI(GUIPrefabPath.ANNOUCE_UI);
+        OldBaseUI ui = new OldBaseUI(GUIPrefabPath.ANNOUNCE_UI);
 
         ui.GameObject.GetComponentInNamedChild<UnityEngine.UI.Text>("MainText")
             .text = message;

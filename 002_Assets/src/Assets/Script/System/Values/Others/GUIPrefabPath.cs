@@ -55,7 +55,7 @@ public static class GUIPrefabPath
     /// <summary>お知らせ用パス</summary>
     public static readonly string TELOP_UI = ROOT + "Game/TelopUI";
 
-    public static readonly string ANNOUCE_UI = ROOT + "Game/AnnounceUI";
+    public static readonly string ANNOUNCE_UI = ROOT + "Game/AnnounceUI";
     ///<summary>バトルメニュー</summary>
     public static readonly string BATTLE_MENU = ROOT + "Game/Battle/BattleUI";
 

@@ -13,15 +13,15 @@ public class Loader : MonoBehaviour
         Instance = this;
     }
 
-    private OldBaseUI m_feedUI;
-    private System.Action m_feedEndAction;
+    private OldBaseUI m_fadeUI;
+    private System.Action m_fadeEndAction;
 
     public bool IsRunning
     {
         get
         {
-            if (m_feedUI == null) return false;
-            return !m_feedUI.GameObject.GetOrAddComponent<FeedImageComponent>().IsEnd;
+            if (m_fadeUI == null) return false;
+            return !m_fadeUI.GameObject.GetOrAddComponent<FadeImageComponent>().IsEnd;
         }
     }
 
@@ -31,8 +31,8 @@ public class Loader : MonoBehaviour
     /// </summary>
     public void Refresh()
     {
-        if (m_feedUI == null) return;
-        var comp = m_feedUI.GameObject.GetComponent<FeedImageComponent>();
+        if (m_fadeUI == null) return;
+        var comp = m_fadeUI.GameObject.GetComponent<FadeImageComponent>();
         if (comp != null)
         {
             comp.gameObject.GetComponent<DepthComponent>().Refresh();
@@ -42,24 +42,24 @@ public class Loader : MonoBehaviour
     /// <summary>
     /// フェードイン、アウト
     /// </summary>
-    /// <param name="isFeedout">アウトならtrue</param>
+    /// <param name="isFadeOut">アウトならtrue</param>
     /// <param name="delay">遅延時間</param>
     /// <param name="endAction">終了時に呼ばれるメソッド</param>
-    public void Feed(bool isFeedout, TimeSpan delay, Action endAction = null)
+    public void Fade(bool isFadeOut, TimeSpan delay, Action endAction = null)
     {
-        m_feedEndAction = endAction;
+        m_fadeEndAction = endAction;
 
-        if (isFeedout)
+        if (isFadeOut)
         {
             //オペレーションロック
             GameEnvironment.LockUnit();
 
-            if (m_feedUI == null || m_feedUI.GameObject == null)
+            if (m_fadeUI == null || m_fadeUI.GameObject == null)
             {
-                m_feedUI = new OldBaseUI(GUIPrefabPath.BLACK_SCREEN);
+                m_fadeUI = new OldBaseUI(GUIPrefabPath.BLACK_SCREEN);
             }
-            m_feedUI.GameObject.GetOrAddComponent<FeedImageComponent>().Initialize
-                (isFeedout, () => { if (m_feedEndAction != null) m_feedEndAction(); }, delay);
+            m_fadeUI.GameObject.GetOrAddComponent<FadeImageComponent>().Initialize
+                (isFadeOut, () => { if (m_fadeEndAction != null) m_fadeEndAction(); }, delay);
  
         }
         else
@@ -67,16 +67,16 @@ public class Loader : MonoBehaviour
             //オペレーションロック解除
             GameEnvironment.ReleaseLockUnit();
 
-            if (m_feedUI == null || m_feedUI.GameObject == null)
+            if (m_fadeUI == null || m_fadeUI.GameObject == null)
             {
-                m_feedUI = new OldBaseUI(GUIPrefabPath.BLACK_SCREEN);
+                m_fadeUI = new OldBaseUI(GUIPrefabPath.BLACK_SCREEN);
             }
-            m_feedUI.GameObject.GetOrAddComponent<FeedImageComponent>().Initialize
-                 (isFeedout, () =>
+            m_fadeUI.GameObject.GetOrAddComponent<FadeImageComponent>().Initialize
+                 (isFadeOut, () =>
                  {
-                     if (m_feedEndAction != null) m_feedEndAction();
-                     m_feedUI.Destroy();
-                     m_feedUI = null;
+                     if (m_fadeEndAction != null) m_fadeEndAction();
+                     m_fadeUI.Destroy();
+                     m_fadeUI = null;
                      
                  }, delay);
         }
@@ -86,7 +86,7 @@ public class Loader : MonoBehaviour
     /// <summary>
     /// ローディングを処理
     /// </summary>
-    public void ProcessLoadding(Action action)
+    public void ProcessLoading(Action action)
     {
         action();
     }

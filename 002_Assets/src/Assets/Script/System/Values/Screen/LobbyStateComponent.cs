@@ -15,7 +15,7 @@ public class LobbyStateComponent : StateComponent
 
         NewUI.UIManager.Instance.CreateStackUI(new NewUI.CharaLobbyUI(Lobby));
 
-        NewUI.BaseUI.RootCanvas.FeedIn(
+        NewUI.BaseUI.RootCanvas.FadeIn(
             () =>
             {
                 LoadingComponent.Instance.EndLoad(LoadType.GET_LOBBY);

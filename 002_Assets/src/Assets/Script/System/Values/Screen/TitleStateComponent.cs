@@ -12,7 +12,7 @@ public class TitleStateComponent : StateComponent
         SoundManager.Instance.PlayBGM(Sound.BGM.TITLE);
         NewUI.UIManager.Instance.CreateStackUI(new NewUI.LoginUI());
 
-        NewUI.BaseUI.RootCanvas.FeedIn(
+        NewUI.BaseUI.RootCanvas.FadeIn(
             () =>
             {
             });

@@ -11,11 +11,11 @@ namespace CommandFunction
         {
             if(command.IsOn)
             {
-                NewUI.BaseUI.RootCanvas.FeedOut(() => { });
+                NewUI.BaseUI.RootCanvas.FadeOut(() => { });
             }
             else
             {
-                NewUI.BaseUI.RootCanvas.FeedIn(() => { });
+                NewUI.BaseUI.RootCanvas.FadeIn(() => { });
             }
         }
     }

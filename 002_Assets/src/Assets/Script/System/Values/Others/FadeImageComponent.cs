@@ -5,11 +5,11 @@ using UnityEngine.UI;
 /// <summary>
 /// フェードイン・アウト用コンポーネント
 /// </summary>
-public class FeedImageComponent : MonoBehaviour
+public class FadeImageComponent : MonoBehaviour
 {
     private const float SPEED = 4.0f;
     private Image m_image;
-    private bool m_isFeedout;
+    private bool m_isFadeOut;
     private Action m_endCallback;
     private bool m_isEnd;
     private DateTime? m_startTime;
@@ -24,18 +24,18 @@ public class FeedImageComponent : MonoBehaviour
     /// <summary>
     /// 初期化
     /// </summary>
-    /// <param name="isFeedout">アウトならtrue</param>
+    /// <param name="isFadeOut">アウトならtrue</param>
     /// <param name="endCallback">終了時に呼び出されるメソッド</param>
     /// <param name="delay">経過まで待機する時間</param>
-    public void Initialize(bool isFeedout, Action endCallback, TimeSpan? delay = null)
+    public void Initialize(bool isFadeOut, Action endCallback, TimeSpan? delay = null)
     {
         m_isEnd = false;
         //フェードアウト状態
-        m_isFeedout = isFeedout;
+        m_isFadeOut = isFadeOut;
         m_endCallback = endCallback;
 
         var color = m_image.color;
-        color.a = isFeedout ? 0 : 1.0f;
+        color.a = isFadeOut ? 0 : 1.0f;
         m_image.color = color;
         
         m_startTime = TimeService.Now;
@@ -83,7 +83,7 @@ public class FeedImageComponent : MonoBehaviour
 
         var color = m_image.color;
 
-        if (m_isFeedout)
+        if (m_isFadeOut)
         {
             color.a += (Time.deltaTime * SPEED);
 

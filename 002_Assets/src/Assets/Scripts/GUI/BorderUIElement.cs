@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary> 仕切りUI要素 </summary>
-public class BoaderUIElement : UnselectUIElement {
+public class BorderUIElement : UnselectUIElement {
 	public override string PrefabPath {				// prefab 読み込み先アクセサ
 		get { return GUIPrefabPath.TEXT_LIST_ELEMENT; }
 	}
@@ -10,7 +10,7 @@ public class BoaderUIElement : UnselectUIElement {
 	private Text m_textComp;
 
 	/// <summary> コンストラクタ </summary>
-	public BoaderUIElement() {
+	public BorderUIElement() {
 	}
 
 	/// <summary> 初期化 </summary>
