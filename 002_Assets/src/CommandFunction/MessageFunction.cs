@@ -52,11 +52,11 @@ namespace CommandFunction
         /// <param name="type">ログの種類</param>
         private void AddGameLog(string text, GameLogType type)
         {
-            foreach (var com in OldBaseUI.RootCanvas.GetComponentsInChildren<LogListComponent>())
+            foreach (var logList in OldBaseUI.RootCanvas.GetComponentsInChildren<LogListComponent>())
             {
-                if (com.IsAutoAddChat)
+                if (logList.IsAutoAddChat)
                 {
-                    com.AddText(text, type);
+                    logList.AddText(text, type);
                 }
             }
 

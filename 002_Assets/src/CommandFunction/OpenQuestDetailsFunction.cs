@@ -28,9 +28,9 @@ namespace CommandFunction
                 text += "報酬を受け取りますか?";
             }
 
-            YesNoMessageDialogComponent.Create(command.Details.Title, text, (ret) =>
+            YesNoMessageDialogComponent.Create(command.Details.Title, text, (isYes) =>
             {
-                if (ret)
+                if (isYes)
                 {
                     if (command.Details.QuestStatus == QuestStatus.NORMAL)
                     {

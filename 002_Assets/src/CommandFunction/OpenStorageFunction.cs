@@ -21,24 +21,24 @@ namespace CommandFunction
             });
 
             ListWindow selectWindow = new ListWindow("倉庫", 200, 85, int.MaxValue);
-            selectWindow.Add(new SimpleSelectUIElement("引き出す", ShowPutWindow));
-            selectWindow.Add(new SimpleSelectUIElement("預ける", ShowPullWindow));
+            selectWindow.Add(new SimpleSelectUIElement("引き出す", RequestStorageItems));
+            selectWindow.Add(new SimpleSelectUIElement("預ける", ShowDepositWindow));
 
             m_mainGroup.Add(selectWindow);
             UIFactory.Instance.Create(m_mainGroup);
         }
 
-        private void ShowPutWindow()
+        private void RequestStorageItems()
         {
             SendCommand(new GetStorageCommand());
         }
 
-        private void ShowPullWindow()
+        private void ShowDepositWindow()
         {
-            UIFactory.CreateItemSelectWindow("倉庫に預ける", CreateInputPullItemWindow, true, true);
+            UIFactory.CreateItemSelectWindow("倉庫に預ける", CreateInputDepositItemWindow, true, true);
         }
 
-        private void CreateInputPullItemWindow(ItemView item)
+        private void CreateInputDepositItemWindow(ItemView item)
         {
             StackWindowGroup group = new StackWindowGroup();
             ListWindow window = new ListWindow(item.Name, 340, 110, int.MaxValue);
@@ -47,12 +47,11 @@ namespace CommandFunction
             window.Add(inputElem);
             window.Add(new SimpleSelectUIElement("OK", () =>
             {
-                item.Clone().Count = inputElem.Count;
                 UnitComp.Inventory.RemoveItem(item.Id, inputElem.Count);
                 SendCommand(new AddStorageCommand(item.Id, inputElem.Count));
 
                 group.Back();
-                ShowPullWindow();
+                ShowDepositWindow();
             }));
 
             group.Add(window);

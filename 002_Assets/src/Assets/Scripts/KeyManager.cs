@@ -59,7 +59,7 @@ public class KeyManager : MonoBehaviour
             return;
         }
 
-        bool isMonitor = false;
+        bool isAnyKeyActive = false;
         foreach (var kc in monitorKeyCodes)
         {
             KeyStatus? ks = null;
@@ -85,16 +85,16 @@ public class KeyManager : MonoBehaviour
                 keyStatus[kc] = (KeyStatus)ks;
             }
 
-            if (!isMonitor)
+            if (!isAnyKeyActive)
             {
                 if (ks != KeyStatus.NONE)
                 {
-                    isMonitor = true;
+                    isAnyKeyActive = true;
                 }
             }
         }
 
-        if (isNeedRefresh && !isMonitor)
+        if (isNeedRefresh && !isAnyKeyActive)
         {
             isNeedRefresh = false;
         }

@@ -135,10 +135,10 @@ public class TileComponent : MonoBehaviour
 
         for (int i = 0; i < 4; i++)
         {
-            var comp = ResourceLoader.CreateObject(AUTO_TILE_PREFAB);
-            comp.SetParent(gameObject);
-            comp.transform.localScale = Vector2.one;
-            var autoTile = comp.GetComponent<AutoTileComponent>();
+            var autoTileObject = ResourceLoader.CreateObject(AUTO_TILE_PREFAB);
+            autoTileObject.SetParent(gameObject);
+            autoTileObject.transform.localScale = Vector2.one;
+            var autoTile = autoTileObject.GetComponent<AutoTileComponent>();
             autoTile.Initialize(m_field, m_layer, m_field.GetTileIndex(m_layer, m_x, m_y), i, m_x, m_y);
             autoTile.GetComponent<FieldSortComponent>().UpdateSortOrder(true);
 

@@ -50,13 +50,13 @@ public class TilePool : MonoBehaviour
             m_gameObjects.Enqueue(ResourceLoader.CreateObject(m_tilePrefab));
         }
 
-        var gameObject = m_gameObjects.Dequeue();
-        gameObject.SetActive(true);
-        gameObject.SetParent(parent);
-        gameObject.transform.position = new Vector2(x, y);
-        gameObject.GetComponentInChildren<FieldSortComponent>().Initialize(layer);
+        var tile = m_gameObjects.Dequeue();
+        tile.SetActive(true);
+        tile.SetParent(parent);
+        tile.transform.position = new Vector2(x, y);
+        tile.GetComponentInChildren<FieldSortComponent>().Initialize(layer);
 
-        return gameObject;
+        return tile;
     }
 
     public void Release(GameObject releaseObject)

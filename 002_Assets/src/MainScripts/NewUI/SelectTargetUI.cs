@@ -10,7 +10,7 @@ namespace NewUI
 
 		readonly AbilityView ability;
 		List<UnitComponent> targets;
-		ListWindow selectAbilityWindow;
+		ListWindow selectTargetWindow;
 		NormalWindow detailsWindow;
 
 		public SelectTargetUI(AbilityView ability)
@@ -21,8 +21,8 @@ namespace NewUI
 
 		protected override void OnCreate()
 		{
-			selectAbilityWindow = AddWindow(ability.Name + "の対象選択", Window.Position.TOP_LEFT, new ListWindow(this, 10));
-			selectAbilityWindow.CreateContents("prefabs/NewUI/Contents/GameMainMenu/TargetUnitSelectContents");
+			selectTargetWindow = AddWindow(ability.Name + "の対象選択", Window.Position.TOP_LEFT, new ListWindow(this, 10));
+			selectTargetWindow.CreateContents("prefabs/NewUI/Contents/GameMainMenu/TargetUnitSelectContents");
 
 			detailsWindow = AddWindow("", Window.Position.BOTTOM_LEFT, new NormalWindow());
 			detailsWindow.CreateContents("prefabs/NewUI/Contents/InventoryDetailsContents");
@@ -30,7 +30,7 @@ namespace NewUI
 			UpdateDetails();
 			AddStatusWindow();
 
-			selectAbilityWindow.InitializeList(selectAbilityWindow.Contents.transform,
+			selectTargetWindow.InitializeList(selectTargetWindow.Contents.transform,
 				"prefabs/NewUI/Contents/SelectListItems/TargetUnitSelect",
 				targets.Count,
 				null,
@@ -46,7 +46,7 @@ namespace NewUI
 
 			LoadingComponent.Instance.BeginLoad(LoadType.USE_ABILITY_WAIT, () =>
 			{
-				selectAbilityWindow.RequestRefresh();
+				selectTargetWindow.RequestRefresh();
 				UnlockSelector();
 			});
 
@@ -88,7 +88,7 @@ namespace NewUI
 		}
 		protected override void OnReturn()
 		{
-			selectAbilityWindow.RequestRefresh();
+			selectTargetWindow.RequestRefresh();
 		}
 
 		List<UnitComponent> GetUnits(TargetUnitType targetType)

@@ -50,7 +50,7 @@ namespace NewUI
 
 
 		SkillCategory category;
-		List<SkillType> showItemView = new List<SkillType>();
+		List<SkillType> shownSkills = new List<SkillType>();
 
 		public SkillsUI(SkillCategory category)
 		{
@@ -64,17 +64,17 @@ namespace NewUI
 			if (category == SkillCategory.WEAPON)
 			{
 				name = "武器スキル";
-				showItemView.AddRange(WEAPON_SKILLS);
+				shownSkills.AddRange(WEAPON_SKILLS);
 			}
 			else if (category == SkillCategory.BLACKSMITH)
 			{
 				name = "鍛冶屋スキル";
-				showItemView.AddRange(BLACKSMITH_SKILLS);
+				shownSkills.AddRange(BLACKSMITH_SKILLS);
 			}
 			else if (category == SkillCategory.BATTLE)
 			{
 				name = "戦闘スキル";
-				showItemView.AddRange(BATTLE_SKILLS);
+				shownSkills.AddRange(BATTLE_SKILLS);
 			}
 
 			
@@ -92,7 +92,7 @@ namespace NewUI
 
 			selectWindow.InitializeList(selectWindow.Contents.transform,
 				"prefabs/NewUI/Contents/SelectListItems/InventorySelect",
-				showItemView.Count,
+				shownSkills.Count,
 				OnChangeIndex,
 				OnSelectItem,
 				OnRefresh
@@ -101,7 +101,7 @@ namespace NewUI
 
 		void OnSelectItem(int selectIndex)
 		{
-			var skill = showItemView[selectIndex];
+			var skill = shownSkills[selectIndex];
 			SkillData skillData = null;
 			if (!StaticParams.Skills.TryGetValue(skill, out skillData))
 			{
@@ -136,9 +136,9 @@ namespace NewUI
 
 		void OnRefresh(int index, GameObject elemObj)
 		{
-			if (index >= showItemView.Count) return;
+			if (index >= shownSkills.Count) return;
 
-			var skill = showItemView[index];
+			var skill = shownSkills[index];
 			SkillData skillData = null;
 			if (!StaticParams.Skills.TryGetValue(skill, out skillData))
 			{

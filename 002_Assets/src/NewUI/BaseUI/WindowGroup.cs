@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 public abstract class WindowGroup
 {
-    const string WINDOW_PATH = "Prefabs/UI/WindowGroup";
+    const string WINDOW_GROUP_PATH = "Prefabs/UI/WindowGroup";
 
     private GameObject m_windowGroupObj;
     public List<Window> Windows { get { return m_windows; } }
@@ -24,7 +24,7 @@ public abstract class WindowGroup
 
     public void Create()
     {
-        m_windowGroupObj = ResourceLoader.CreateObject(WINDOW_PATH);
+        m_windowGroupObj = ResourceLoader.CreateObject(WINDOW_GROUP_PATH);
         Reset(m_windowGroupObj);
         m_windowGroupObj.FindChild("BackScreenImage").SetActive(false);
         foreach (var window in m_windows)

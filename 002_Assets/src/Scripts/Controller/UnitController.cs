@@ -88,9 +88,9 @@ public class UnitController : MonoBehaviour
 
 		if(moveXCount != 0 || moveYCount != 0)
 		{
-			int tempX, tempY;
-			m_unitComp.FieldData.GetXY(m_unitComp.GetLatestPosition(), out tempX, out tempY);
-			if(Input.GetKey(KeyConfig.DIRECTION) || m_unitComp.FieldComp.IsCollision(tempX + moveXCount, tempY + moveYCount))
+			int latestX, latestY;
+			m_unitComp.FieldData.GetXY(m_unitComp.GetLatestPosition(), out latestX, out latestY);
+			if(Input.GetKey(KeyConfig.DIRECTION) || m_unitComp.FieldComp.IsCollision(latestX + moveXCount, latestY + moveYCount))
 			{
 				Direction dir = Direction.DOWN;
 				if(moveYCount < 0)
@@ -122,9 +122,9 @@ public class UnitController : MonoBehaviour
 			}
 			else
 			{
-				m_unitComp.AddMovePosition(m_unitComp.FieldData.GetPosition(tempX + moveXCount, tempY + moveYCount));
+				m_unitComp.AddMovePosition(m_unitComp.FieldData.GetPosition(latestX + moveXCount, latestY + moveYCount));
 				NetworkComponent.Instance.SendCommand(
-					new MoveCommand(m_unitComp.FieldData.GetPosition(tempX + moveXCount, tempY + moveYCount)));
+					new MoveCommand(m_unitComp.FieldData.GetPosition(latestX + moveXCount, latestY + moveYCount)));
 			}
 		}
 		

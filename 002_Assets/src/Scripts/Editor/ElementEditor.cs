@@ -60,13 +60,13 @@ public class ElementEditor : MonoBehaviour
 
 	private int GetPoint()
 	{
-		var ray = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		if(ray.x == m_lastPosition.x && ray.y == m_lastPosition.y)
+		var worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		if(worldPoint.x == m_lastPosition.x && worldPoint.y == m_lastPosition.y)
 		{
 			return -1;
 		}
-		var x = (int)(ray.x + 0.5f);
-		var y = (int)(ray.y);
+		var x = (int)(worldPoint.x + 0.5f);
+		var y = (int)(worldPoint.y);
 		if(x == m_lastX && y == m_lastY)
 		{
 			return -1;

@@ -13,7 +13,7 @@ public class AutoTileComponent : MonoBehaviour
         m_mainRenderer = gameObject.GetComponent<SpriteRenderer>();
     }
 
-    public void Initialize(FieldData field,FieldData.Layer layer, int tileIndex, int pos, int x , int y)
+    public void Initialize(FieldData field,FieldData.Layer layer, int tileIndex, int corner, int x , int y)
     {
         m_tileIndex = tileIndex;
         m_field = field;
@@ -25,7 +25,7 @@ public class AutoTileComponent : MonoBehaviour
 
         float dx = 0;
         float dy = 0;
-        switch (pos)
+        switch (corner)
         {
             case 0: dx = -0.25f; dy = +0.25f; break;
             case 1: dx = +0.25f; dy = +0.25f; break;
@@ -59,7 +59,7 @@ public class AutoTileComponent : MonoBehaviour
         Sprite[] sprites = Resources.LoadAll<Sprite>(path);
         int index = 8;
 
-        switch (pos)
+        switch (corner)
         {
             case 0://左上
                 index = GetIndex(0, x, y, -1, +1);
@@ -78,7 +78,7 @@ public class AutoTileComponent : MonoBehaviour
         m_mainRenderer.sprite = sprites[index];
     }
 
-    bool IsTile(int x , int y)
+    bool IsOtherTile(int x , int y)
     {
         if (x < 0 || y < 0 || x >= m_field.Width || y >= m_field.Height)
         {
@@ -87,36 +87,36 @@ public class AutoTileComponent : MonoBehaviour
         return (m_field.GetTileIndex(m_layer, x, y) == m_tileIndex) == false;
     }
 
-    int GetIndex(int add, int x, int y , int dx, int dy)
+    int GetIndex(int baseIndex, int x, int y , int dx, int dy)
     {
-        if (IsTile(x + dx, y + dy ) &&
-            IsTile(x + dx, y       ) &&
-            IsTile(x,       y + dy ) == true)
+        if (IsOtherTile(x + dx, y + dy ) &&
+            IsOtherTile(x + dx, y       ) &&
+            IsOtherTile(x,       y + dy ) == true)
         {
-            return add + 0;
+            return baseIndex + 0;
         }
 
-        if (IsTile(x + dx , y   ) &&
-            IsTile(x      , y + dy  ) == true)
+        if (IsOtherTile(x + dx , y   ) &&
+            IsOtherTile(x      , y + dy  ) == true)
         {
-            return add + 0;
+            return baseIndex + 0;
         }
 
-        if (IsTile(x, y + dy ) == true)
+        if (IsOtherTile(x, y + dy ) == true)
         {
-            return add + 4;
+            return baseIndex + 4;
         }
 
-        if (IsTile(x + dx, y) == true)
+        if (IsOtherTile(x + dx, y) == true)
         {
-            return add + 6;
+            return baseIndex + 6;
         }
 
-        if (IsTile(x + dx, y + dy) == true)
+        if (IsOtherTile(x + dx, y + dy) == true)
         {
-            return add + 2;
+            return baseIndex + 2;
         }
 
-        return add + 8;
+        return baseIndex + 8;
     }
 }

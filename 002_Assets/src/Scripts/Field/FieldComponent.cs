@@ -13,7 +13,7 @@ public class FieldComponent : MonoBehaviour
     private Dictionary<FieldData.Layer, Dictionary<int, TileComponent>> m_tileComps;
 
     private Dictionary<int, GameObject> m_fieldObjects;
-    GameObject tilesCache;
+    GameObject tilesRoot;
     public void ToggleShowName()
     {
         foreach (var elem in m_elements)
@@ -40,15 +40,15 @@ public class FieldComponent : MonoBehaviour
     public void Create(FieldData fieldData)
     {
         Field = fieldData;
-        tilesCache = transform.Find("Tiles").gameObject;
+        tilesRoot = transform.Find("Tiles").gameObject;
         var start = DateTime.Now;
-        var prefab = ResourceLoader.CreateObject("Prefabs/Field/Maps/Map_" + fieldData.FieldId);
+        var map = ResourceLoader.CreateObject("Prefabs/Field/Maps/Map_" + fieldData.FieldId);
 
             
-        if (prefab != null)
+        if (map != null)
         {
             Debug.Log("Load CreatedMap: " + fieldData.FieldId);
-            prefab.SetParent(transform);
+            map.SetParent(transform);
         }
         else
         {
@@ -85,9 +85,9 @@ public class FieldComponent : MonoBehaviour
             return;
         }
 
-        var prefab = type.ToString();
+        var prefabName = type.ToString();
 
-        GameObject obj = ResourceLoader.CreateObject(Resources.Load("Prefabs/Field/FieldObject/" + prefab));
+        GameObject obj = ResourceLoader.CreateObject(Resources.Load("Prefabs/Field/FieldObject/" + prefabName));
         obj.name = type.ToString() + "(" + x + ":" + y + ")";
         obj.SetParent(transform.Find("Tiles"));
         obj.transform.position = new Vector2(x, y);
@@ -103,7 +103,7 @@ public class FieldComponent : MonoBehaviour
             return;
         }
 
-        var tile = TilePool.Instance.Create(layer, x, y, tilesCache).GetOrAddComponent<TileComponent>();
+        var tile = TilePool.Instance.Create(layer, x, y, tilesRoot).GetOrAddComponent<TileComponent>();
         tile.Initialize(Field, layer, x, y);
         m_tileComps[layer][Field.GetPosition(x, y)] = tile;
     }
@@ -123,21 +123,21 @@ public class FieldComponent : MonoBehaviour
         }
         CreateTile(x, y, layer);
 
-        var ds = new List<Pair<int, int>>();
-        ds.Add(new Pair<int, int>(-1, +1));
-        ds.Add(new Pair<int, int>(0, +1));
-        ds.Add(new Pair<int, int>(+1, +1));
+        var offsets = new List<Pair<int, int>>();
+        offsets.Add(new Pair<int, int>(-1, +1));
+        offsets.Add(new Pair<int, int>(0, +1));
+        offsets.Add(new Pair<int, int>(+1, +1));
 
-        ds.Add(new Pair<int, int>(-1, 0));
-        ds.Add(new Pair<int, int>(+1, 0));
+        offsets.Add(new Pair<int, int>(-1, 0));
+        offsets.Add(new Pair<int, int>(+1, 0));
 
-        ds.Add(new Pair<int, int>(-1, -1));
-        ds.Add(new Pair<int, int>(0, -1));
-        ds.Add(new Pair<int, int>(+1, -1));
+        offsets.Add(new Pair<int, int>(-1, -1));
+        offsets.Add(new Pair<int, int>(0, -1));
+        offsets.Add(new Pair<int, int>(+1, -1));
 
-        foreach (var d in ds)
+        foreach (var offset in offsets)
         {
-            int pos = Field.GetPosition(x + d.t1, y + d.t2);
+            int pos = Field.GetPosition(x + offset.t1, y + offset.t2);
             if (m_tileComps[layer].ContainsKey(pos))
             {
                 m_tileComps[layer][pos].Refresh();
@@ -217,11 +217,11 @@ public class FieldComponent : MonoBehaviour
         {
             if (elem is UnitComponent)
             {
-                var pos2 = elem.Position;
-                int x2 = 0;
-                int y2 = 0;
-                Field.GetXY(pos2, out x2, out y2);
-                if (Mathf.Abs(x - x2) + Mathf.Abs(y - y2) <= range)
+                var unitPos = elem.Position;
+                int unitX = 0;
+                int unitY = 0;
+                Field.GetXY(unitPos, out unitX, out unitY);
+                if (Mathf.Abs(x - unitX) + Mathf.Abs(y - unitY) <= range)
                 {
                     list.Add(elem as UnitComponent);
                 }

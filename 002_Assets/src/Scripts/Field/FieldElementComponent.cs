@@ -124,7 +124,7 @@ public abstract class FieldElementComponent : MonoBehaviour
     {
     }
 
-    protected virtual void OnMove(float timeDif)
+    protected virtual void OnMove(float progress)
     {
     }
     private TimeSpan remainMove = TimeSpan.Zero;
@@ -184,13 +184,13 @@ public abstract class FieldElementComponent : MonoBehaviour
                 OnMoveStart(m_movePositions[0]);
             }
 
-            int xx = 0;
-            int yy = 0;
-            FieldData.GetXY(m_movePositions[0], out xx, out yy);
-            float dif = Math.Min(1.0f, (float)(now - m_moveStartTime.Value).Ticks / MoveSpan.Ticks);
-            float x = ((float)xx - (float)X) * dif;
-            float y = ((float)yy - (float)Y) * dif;
-            m_tfm.position = new Vector2((X + x) * 1, (Y + y) * 1);
+            int nextX = 0;
+            int nextY = 0;
+            FieldData.GetXY(m_movePositions[0], out nextX, out nextY);
+            float progress = Math.Min(1.0f, (float)(now - m_moveStartTime.Value).Ticks / MoveSpan.Ticks);
+            float offsetX = ((float)nextX - (float)X) * progress;
+            float offsetY = ((float)nextY - (float)Y) * progress;
+            m_tfm.position = new Vector2((X + offsetX) * 1, (Y + offsetY) * 1);
 
             if (now - m_moveStartTime >= MoveSpan)
             {
@@ -199,7 +199,7 @@ public abstract class FieldElementComponent : MonoBehaviour
                 IsMove = false;
                 m_movePositions.RemoveAt(0);
             }
-            OnMove(dif);
+            OnMove(progress);
         }
         OnUpdate();
     }
@@ -269,8 +269,8 @@ public abstract class FieldElementComponent : MonoBehaviour
     {
         if (m_chatComp == null)
         {
-            var o = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Field/ChatPopup"));
-            m_chatComp = o.AddComponent<ChatPopupComponent>();
+            var popupObject = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Field/ChatPopup"));
+            m_chatComp = popupObject.AddComponent<ChatPopupComponent>();
             var tfm = m_chatComp.transform;
             tfm.SetParent(transform);
             tfm.localPosition = Vector2.zero;

@@ -6,7 +6,7 @@ public class FieldSortComponent : MonoBehaviour
     bool m_moveObject;
     FieldData.Layer m_layer;
     Transform m_tfm;
-    bool m_isUpdate = false;
+    bool m_isSorted = false;
     public bool  IsInitialized { get; set; }
 
     int m_sortOrder = -1;
@@ -21,10 +21,10 @@ public class FieldSortComponent : MonoBehaviour
         m_layer = layer;
         m_sortOrder = -1;
         IsInitialized = true;
-        m_isUpdate = false;
+        m_isSorted = false;
     }
 
-    private float time;
+    private float m_lastSortTime;
 
 
 
@@ -32,18 +32,18 @@ public class FieldSortComponent : MonoBehaviour
     {
         if (m_moveObject)
         {
-            if (Time.timeSinceLevelLoad - time >= 0.05f)
+            if (Time.timeSinceLevelLoad - m_lastSortTime >= 0.05f)
             {
                 UpdateSortOrder(isForceUpdate: false);
-                time = Time.timeSinceLevelLoad;
+                m_lastSortTime = Time.timeSinceLevelLoad;
             }
         }
         else
         {
-            if (m_isUpdate == false)
+            if (m_isSorted == false)
             {
                 UpdateSortOrder(isForceUpdate: false);
-                m_isUpdate = true;
+                m_isSorted = true;
             }
         }
     }

@@ -25,15 +25,15 @@ namespace CommandFunction
                 }
             }
 
-            this.ShowPutWindow();
+            this.ShowPullWindow();
         }
 
-        private void ShowPutWindow()
+        private void ShowPullWindow()
         {
-            UIFactory.CreateItemSelectWindow("倉庫から引き出す", this.m_storage.Items, this.CreateInputPutItemWindow, false, true, false);
+            UIFactory.CreateItemSelectWindow("倉庫から引き出す", this.m_storage.Items, this.CreateInputPullItemWindow, false, true, false);
         }
 
-        private void CreateInputPutItemWindow(ItemView item)
+        private void CreateInputPullItemWindow(ItemView item)
         {
             var group = new StackWindowGroup(true);
 
@@ -54,7 +54,7 @@ namespace CommandFunction
                           this.m_storage.RemoveItem(temp.Id, temp.Count);
                           this.SendCommand(new PullStorageCommand(item.Id, inputElem.Count));
                           group.Back();
-                          this.ShowPutWindow();
+                          this.ShowPullWindow();
                       }));
 
             group.Add(window);

@@ -153,20 +153,20 @@ public class SoundManager : MonoBehaviour
             obj.transform.position *= 0.1f;
 
             // AudioSourceは2Dサウンドなので、z座標を -1 にする
-            var pos1 = obj.transform.position;
-            pos1.z = -1;
-            obj.transform.position = pos1;
+            var position = obj.transform.position;
+            position.z = -1;
+            obj.transform.position = position;
         }
 
         // 自分から離れれば離れるほど音が小さくなる
-        float dist = Mathf.Max(0, 1 - Vector2.Distance(gameObject.transform.position, obj.transform.position) * 0.75f);
+        float volumeRate = Mathf.Max(0, 1 - Vector2.Distance(gameObject.transform.position, obj.transform.position) * 0.75f);
 
         var player = obj.AddComponent<SoundPlayerComponent>();
 
         // 再生する音声データを指定
         // Resource/Sound/SE フォルダ内のファイル名
         AudioClip audioClip = Resources.Load<AudioClip>("Sounds/SE/" + se.ToString().ToLower());
-        player.Play(audioClip, m_mute ? 0.0f : seVolume * dist, masterVolume, false, false);
+        player.Play(audioClip, m_mute ? 0.0f : seVolume * volumeRate, masterVolume, false, false);
     }
 
     public bool IsCurrentBGM(Sound.BGM bgm)

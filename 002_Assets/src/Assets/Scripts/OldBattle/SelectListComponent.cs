@@ -287,15 +287,15 @@ public abstract class SelectListComponent<T, U> : MonoBehaviour where U : Compon
         if (CanEnter)
         {
             var newIndex = Index;
-            bool isKeyUp = false;
+            bool isUp = false;
 
             // 減速
             if (!m_holdTime.HasValue)
             {
                 m_isHold = false;
 
-                CheckKey(KeyConfig.DOWN, ref newIndex, ref isKeyUp);
-                CheckKey(KeyConfig.UP, ref newIndex, ref isKeyUp);
+                CheckKey(KeyConfig.DOWN, ref newIndex, ref isUp);
+                CheckKey(KeyConfig.UP, ref newIndex, ref isUp);
             }
             // 加速
             else
@@ -317,8 +317,8 @@ public abstract class SelectListComponent<T, U> : MonoBehaviour where U : Compon
                     {
                         m_holdTime = TimeService.Now;
 
-                        CheckKey(KeyConfig.DOWN, ref newIndex, ref isKeyUp);
-                        CheckKey(KeyConfig.UP, ref newIndex, ref isKeyUp);
+                        CheckKey(KeyConfig.DOWN, ref newIndex, ref isUp);
+                        CheckKey(KeyConfig.UP, ref newIndex, ref isUp);
                     }
                 }
             }
@@ -353,7 +353,7 @@ public abstract class SelectListComponent<T, U> : MonoBehaviour where U : Compon
 
                 if (m_showCount > 0)
                 {
-                    UpdateOffset(isKeyUp, isForceTop, isForceBottom);
+                    UpdateOffset(isUp, isForceTop, isForceBottom);
                 }
             }
         }
@@ -456,12 +456,12 @@ public abstract class SelectListComponent<T, U> : MonoBehaviour where U : Compon
                 var isShow = ((i >= m_offset) && (i < m_offset + m_showCount));
 
 
-                var elemComp = ((U)m_elemComps[i]).gameObject;
-                elemComp.SetActive(isShow);
+                var elemObject = ((U)m_elemComps[i]).gameObject;
+                elemObject.SetActive(isShow);
 
                 if (isShow)
                 {
-                    var rectTfm = elemComp.transform as RectTransform;
+                    var rectTfm = elemObject.transform as RectTransform;
                     if (rectTfm != null)
                     {
                         rectTfm.anchoredPosition = new Vector2(0, (i - m_offset) * - 20);

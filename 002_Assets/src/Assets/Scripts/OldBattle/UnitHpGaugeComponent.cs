@@ -8,8 +8,8 @@ public class UnitHpGaugeComponent : UnitGaugeComponent
     private static readonly Vector3 GREEN_V = new Vector3(0.0f, 1.0f, 0.0f);
     private static readonly Vector3 ADJUSTED_ORANGE_V = InterpolateUtils.GetAdjustedBezierMidpoint(RED_V, ORANGE_V, GREEN_V);
 
-    private SpriteRenderer m_bgImage;
-    private SpriteRenderer m_bgImage2;
+    private SpriteRenderer m_frameImage;
+    private SpriteRenderer m_backgroundImage;
     private SpriteRenderer m_lossImage;
     private Transform m_lossTfm;
 
@@ -26,8 +26,8 @@ public class UnitHpGaugeComponent : UnitGaugeComponent
     protected override void Awake()
     {
         base.Awake();
-        m_bgImage = gameObject.GetComponentInNamedChild<SpriteRenderer>("Frame", true);
-        m_bgImage2 = gameObject.GetComponentInNamedChild<SpriteRenderer>("Background", true);
+        m_frameImage = gameObject.GetComponentInNamedChild<SpriteRenderer>("Frame", true);
+        m_backgroundImage = gameObject.GetComponentInNamedChild<SpriteRenderer>("Background", true);
         m_lossImage = gameObject.GetComponentInNamedChild<SpriteRenderer>("LossSprite", true);
         m_lossTfm = m_lossImage.transform;
         m_lossGameObject = m_lossImage.gameObject;
@@ -68,8 +68,8 @@ public class UnitHpGaugeComponent : UnitGaugeComponent
     {
         SetColor(m_gaugeImage, alpha);
         SetColor(m_lossImage, alpha);
-        SetColor(m_bgImage, alpha);
-        SetColor(m_bgImage2, alpha);
+        SetColor(m_frameImage, alpha);
+        SetColor(m_backgroundImage, alpha);
     }
 
     protected void FixedUpdate()

@@ -61,18 +61,18 @@ public class UnitTimeGaugeComponent : UnitGaugeComponent
             return;
         }
 
-        var diffTime = new DateTime(TimeService.Now.Ticks + m_timeDiff);
+        var serverNow = new DateTime(TimeService.Now.Ticks + m_timeDiff);
 
         Color color = m_defaultColor;
 
         var value = 0; 
-        if (diffTime >= m_endTime)
+        if (serverNow >= m_endTime)
         {
             value = m_max;
         }
         else
         {
-            value = m_max - (int)(m_endTime.Value - diffTime).TotalMilliseconds;
+            value = m_max - (int)(m_endTime.Value - serverNow).TotalMilliseconds;
         }
 
         if (UpdateGauge(value))

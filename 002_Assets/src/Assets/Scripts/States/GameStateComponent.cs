@@ -24,7 +24,6 @@ public class GameStateComponent : StateComponent
     private GUIStyle m_style;
     private bool m_isInputChat = false;
     private bool m_isEndInput = false;
-    private bool foo = false;
 
     public FieldComponent FieldComp { get; private set; }
 
@@ -128,7 +127,7 @@ public class GameStateComponent : StateComponent
         }
     }
 
-    public void onEndChatInput(string caller)
+    public void onEndChatInput(string text)
     {
     }
 

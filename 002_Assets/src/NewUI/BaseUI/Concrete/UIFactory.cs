@@ -114,15 +114,15 @@ public class UIFactory
 
     public static SimpleWindow CreateNoteDetailUI(string title, int x, int y, ListWindow notesWindow, Action<DetailNote.Note, Text, Text> refreshCallback = null)
     {
-        var itemWin = new SimpleWindow(title, 240, 180);
-        itemWin.SetPosition(x, y);
-        var itemDetailElement = new NoteUIElement();
+        var noteWin = new SimpleWindow(title, 240, 180);
+        noteWin.SetPosition(x, y);
+        var noteDetailElement = new NoteUIElement();
         notesWindow.RegisterChangeIndexObserver((UIElement elem) => 
             {
-                itemDetailElement.RefreshData((elem as NoteElement).GetNote(), refreshCallback);
+                noteDetailElement.RefreshData((elem as NoteElement).GetNote(), refreshCallback);
             });
-        itemWin.Add(itemDetailElement);
-        return itemWin;
+        noteWin.Add(noteDetailElement);
+        return noteWin;
     }
 
     public static void CreateItemSelectWindow(string title, Action<ItemView> callback, bool exceptEquip, bool autoBack)
@@ -165,13 +165,13 @@ public class UIFactory
     public static void CreateAbilitySelectWindow(string title, List<AbilityView> abilities, Action<AbilityView> callback, bool autoBack)
     {
         var group = new StackWindowGroup(true);
-        var itemWin = new ListWindow(title, 240, 225, 9);
-        itemWin.SetPosition(5, 5);
+        var abilityWin = new ListWindow(title, 240, 225, 9);
+        abilityWin.SetPosition(5, 5);
         if (abilities.Count > 0)
         {
             foreach (var elem in abilities)
             {
-                itemWin.Add(new SelectAbilityUIElement(elem, (AbilityView selectAbility) =>
+                abilityWin.Add(new SelectAbilityUIElement(elem, (AbilityView selectAbility) =>
                 {
                     if (autoBack)
                         group.Back();
@@ -181,38 +181,38 @@ public class UIFactory
         }
         else
         {
-            itemWin.Add(new TextUIElement("中身が空です。", ""));
+            abilityWin.Add(new TextUIElement("中身が空です。", ""));
         }
-        group.Add(itemWin);
+        group.Add(abilityWin);
         UIFactory.Instance.Create(group);
     }
 
     public static void CreateCountSelectWindow(string title, string name, int min, int max, Action<int> callback)
     {
         var group = new StackWindowGroup(true);
-        var itemWin = new ListWindow(title, 320, 90, 9);
-        itemWin.SetPosition(5, 5);
+        var countWin = new ListWindow(title, 320, 90, 9);
+        countWin.SetPosition(5, 5);
         var selectCount = new SelectCountUIElement(name, min, max, min);
-        itemWin.Add(selectCount);
-        itemWin.Add(new SimpleSelectUIElement("OK", () =>
+        countWin.Add(selectCount);
+        countWin.Add(new SimpleSelectUIElement("OK", () =>
                     {
                         group.Back();
                         callback(selectCount.Count);
                     }));
-        group.Add(itemWin);
+        group.Add(countWin);
         UIFactory.Instance.Create(group);
     }
 
     public static Window CreateMoneyWindow()
     {
-        var itemWin = new ListWindow("所持品情報", 240, 65, 9);
-        itemWin.SetPosition(390, 5);
+        var moneyWin = new ListWindow("所持品情報", 240, 65, 9);
+        moneyWin.SetPosition(390, 5);
         var uiElem = new SelectPairUIElement("所持GP", UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value.ToString());
         uiElem.RegisterUpdateObservers(() =>
                                        {
                                             uiElem.Refresh("所持GP", UnitController.UnitComp.UnitStatus.Status[StatusType.MONEY].Value.ToString());
                                        });
-        itemWin.Add(uiElem);
-        return itemWin;
+        moneyWin.Add(uiElem);
+        return moneyWin;
     }
 }

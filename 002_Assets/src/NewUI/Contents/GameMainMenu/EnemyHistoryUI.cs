@@ -11,7 +11,7 @@ namespace NewUI
 
         protected override void OnCreate()
         {
-            StaticParams.EnemyHistory.Sort(SortId);
+            StaticParams.EnemyHistory.Sort(SortByDefeatedCount);
 
             selectWindow = AddWindow(
                 "まもの図鑑",
@@ -77,7 +77,7 @@ namespace NewUI
         {
         }
 
-        static int SortId(EnemyHistoryInfo a, EnemyHistoryInfo b)
+        static int SortByDefeatedCount(EnemyHistoryInfo a, EnemyHistoryInfo b)
         {
             return b.DefeatedCount.CompareTo(a.DefeatedCount);
         }

@@ -34,14 +34,14 @@ namespace NewUI
 
             var text = HelpManager.Instance.GetHelp(title);
             var displayText = "";
-            var isSelecting = false;
+            var isHighlighted = false;
             for (int i = 0; i < text.Length; i++)
             {
                 var c = text[i];
                 if (c == '*')
                 {
-                    isSelecting = !isSelecting;
-                    displayText += isSelecting ? "<color=orange>■" : "</color>";
+                    isHighlighted = !isHighlighted;
+                    displayText += isHighlighted ? "<color=orange>■" : "</color>";
                 }
                 else
                 {

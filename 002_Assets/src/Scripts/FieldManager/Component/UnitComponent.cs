@@ -107,9 +107,9 @@ public class UnitComponent : FieldElementComponent
         {
             m_isBattleMode = value;
             m_lastActionTime = TimeService.Now;
-            Vector3 tfm = m_spriteParentTfm.localScale;
-            tfm.y = 1f;
-            m_spriteParentTfm.localScale = tfm;
+            Vector3 scale = m_spriteParentTfm.localScale;
+            scale.y = 1f;
+            m_spriteParentTfm.localScale = scale;
         }
     }
 
@@ -243,9 +243,9 @@ public class UnitComponent : FieldElementComponent
         // 拡縮
         if (IsBattleMode)
         {
-            Vector3 tfm = m_spriteParentTfm.localScale;
-            tfm.y = (1.0f + Mathf.PingPong(Time.time / 10.0f, 0.05f));
-            m_spriteParentTfm.localScale = tfm;
+            Vector3 scale = m_spriteParentTfm.localScale;
+            scale.y = (1.0f + Mathf.PingPong(Time.time / 10.0f, 0.05f));
+            m_spriteParentTfm.localScale = scale;
         }
 
         // 攻撃モーション
@@ -270,12 +270,12 @@ public class UnitComponent : FieldElementComponent
                     break;
             }
 
-            Vector3 tfm = m_spriteParentTfm.localPosition;
-            tfm.x += Time.deltaTime * ofX * 1f;
-            tfm.y += Time.deltaTime * ofY * 1f;
-            m_spriteParentTfm.localPosition = tfm;
+            Vector3 localPosition = m_spriteParentTfm.localPosition;
+            localPosition.x += Time.deltaTime * ofX * 1f;
+            localPosition.y += Time.deltaTime * ofY * 1f;
+            m_spriteParentTfm.localPosition = localPosition;
 
-            if (Math.Abs(tfm.x - SPRITE_PARENT_POS.x + tfm.y - SPRITE_PARENT_POS.y) >= 0.2f)
+            if (Math.Abs(localPosition.x - SPRITE_PARENT_POS.x + localPosition.y - SPRITE_PARENT_POS.y) >= 0.2f)
             {
                 m_isAttack = false;
                 m_spriteParentTfm.localPosition = SPRITE_PARENT_POS;
@@ -381,7 +381,7 @@ public class UnitComponent : FieldElementComponent
     /// <summary>
     /// 移動時処理
     /// </summary>
-    protected override void OnMove(float timeDif)
+    protected override void OnMove(float progress)
     {
         // 右向きのときは左向きのスプライトを反転させる
         if (Direction == Direction.RIGHT)
@@ -613,8 +613,8 @@ public class UnitComponent : FieldElementComponent
     /// <returns></returns>
     public List<UnitComponent> GetAreaUnits(UnitType unitType, int range)
     {
-        IEnumerable<UnitComponent> unitViews = FieldComp.GetUnitsByPos(Position, range);
-        return unitViews.Where(unit => unit.UnitType == unitType).ToList();
+        IEnumerable<UnitComponent> units = FieldComp.GetUnitsByPos(Position, range);
+        return units.Where(unit => unit.UnitType == unitType).ToList();
     }
 
     // エフェクトを作成
@@ -784,10 +784,10 @@ public class UnitComponent : FieldElementComponent
             return 0;
         }
 
-        int ofX = Math.Abs(X - srcUnit.X);
-        int ofY = Math.Abs(Y - srcUnit.Y);
+        int distX = Math.Abs(X - srcUnit.X);
+        int distY = Math.Abs(Y - srcUnit.Y);
 
-        return (ofX + ofY) + 1;
+        return (distX + distY) + 1;
     }
 
     /// <summary>

@@ -31,11 +31,11 @@ public class LogListComponent : MonoBehaviour {
         // プレハブ取得
         var prefab = Resources.Load<GameObject>(GUIPrefabPath.LOG_TEXT);
         for (int i=0; i<lineCount; i++) {
-            var definePrefab = Instantiate(prefab);
-            definePrefab.SetParent(gameObject);
-            definePrefab.transform.position = Vector2.zero;
-            definePrefab.transform.localPosition = new Vector2(0, (isBottomToTop ? 1: -1) * i * lineHeight);
-            m_texts.Add(definePrefab.GetComponentInChildren<Text>());
+            var lineObject = Instantiate(prefab);
+            lineObject.SetParent(gameObject);
+            lineObject.transform.position = Vector2.zero;
+            lineObject.transform.localPosition = new Vector2(0, (isBottomToTop ? 1: -1) * i * lineHeight);
+            m_texts.Add(lineObject.GetComponentInChildren<Text>());
             m_texts[m_texts.Count - 1].text = "";
         }
     }

@@ -152,9 +152,9 @@ public class StatusMenuWindow {
                 typeName = "運"; break;
         }
 
-        int selectBonus = UnitController.UnitComp.GetStatusBonus(type);
+        int currentBonus = UnitController.UnitComp.GetStatusBonus(type);
 
-        return new SelectPairUIElement(typeName, "+0 (" + selectBonus + ")",
+        return new SelectPairUIElement(typeName, "+0 (" + currentBonus + ")",
             (elem) => {
                 SelectBonus(elem, type);
             }
@@ -170,8 +170,8 @@ public class StatusMenuWindow {
         m_selectBonus.TryGetValue(type, out tmp);
         m_selectBonus[type] = tmp + 1;
         m_selectBonusPoint--;
-        int selectBonus = UnitController.UnitComp.GetStatusBonus(type);
-        elem.Refresh(elem.Key, "+" + m_selectBonus[type] + " (" + selectBonus + ")");
+        int currentBonus = UnitController.UnitComp.GetStatusBonus(type);
+        elem.Refresh(elem.Key, "+" + m_selectBonus[type] + " (" + currentBonus + ")");
     }
 
     private void ClearBonus() {

@@ -36,7 +36,7 @@ namespace NewUI
                     ActivateInput(passwordInput);
                     break;
                 case 3:
-                    TryAssociationAccount();
+                    TryDataMigration();
                     break;
                 case 4:
                     this.Back();
@@ -44,7 +44,7 @@ namespace NewUI
             }
         }
 
-        private void TryAssociationAccount()
+        private void TryDataMigration()
         {
             UIManager.Instance.CreateStackUI(new YesNoMessageUI(MIGRATION_LABEL, "データの引継ぎを行いますか?", 
                 () =>

@@ -32,7 +32,7 @@ public class FollowFieldObjectComponent : MonoBehaviour
     {
         if (m_target == null) return;
 
-        Vector3 pos_world = Camera.main.WorldToScreenPoint(m_target.position);
-        m_tfm.position = pos_world;
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(m_target.position);
+        m_tfm.position = screenPos;
     }
 }

@@ -31,12 +31,12 @@ namespace CommandFunction
         /// </summary>
         private void SelectHelp()
         {
-            var newWindow = new StackWindowGroup(true);
-            var selectWindow = new ListWindow("技術講師", 480, 120, int.MaxValue);
-            selectWindow.SetPosition(90, 320);
-            selectWindow.Add(new TextUIElement("アビリティはクラスごとにそれぞれ存在するんだ。\nそのままでも使えるが、強化をすることでより強力になるぞ。", GUIPrefabPath.FULL_TEXT_LIST_ELEMENT));
-            newWindow.Add(selectWindow);
-            UIFactory.Instance.Create(newWindow);
+            var group = new StackWindowGroup(true);
+            var dialogWindow = new ListWindow("技術講師", 480, 120, int.MaxValue);
+            dialogWindow.SetPosition(90, 320);
+            dialogWindow.Add(new TextUIElement("アビリティはクラスごとにそれぞれ存在するんだ。\nそのままでも使えるが、強化をすることでより強力になるぞ。", GUIPrefabPath.FULL_TEXT_LIST_ELEMENT));
+            group.Add(dialogWindow);
+            UIFactory.Instance.Create(group);
         }
 
         /// <summary>
