@@ -75,8 +75,8 @@ namespace NewUI
 				var text = elemObj.GetComponent<Text>();
 				text.text = "";
 
-				var ct = elemObj.GetComponentInNamedChild<Text>("CountText");
-				ct.text = "";
+				var countText = elemObj.GetComponentInNamedChild<Text>("CountText");
+				countText.text = "";
 
 				return;
 			}
@@ -90,14 +90,14 @@ namespace NewUI
 
 			if (itemView.ItemCategory != ItemView.Category.EQUIP)
 			{
-				var t = elemObj.GetComponentInNamedChild<Text>("CountText");
-				t.text = itemView.Count.ToString() + " 個";
+				var countText = elemObj.GetComponentInNamedChild<Text>("CountText");
+				countText.text = itemView.Count.ToString() + " 個";
 			}
 			else
 			{
-				var t = elemObj.GetComponentInNamedChild<Text>("CountText");
+				var countText = elemObj.GetComponentInNamedChild<Text>("CountText");
 				bool isEquip = UnitController.UnitComp.IsEquip(itemView.Id);
-				t.text = isEquip ? "装備中" : "";
+				countText.text = isEquip ? "装備中" : "";
 			}
 
 		}

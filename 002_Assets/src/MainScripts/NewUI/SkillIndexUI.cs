@@ -49,12 +49,12 @@ namespace NewUI
 
 		int GetSum()
 		{
-			int t = 0;
+			int total = 0;
 			foreach (var skill in StaticParams.Skills)
 			{
-				t += skill.Value.Value;
+				total += skill.Value.Value;
 			}
-			return t;
+			return total;
 		}
 	}
 

@@ -169,8 +169,8 @@ namespace NewUI
 			var text = elemObj.GetComponent<Text>();
 			text.text = ConversionTypeUtils.SkillToString(skill);
 
-			var ct = elemObj.GetComponentInNamedChild<Text>("CountText");
-			ct.text = (skillData.Value * 0.1f).ToString("F1") + " " + UIUtils.SetTextColor(ConversionTypeUtils.SkillModeToDisplay(skillData.SkillMode), color);
+			var countText = elemObj.GetComponentInNamedChild<Text>("CountText");
+			countText.text = (skillData.Value * 0.1f).ToString("F1") + " " + UIUtils.SetTextColor(ConversionTypeUtils.SkillModeToDisplay(skillData.SkillMode), color);
 		}
 
 		void OnChangeIndex(int index)

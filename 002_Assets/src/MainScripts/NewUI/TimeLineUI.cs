@@ -59,8 +59,8 @@ namespace NewUI
 
 			}
 			{
-				var ct = elemObj.GetComponentInNamedChild<Text>("OptionText");
-				ct.text = tweet.Name + "　" + tweet.LocationAndTime;
+				var optionText = elemObj.GetComponentInNamedChild<Text>("OptionText");
+				optionText.text = tweet.Name + "　" + tweet.LocationAndTime;
 			}
 		}
 

@@ -9,7 +9,7 @@ namespace NewUI
         const int SHOW_COUNT = 16;
 
         private ScrollWindow logWindow;
-        private GameObject newObj;
+        private GameObject newTextObj;
 
         protected override void OnCreate()
         {
@@ -24,8 +24,8 @@ namespace NewUI
             logWindow.CreateElements("prefabs/NewUI/Contents/SelectListItems/TextSelect", false);
             logWindow.RegisterBottomCallback(OnBottom);
 
-            newObj = logWindow.Contents.GetComponentInNamedChild<Text>("NewText", false).gameObject;
-            newObj.SetActive(false);
+            newTextObj = logWindow.Contents.GetComponentInNamedChild<Text>("NewText", false).gameObject;
+            newTextObj.SetActive(false);
 
             GameEnvironment.IsLogMenu = true;
         }
@@ -52,13 +52,13 @@ namespace NewUI
         {
             if (!logWindow.Add())
             {
-                newObj.SetActive(true);
+                newTextObj.SetActive(true);
             }
         }
 
         void OnBottom()
         {
-            newObj.SetActive(false);
+            newTextObj.SetActive(false);
         }
 
         protected override void OnClose()
