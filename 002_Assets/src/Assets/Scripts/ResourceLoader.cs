@@ -22,7 +22,7 @@ public static class ResourceLoader
             }
         }
 
-        var obj = GameObject.Instantiate(original) as GameObject;
+        var obj = GameObject.Instantiate(original);
         obj.transform.localScale = Vector3.one;
         obj.SetActive(false);
         obj.SetActive(true);

@@ -61,9 +61,9 @@ public class MapEditor : MonoBehaviour
         }
 
         // 初期値のままなら通信を送らない
-        if (0 == (int)this.m_mode)
+        if (EditMode.CHIP == this.m_mode)
         {
-            if (0 == (int)(m_layer) && 0 == m_index)
+            if (FieldData.Layer.GROUND == m_layer && 0 == m_index)
             {
                 return;
             }
@@ -80,7 +80,7 @@ public class MapEditor : MonoBehaviour
 
             ICommand command = null;
 
-            if(0 == (int)m_mode)
+            if(EditMode.CHIP == m_mode)
             {
                 command = new Client.ChangeTileCommand(position, m_layer, m_index);
             }
@@ -105,7 +105,7 @@ public class MapEditor : MonoBehaviour
 
             ICommand command = null;
 
-            if (0 == (int)m_mode)
+            if (EditMode.CHIP == m_mode)
             {
                 int deleteIndex = m_layer == FieldData.Layer.GROUND ? 1 : 0;
                 command = new Client.ChangeTileCommand(position, m_layer, deleteIndex);

@@ -84,35 +84,35 @@ public class AutoTileComponent : MonoBehaviour
         {
             return false;
         }
-        return (m_field.GetTileIndex(m_layer, x, y) == m_tileIndex) == false;
+        return m_field.GetTileIndex(m_layer, x, y) != m_tileIndex;
     }
 
     int GetIndex(int baseIndex, int x, int y , int dx, int dy)
     {
         if (IsOtherTile(x + dx, y + dy ) &&
             IsOtherTile(x + dx, y       ) &&
-            IsOtherTile(x,       y + dy ) == true)
+            IsOtherTile(x,       y + dy ))
         {
-            return baseIndex + 0;
+            return baseIndex;
         }
 
         if (IsOtherTile(x + dx , y   ) &&
-            IsOtherTile(x      , y + dy  ) == true)
+            IsOtherTile(x      , y + dy  ))
         {
-            return baseIndex + 0;
+            return baseIndex;
         }
 
-        if (IsOtherTile(x, y + dy ) == true)
+        if (IsOtherTile(x, y + dy ))
         {
             return baseIndex + 4;
         }
 
-        if (IsOtherTile(x + dx, y) == true)
+        if (IsOtherTile(x + dx, y))
         {
             return baseIndex + 6;
         }
 
-        if (IsOtherTile(x + dx, y + dy) == true)
+        if (IsOtherTile(x + dx, y + dy))
         {
             return baseIndex + 2;
         }

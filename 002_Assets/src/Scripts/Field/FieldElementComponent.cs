@@ -188,9 +188,9 @@ public abstract class FieldElementComponent : MonoBehaviour
             int nextY = 0;
             FieldData.GetXY(m_movePositions[0], out nextX, out nextY);
             float progress = Math.Min(1.0f, (float)(now - m_moveStartTime.Value).Ticks / MoveSpan.Ticks);
-            float offsetX = ((float)nextX - (float)X) * progress;
-            float offsetY = ((float)nextY - (float)Y) * progress;
-            m_tfm.position = new Vector2((X + offsetX) * 1, (Y + offsetY) * 1);
+            float offsetX = (nextX - X) * progress;
+            float offsetY = (nextY - Y) * progress;
+            m_tfm.position = new Vector2(X + offsetX, Y + offsetY);
 
             if (now - m_moveStartTime >= MoveSpan)
             {

@@ -26,7 +26,7 @@ namespace NewUI
         protected override void OnCreate()
         {
             selectFriendWindow = AddWindow(
-                "フレンド一覧 (" + friends.Count + "/" + 50 + ")",
+                "フレンド一覧 (" + friends.Count + "/" + FriendData.LIMIT + ")",
                 Window.Position.TOP_LEFT,
                 new ListWindow(this, 7));
 

@@ -271,8 +271,8 @@ public class UnitComponent : FieldElementComponent
             }
 
             Vector3 localPosition = m_spriteParentTfm.localPosition;
-            localPosition.x += Time.deltaTime * ofX * 1f;
-            localPosition.y += Time.deltaTime * ofY * 1f;
+            localPosition.x += Time.deltaTime * ofX;
+            localPosition.y += Time.deltaTime * ofY;
             m_spriteParentTfm.localPosition = localPosition;
 
             if (Math.Abs(localPosition.x - SPRITE_PARENT_POS.x + localPosition.y - SPRITE_PARENT_POS.y) >= 0.2f)

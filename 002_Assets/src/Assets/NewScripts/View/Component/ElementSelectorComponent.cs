@@ -84,7 +84,7 @@ namespace NewUI
             }
             else
             {
-                this.changeIndexCallback((SelectElementComponent)null);
+                this.changeIndexCallback(null);
             }
         }
 
