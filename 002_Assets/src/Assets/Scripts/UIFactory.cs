@@ -24,15 +24,15 @@ namespace UI
 
             XmlDocument xmldoc = Load(filename);
             XmlNode root = xmldoc.FirstChild;
-            XmlNodeList wns = xmldoc.GetElementsByTagName("window");
-            foreach (XmlNode item in wns)
+            XmlNodeList windowNodes = xmldoc.GetElementsByTagName("window");
+            foreach (XmlNode windowNode in windowNodes)
             {
-                Debug.LogWarning("window.id=" + item.Attributes["id"].Value);
-                foreach (XmlNode e in item.ChildNodes)
+                Debug.LogWarning("window.id=" + windowNode.Attributes["id"].Value);
+                foreach (XmlNode child in windowNode.ChildNodes)
                 {
-                    if (e.Name == "text")
+                    if (child.Name == "text")
                     {
-                        Debug.LogWarning("text=" + e.InnerText);
+                        Debug.LogWarning("text=" + child.InnerText);
                     }
                 }
             }
